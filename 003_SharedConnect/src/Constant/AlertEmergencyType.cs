@@ -1,0 +1,9 @@
+namespace Shared.Connect.Constant
+{
+    public enum AlertEmergencyType
+    {
+        Warning = 0,
+
+        Security = 1,
+    }
+}

@@ -34,7 +34,7 @@ namespace PrideZo
     public static class AppConfig
     {
         #region Domain
-        static string ReleaseDomain => "booking.example";
+        static string ReleaseDomain => Environment.GetEnvironmentVariable("PRIDEZO_DOMAIN") ?? "booking.example";
         static string RunDomain => ReleaseDomain;
         #endregion
 

@@ -8,6 +8,21 @@ namespace PrideZo.Droid {
 		static Resource() {
             Android.Runtime.ResourceIdManager.UpdateIdValues();
 		}
+		
+		public partial class Style {
+			
+			// aapt's ids for Resources/values/styles.xml
+			public const int MainTheme = 0x7f030000;
+			
+			public const int Theme_Splash = 0x7f030001;
+			
+			static Style() {
+				Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style() {
+			}
+		}
 	}
 }
 #pragma warning restore 1591

@@ -1,0 +1,8 @@
+namespace Shared.Business.PartnerResource
+{
+    public class PartnerResourceOption
+    {
+        /// <summary>The app finds its company's server domains through the BA gateway.</summary>
+        public bool IsBaGateWay { get; set; }
+    }
+}

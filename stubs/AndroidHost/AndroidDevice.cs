@@ -1,0 +1,227 @@
+// Part of the device stand-in: launches PrideZo.Droid as Android does, takes the user's commands
+// and shows the screen as text.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Android.App;
+using Android.Runtime;
+using Xamarin.Forms;
+using Xamarin.Forms.Internals;
+using Application = Xamarin.Forms.Application;
+
+namespace AndroidHost
+{
+    public sealed class AndroidDevice
+    {
+        public const string Commands = "screen | tap N | type N TEXT | enter N | back | scan TEXT | map LAT LNG | wait S | quit";
+
+        readonly MainLoop _loop = new MainLoop();
+        readonly List<(Element Element, Action Tap)> _items = new List<(Element, Action)>();
+
+        /// <summary>Creates the application and the launcher activity named by the app's attributes.</summary>
+        public string Launch()
+        {
+            var types = Assembly.Load("PrideZo.Droid").GetTypes();
+            var appType = types.Single(t => t.IsDefined(typeof(ApplicationAttribute)));
+            var launcher = types.Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            return Execute(() =>
+            {
+                Activity.Stack.Clear();
+                var app = (Android.App.Application)Activator.CreateInstance(appType, IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+                app.OnCreate();
+                app.StartActivity(launcher);
+                return null;
+            });
+        }
+
+        /// <summary>Runs one command line and returns what the screen shows afterwards.</summary>
+        public string Execute(string line)
+        {
+            var words = line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
+            var command = words.Length == 0 ? "screen" : words[0];
+            int index = words.Length > 1 && int.TryParse(words[1], out var n) ? n : -1;
+            var text = words.Length > 2 ? words[2] : "";
+            switch (command)
+            {
+                case "screen":
+                    return Execute(() => null);
+                case "tap":
+                    return Execute(() => Item(index, out var item) ?? Tap(item));
+                case "type":
+                    return Execute(() => Item(index, out var item) ?? Type(item.Element, text));
+                case "enter":
+                    return Execute(() => Item(index, out var item) ?? Enter(item.Element));
+                case "back":
+                    return Execute(() => { Activity.Top?.OnBackPressed(); return null; });
+                case "scan":
+                    return Execute(() => "nothing to scan");
+                case "map":
+                    return Execute(() => "no map on screen");
+                case "wait":
+                    Thread.Sleep(TimeSpan.FromSeconds(double.Parse(words.Length > 1 ? words[1] : "1", CultureInfo.InvariantCulture)));
+                    return Execute(() => null);
+                default:
+                    return $"unknown command: {line}\ncommands: {Commands}\n";
+            }
+        }
+
+        string Execute(Func<string> action)
+        {
+            var note = _loop.Invoke(action);
+            _loop.Settle();
+            if (_loop.Crash != null)
+                throw new AppCrashException(_loop.Crash);
+            var screen = _loop.Invoke(Render);
+            return note == null ? screen : $"({note})\n{screen}";
+        }
+
+        string Item(int index, out (Element Element, Action Tap) item)
+        {
+            item = index >= 0 && index < _items.Count ? _items[index] : default;
+            return item.Element == null ? $"no item {index} on the screen" : null;
+        }
+
+        static string Tap((Element Element, Action Tap) item)
+        {
+            if (item.Tap == null)
+                return "nothing happens";
+            item.Tap();
+            return null;
+        }
+
+        static string Type(Element element, string text)
+        {
+            if (!(element is InputView input))
+                return "not a text field";
+            input.Text = text;
+            return null;
+        }
+
+        static string Enter(Element element)
+        {
+            switch (element)
+            {
+                case Entry entry: entry.SendCompleted(); return null;
+                case Editor editor: editor.SendCompleted(); return null;
+                case SearchBar searchBar: searchBar.OnSearchButtonPressed(); return null;
+                default: return "not a text field";
+            }
+        }
+
+        string Render()
+        {
+            _items.Clear();
+            if (Activity.Top == null)
+                return "== home screen (the app is closed) ==\n";
+            var main = Application.Current?.MainPage;
+            if (main == null)
+                return "== (no page yet) ==\n";
+            var page = Shown(main.Navigation.ModalStack.LastOrDefault() ?? main);
+            var screen = new StringBuilder($"== {page.GetType().Name}{(string.IsNullOrEmpty(page.Title) ? "" : ": " + page.Title)} ==\n");
+            Walk(page, screen);
+            return screen.ToString();
+        }
+
+        static Page Shown(Page page)
+        {
+            switch (page)
+            {
+                case NavigationPage navigation: return Shown(navigation.CurrentPage);
+                case FlyoutPage flyout: return Shown(flyout.IsPresented ? flyout.Flyout : flyout.Detail);
+                case TabbedPage tabs: return Shown(tabs.CurrentPage);
+                default: return page;
+            }
+        }
+
+        void Walk(Element element, StringBuilder screen)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+                return;
+            switch (element)
+            {
+                case Label label:
+                    var labelText = label.FormattedText?.ToString() ?? label.Text;
+                    if (!string.IsNullOrEmpty(labelText))
+                        Add(screen, label, $"Label \"{labelText}\"", TapOf(label));
+                    return;
+                case Entry entry:
+                    Add(screen, entry, $"Entry \"{(entry.IsPassword ? new string('•', entry.Text?.Length ?? 0) : entry.Text)}\" ({entry.Placeholder})", TapOf(entry));
+                    return;
+                case InputView input:
+                    Add(screen, input, $"{input.GetType().Name} \"{input.Text}\"", TapOf(input));
+                    return;
+                case Button button:
+                    Add(screen, button, $"Button \"{button.Text}\"{(button.IsEnabled ? "" : " (disabled)")}", () => ((IButtonController)button).SendClicked());
+                    return;
+                case Switch toggle:
+                    Add(screen, toggle, $"Switch {(toggle.IsToggled ? "on" : "off")}", () => toggle.IsToggled = !toggle.IsToggled);
+                    return;
+                case ListView list:
+                    var cells = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+                    for (int i = 0; i < cells.Count; i++)
+                    {
+                        var row = i;
+                        Add(screen, list, $"Row \"{RowText(cells[row])}\"", () => list.NotifyRowTapped(row, cells[row]));
+                    }
+                    return;
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                Walk(child, screen);
+        }
+
+        void Add(StringBuilder screen, Element element, string text, Action tap)
+        {
+            screen.Append($"[{_items.Count}] {text}\n");
+            _items.Add((element, tap));
+        }
+
+        static string RowText(Cell cell)
+        {
+            switch (cell)
+            {
+                case TextCell textCell: return string.Join(" | ", new[] { textCell.Text, textCell.Detail }.Where(t => !string.IsNullOrEmpty(t)));
+                case ViewCell viewCell: return string.Join(" | ", Texts(viewCell.View));
+                default: return cell.ToString();
+            }
+        }
+
+        static IEnumerable<string> Texts(Element element)
+        {
+            if (element is VisualElement visual && !visual.IsVisible)
+                yield break;
+            var text = element is Label label ? label.FormattedText?.ToString() ?? label.Text : null;
+            if (!string.IsNullOrEmpty(text))
+                yield return text;
+            foreach (var child in ((IElementController)element).LogicalChildren)
+                foreach (var childText in Texts(child))
+                    yield return childText;
+        }
+
+        /// <summary>A tap on a view goes to the nearest tap gesture of the view or its containers.</summary>
+        static Action TapOf(Element element)
+        {
+            for (var view = element as View; view != null; view = view.Parent as View)
+            {
+                var gesture = view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault();
+                if (gesture != null)
+                {
+                    var sender = view;
+                    return () => gesture.SendTapped(sender);
+                }
+            }
+            return null;
+        }
+    }
+
+    /// <summary>An exception reached the main loop: the app has stopped.</summary>
+    public sealed class AppCrashException : Exception
+    {
+        public AppCrashException(Exception inner) : base("The app has stopped: " + inner.Message, inner)
+        {
+        }
+    }
+}

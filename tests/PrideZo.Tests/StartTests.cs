@@ -1,0 +1,28 @@
+using AndroidHost;
+using PrideZo;
+using Shared.Business.Storage;
+using Xamarin.Forms;
+using Xunit;
+
+// The program's Xamarin.Forms state is one per process, as on a phone: one device at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace PrideZo.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void TheLauncherLoadsTheAppWithItsDomainAndInitializesIt()
+        {
+            new AndroidDevice().Launch();
+
+            Assert.IsType<App>(Application.Current);
+            Assert.Equal(AppConfig.Http, SessionStore.Net.Http);
+            Assert.Equal(AppConfig.TcpIp, SessionStore.Net.TcpIp);
+            Assert.Equal(AppConfig.TcpPort, SessionStore.Net.TcpPort);
+            Assert.Equal(AppConfig.Admin, SessionStore.Net.Admin);
+            // OnInitialized put the brand's resources into the App's dictionary.
+            Assert.True(Application.Current.Resources.ContainsKey("BoldFont"));
+        }
+    }
+}

@@ -1,4 +1,3 @@
-using Shared.Business.Helpers;
 using Shared.Connect;
 using Shared.Core;
 using Shared.Core.Constant;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Shared.Core.Resources;
 
 namespace Shared.Business.Resources
 {

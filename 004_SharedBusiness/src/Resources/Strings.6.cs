@@ -1,4 +1,3 @@
-using Shared.Core.Extensions;
 using Shared.Core.Resources;
 using Xamarin.Essentials;
 
@@ -8,15 +7,12 @@ namespace Shared.Business.Resources
 	/// Localised UI texts, each given as a Vietnamese, an English and a Chinese variant in that
 	/// fixed argument order; adding a language means adding an argument to every entry here.
 	/// </summary>
-	public sealed class Strings : StringExtended
+	public sealed partial class Strings : StringExtended
 	{
 		/// <summary>
-		/// The two properties with an initializer are evaluated once, when the class is first
-		/// touched, so they keep the language that was active then; a later language switch does
-		/// not reach them, unlike the expression-bodied properties below.
+		/// The collect-now text; Payment (Strings.3.cs) is the payment title and Other stands in Strings.4.cs.
 		/// </summary>
-		public static string Payment { get; } = GetString(nameof(Payment), "Thu ngay", "Payment", "收款");
-		public static string Other { get; } = GetString(nameof(Other), "Khác", "Other", "其他");
+		public static string PaymentCollect => GetString(nameof(PaymentCollect), "Thu ngay", "Payment", "收款");
 
 		/// <summary>
 		/// Expression-bodied: GetDefaultString runs on every read, so the current language is

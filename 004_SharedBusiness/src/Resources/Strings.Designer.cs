@@ -2,6 +2,7 @@
 
 namespace Shared.Business.Resources {
     using System;
+    using Shared.Core.Resources;
     
     
     public sealed partial class Strings : StringExtended {

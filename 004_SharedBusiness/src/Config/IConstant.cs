@@ -1,0 +1,7 @@
+namespace Shared.Business.Config
+{
+    /// <summary>Marks the settings classes that are read from the server's config parameters.</summary>
+    public interface IConstant
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Shared.Core.Constant
+{
+    public enum ToastDuration
+    {
+        VeryShort,
+        Short,
+        Normal,
+        Long
+    }
+}

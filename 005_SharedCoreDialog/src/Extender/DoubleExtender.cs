@@ -1,0 +1,10 @@
+namespace Shared.Core.Extender
+{
+    public static class DoubleExtender
+    {
+        public static float Float(this double value)
+        {
+            return (float)value;
+        }
+    }
+}

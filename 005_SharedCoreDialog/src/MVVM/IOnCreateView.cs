@@ -1,0 +1,7 @@
+namespace Shared.Core.MVVM
+{
+    public interface IOnCreateView
+    {
+        void OnCreateView();
+    }
+}

@@ -1,0 +1,38 @@
+using Shared.Core;
+using Shared.Core.Constant;
+using Shared.Core.Resources;
+using Xunit;
+using Strings = Shared.Business.Resources.Strings;
+
+namespace PrideZo.Tests
+{
+    public class StringsTests
+    {
+        [Fact]
+        public void ATextFollowsTheLanguageWithTheAppNameFilledInUnlessItsKeyIsOverridden()
+        {
+            CoreStore.Current.AppName = "PrideZo";
+            try
+            {
+                CoreStore.Current.Language = LocaleLanguage.Vietnamese;
+                Assert.Equal("Cám ơn bạn đã dùng dịch vụ PrideZo, chúc bạn có một chuyến đi an toàn.", Strings.BookDoneSuccessful);
+                CoreStore.Current.Language = LocaleLanguage.English;
+                Assert.Equal("Thank you for using PrideZo's booking service. Have a good trip", Strings.BookDoneSuccessful);
+                CoreStore.Current.Language = LocaleLanguage.Chinese;
+                Assert.Equal("感谢您使用PrideZo的预订服务。祝您旅途愉快", Strings.BookDoneSuccessful);
+                // A text given without its Chinese reads in English.
+                Assert.Equal("No promotional program at the moment!", Strings.DiscountEmptyNews);
+
+                StringExtended.Overrides["BookDoneSuccessful"] = new[] { "Cảm ơn [AppName]", "Thanks from [AppName]", "谢谢 [AppName]" };
+                Assert.Equal("谢谢 PrideZo", Strings.BookDoneSuccessful);
+                Assert.Equal("谢谢你已经使用PrideZo系统，祝你有一个安全的行程", Strings.BookDoneSuccessfulOrder);
+            }
+            finally
+            {
+                StringExtended.Overrides.Clear();
+                CoreStore.Current.Language = LocaleLanguage.Vietnamese;
+                CoreStore.Current.AppName = null;
+            }
+        }
+    }
+}

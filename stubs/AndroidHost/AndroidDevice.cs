@@ -7,27 +7,46 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
 using Android.App;
+using Android.Content;
 using Android.Runtime;
+using Rg.Plugins.Popup.Services;
+using Xamarin.Essentials;
 using Xamarin.Forms;
+using Xamarin.Forms.GoogleMaps;
 using Xamarin.Forms.Internals;
+using ZXing.Net.Mobile.Forms;
 using Application = Xamarin.Forms.Application;
 
 namespace AndroidHost
 {
     public sealed class AndroidDevice
     {
-        public const string Commands = "screen | tap N | type N TEXT | enter N | back | scan TEXT | map LAT LNG | wait S | quit";
+        public const string Commands = "screen | tap N | type N TEXT | enter N | back | scan TEXT | map LAT LNG | gps LAT LNG | wait S | quit";
 
         readonly MainLoop _loop = new MainLoop();
         readonly List<(Element Element, Action Tap)> _items = new List<(Element, Action)>();
 
-        /// <summary>Creates the application and the launcher activity named by the app's attributes.</summary>
+        /// <summary>
+        /// Installs the app as its manifest and attributes say, then creates the application and
+        /// the launcher activity.
+        /// </summary>
         public string Launch()
         {
-            var types = Assembly.Load("PrideZo.Droid").GetTypes();
+            var droid = Assembly.Load("PrideZo.Droid");
+            var types = droid.GetTypes();
             var appType = types.Single(t => t.IsDefined(typeof(ApplicationAttribute)));
             var launcher = types.Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
+            XNamespace android = "http://schemas.android.com/apk/res/android";
+            using (var stream = droid.GetManifestResourceStream("AndroidManifest.xml"))
+            {
+                var manifest = XDocument.Load(stream).Root;
+                AppInfo.PackageName = (string)manifest.Attribute("package");
+                AppInfo.VersionString = (string)manifest.Attribute(android + "versionName");
+                AppInfo.BuildString = (string)manifest.Attribute(android + "versionCode");
+            }
+            AppInfo.Name = appType.GetCustomAttribute<ApplicationAttribute>().Label;
             return Execute(() =>
             {
                 Activity.Stack.Clear();
@@ -58,9 +77,20 @@ namespace AndroidHost
                 case "back":
                     return Execute(() => { Activity.Top?.OnBackPressed(); return null; });
                 case "scan":
-                    return Execute(() => "nothing to scan");
+                    return Execute(() => Shown<ZXingScannerView>()?.SendScanResult(line.Trim().Substring(4).Trim()) == true ? null : "no camera is reading codes");
                 case "map":
-                    return Execute(() => "no map on screen");
+                case "gps":
+                    if (words.Length < 3 || !double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
+                        || !double.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out var lng))
+                        return $"usage: {command} LAT LNG\n";
+                    if (command == "gps")
+                        return Execute(() => { Geolocation.DevicePosition = new Location(lat, lng); return null; });
+                    return Execute(() =>
+                    {
+                        var map = Shown<Map>();
+                        map?.SendCameraMovedByUser(new Position(lat, lng));
+                        return map == null ? "no map on the screen" : null;
+                    });
                 case "wait":
                     Thread.Sleep(TimeSpan.FromSeconds(double.Parse(words.Length > 1 ? words[1] : "1", CultureInfo.InvariantCulture)));
                     return Execute(() => null);
@@ -76,8 +106,14 @@ namespace AndroidHost
             if (_loop.Crash != null)
                 throw new AppCrashException(_loop.Crash);
             var screen = _loop.Invoke(Render);
-            return note == null ? screen : $"({note})\n{screen}";
+            var notices = new StringBuilder(note == null ? "" : $"({note})\n");
+            while (Context.Notices.TryDequeue(out var notice))
+                notices.Append($"({notice})\n");
+            return notices + screen;
         }
+
+        /// <summary>The first view of the type on the last screen shown.</summary>
+        T Shown<T>() where T : Element => _items.Select(item => item.Element).OfType<T>().FirstOrDefault();
 
         string Item(int index, out (Element Element, Action Tap) item)
         {
@@ -118,13 +154,16 @@ namespace AndroidHost
             if (Activity.Top == null)
                 return "== home screen (the app is closed) ==\n";
             var main = Application.Current?.MainPage;
-            if (main == null)
-                return "== (no page yet) ==\n";
-            var page = Shown(main.Navigation.ModalStack.LastOrDefault() ?? main);
-            var screen = new StringBuilder($"== {page.GetType().Name}{(string.IsNullOrEmpty(page.Title) ? "" : ": " + page.Title)} ==\n");
-            Walk(page, screen);
+            var page = main == null ? null : Shown(main.Navigation.ModalStack.LastOrDefault() ?? main);
+            var popup = PopupNavigation.Instance.PopupStack.LastOrDefault();
+            var screen = new StringBuilder($"== {(page == null ? "(no page yet)" : Title(page))}{(popup == null ? "" : " > popup " + Title(popup))} ==\n");
+            var top = popup ?? page;
+            if (top != null)
+                Walk(top, screen);
             return screen.ToString();
         }
+
+        static string Title(Page page) => page.GetType().Name + (string.IsNullOrEmpty(page.Title) ? "" : ": " + page.Title);
 
         static Page Shown(Page page)
         {
@@ -159,6 +198,25 @@ namespace AndroidHost
                     return;
                 case Switch toggle:
                     Add(screen, toggle, $"Switch {(toggle.IsToggled ? "on" : "off")}", () => toggle.IsToggled = !toggle.IsToggled);
+                    return;
+                case CheckBox checkBox:
+                    Add(screen, checkBox, $"CheckBox {(checkBox.IsChecked ? "on" : "off")}", () => checkBox.IsChecked = !checkBox.IsChecked);
+                    return;
+                case Image image when TapOf(image) != null:
+                    Add(screen, image, $"Image {image.Source}", TapOf(image));
+                    return;
+                case ActivityIndicator spinner:
+                    if (spinner.IsRunning)
+                        screen.Append("(busy)\n");
+                    return;
+                case Map map:
+                    var camera = map.CameraPosition;
+                    Add(screen, map, $"Map at {camera.Target.Latitude:0.######},{camera.Target.Longitude:0.######} zoom {camera.Zoom}, {map.Polylines.Count} lines", null);
+                    foreach (var pin in map.Pins)
+                        Add(screen, map, $"Pin \"{pin.Label}\" at {pin.Position.Latitude:0.######},{pin.Position.Longitude:0.######}", () => map.SendPinClicked(pin));
+                    return;
+                case ZXingScannerView scanner:
+                    Add(screen, scanner, $"Camera {(scanner.IsScanning && scanner.IsAnalyzing ? "reading codes" : "off")}", null);
                     return;
                 case ListView list:
                     var cells = ((ITemplatedItemsView<Cell>)list).TemplatedItems;

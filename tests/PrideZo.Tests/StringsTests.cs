@@ -1,3 +1,4 @@
+using AndroidHost;
 using Shared.Core;
 using Shared.Core.Constant;
 using Shared.Core.Resources;
@@ -11,27 +12,26 @@ namespace PrideZo.Tests
         [Fact]
         public void ATextFollowsTheLanguageWithTheAppNameFilledInUnlessItsKeyIsOverridden()
         {
-            CoreStore.Current.AppName = "PrideZo";
+            new AndroidDevice().Launch();
             try
             {
                 CoreStore.Current.Language = LocaleLanguage.Vietnamese;
-                Assert.Equal("Cám ơn bạn đã dùng dịch vụ PrideZo, chúc bạn có một chuyến đi an toàn.", Strings.BookDoneSuccessful);
+                Assert.Equal("Cám ơn bạn đã dùng dịch vụ Taxi Sao Mai, chúc bạn có một chuyến đi an toàn.", Strings.BookDoneSuccessful);
                 CoreStore.Current.Language = LocaleLanguage.English;
-                Assert.Equal("Thank you for using PrideZo's booking service. Have a good trip", Strings.BookDoneSuccessful);
+                Assert.Equal("Thank you for using Taxi Sao Mai's booking service. Have a good trip", Strings.BookDoneSuccessful);
                 CoreStore.Current.Language = LocaleLanguage.Chinese;
-                Assert.Equal("感谢您使用PrideZo的预订服务。祝您旅途愉快", Strings.BookDoneSuccessful);
+                Assert.Equal("感谢您使用Taxi Sao Mai的预订服务。祝您旅途愉快", Strings.BookDoneSuccessful);
                 // A text given without its Chinese reads in English.
                 Assert.Equal("No promotional program at the moment!", Strings.DiscountEmptyNews);
 
                 StringExtended.Overrides["BookDoneSuccessful"] = new[] { "Cảm ơn [AppName]", "Thanks from [AppName]", "谢谢 [AppName]" };
-                Assert.Equal("谢谢 PrideZo", Strings.BookDoneSuccessful);
-                Assert.Equal("谢谢你已经使用PrideZo系统，祝你有一个安全的行程", Strings.BookDoneSuccessfulOrder);
+                Assert.Equal("谢谢 Taxi Sao Mai", Strings.BookDoneSuccessful);
+                Assert.Equal("谢谢你已经使用Taxi Sao Mai系统，祝你有一个安全的行程", Strings.BookDoneSuccessfulOrder);
             }
             finally
             {
                 StringExtended.Overrides.Clear();
                 CoreStore.Current.Language = LocaleLanguage.Vietnamese;
-                CoreStore.Current.AppName = null;
             }
         }
     }

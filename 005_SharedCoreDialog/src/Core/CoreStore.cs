@@ -1,4 +1,5 @@
 using Shared.Core.Constant;
+using Xamarin.Essentials;
 
 namespace Shared.Core
 {
@@ -10,8 +11,8 @@ namespace Shared.Core
     {
         public static CoreStore Current { get; } = new CoreStore();
 
-        /// <summary>The name that fills the [AppName] token of the texts.</summary>
-        public string AppName { get; set; }
+        /// <summary>The name that fills the [AppName] token of the texts: the app's label.</summary>
+        public string AppName => AppInfo.Name;
 
         /// <summary>The language the texts are read in.</summary>
         public LocaleLanguage Language { get; set; } = LocaleLanguage.Vietnamese;

@@ -5,9 +5,21 @@ namespace Shared.Core.Resources
     {
         public static string BtnOk => GetString(nameof(BtnOk), "Đồng ý", "OK", "确定");
 
+        public static string BtnCancel => GetString(nameof(BtnCancel), "Hủy", "Cancel", "取消");
+
         public static string BtnSetting => GetString(nameof(BtnSetting), "Cài đặt", "Settings", "设置");
 
         public static string DialogTitle => GetString(nameof(DialogTitle), "Thông báo", "Notice", "通知");
+
+        public static string WaitNoNetwork => GetString(nameof(WaitNoNetwork), "Không có kết nối mạng", "No network connection", "无网络连接");
+
+        public static string WaitRetry => GetString(nameof(WaitRetry), "Thử lại", "Retry", "重试");
+
+        public static string DatePickerDay => GetString(nameof(DatePickerDay), "Ngày", "Day", "日");
+
+        public static string DatePickerMonth => GetString(nameof(DatePickerMonth), "Tháng", "Month", "月");
+
+        public static string DatePickerYear => GetString(nameof(DatePickerYear), "Năm", "Year", "年");
 
         public static string NoResult => GetString(nameof(NoResult), "Không có kết quả", "No result", "没有结果");
 

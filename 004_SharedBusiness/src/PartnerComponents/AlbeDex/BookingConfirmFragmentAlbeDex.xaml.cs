@@ -2,7 +2,6 @@ using Shared.Business.Components.Home.Main;
 using Shared.Core.Controls.NavigationPage;
 using Shared.Core.ExtensionMethod;
 using Shared.Core.Utils;
-using Syncfusion.XForms.TabView;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

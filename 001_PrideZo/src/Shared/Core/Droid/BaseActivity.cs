@@ -1,5 +1,6 @@
 using Android.OS;
 using PrideZo.Droid;
+using Shared.Core.Dependency;
 using Xamarin.CommunityToolkit.Initializer;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -16,8 +17,14 @@ namespace Shared.Core.Droid
         {
             SetTheme(Resource.Style.MainTheme);
             base.OnCreate(bundle);
+            Xamarin.Essentials.Platform.Init(this, bundle);
+            Rg.Plugins.Popup.Popup.Init();
             Forms.Init(this, bundle);
             new XCTInitCaller().CallInit();
+            NativeHelperService.Current = new NativeHelperServiceDroid(this);
         }
+
+        /// <summary>An open popup takes the back key before the pages.</summary>
+        public override void OnBackPressed() => Rg.Plugins.Popup.Popup.SendBackPressed(base.OnBackPressed);
     }
 }

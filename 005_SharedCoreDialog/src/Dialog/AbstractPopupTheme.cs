@@ -1,0 +1,9 @@
+namespace Shared.Core.Dialog
+{
+    public enum AbstractPopupTheme
+    {
+        BorderButton,
+        MaterialiOS,
+        AndroidButton
+    }
+}

@@ -1,0 +1,103 @@
+// Stand-in for Xamarin.Essentials: what the text device answers about itself. It is an Android 13
+// phone of 1080 x 2340 pixels at density 2.75 on the Internet; the user grants every permission;
+// it has no contacts app (a pick comes back empty, as when cancelled), no torch and no vibrator.
+using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace Xamarin.Essentials
+{
+    public enum PermissionStatus
+    {
+        Granted
+    }
+
+    public static class Permissions
+    {
+        public abstract class BasePermission
+        {
+        }
+
+        public class Camera : BasePermission
+        {
+        }
+
+        public class ContactsRead : BasePermission
+        {
+        }
+
+        public class LocationWhenInUse : BasePermission
+        {
+        }
+
+        public static Task<PermissionStatus> CheckStatusAsync<TPermission>() where TPermission : BasePermission, new() =>
+            Task.FromResult(PermissionStatus.Granted);
+
+        public static Task<PermissionStatus> RequestAsync<TPermission>() where TPermission : BasePermission, new() =>
+            Task.FromResult(PermissionStatus.Granted);
+    }
+
+    public enum NetworkAccess
+    {
+        Internet
+    }
+
+    public static class Connectivity
+    {
+        public static NetworkAccess NetworkAccess => NetworkAccess.Internet;
+    }
+
+    public readonly struct DisplayInfo
+    {
+        internal DisplayInfo(double width, double density)
+        {
+            Width = width;
+            Density = density;
+        }
+
+        /// <summary>In pixels.</summary>
+        public double Width { get; }
+        public double Density { get; }
+    }
+
+    public static class DeviceDisplay
+    {
+        public static DisplayInfo MainDisplayInfo => new DisplayInfo(1080, 2.75);
+    }
+
+    public static class DeviceInfo
+    {
+        /// <summary>The Android version.</summary>
+        public static Version Version => new Version(13, 0);
+    }
+
+    public class ContactPhone
+    {
+        public string PhoneNumber { get; }
+    }
+
+    public class Contact
+    {
+        public string DisplayName { get; }
+        public List<ContactPhone> Phones { get; } = new List<ContactPhone>();
+    }
+
+    public static class Contacts
+    {
+        public static Task<Contact> PickContactAsync() => Task.FromResult<Contact>(null);
+    }
+
+    public static class Flashlight
+    {
+        public static Task TurnOnAsync() => Task.CompletedTask;
+
+        public static Task TurnOffAsync() => Task.CompletedTask;
+    }
+
+    public static class Vibration
+    {
+        public static void Vibrate(TimeSpan duration)
+        {
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Text.RegularExpressions;
+using AndroidHost;
+using Xamarin.Forms;
+
+namespace PrideZo.Tests
+{
+    /// <summary>
+    /// A person using the device: starts the app, reads the screen and acts on what it shows.
+    /// </summary>
+    sealed class Phone
+    {
+        readonly AndroidDevice _device = new AndroidDevice();
+
+        public Phone()
+        {
+            Screen = _device.Launch();
+        }
+
+        /// <summary>What the device showed after the last command.</summary>
+        public string Screen { get; private set; }
+
+        public string Do(string command) => Screen = _device.Execute(command);
+
+        /// <summary>Taps the item whose line on the screen holds the text.</summary>
+        public string Tap(string text) => Do($"tap {IndexOf(text)}");
+
+        public string Type(string field, string text) => Do($"type {IndexOf(field)} {text}");
+
+        /// <summary>Runs code of the app's own on its main thread, as a platform callback would.</summary>
+        public string OnMainThread(Action action)
+        {
+            Device.BeginInvokeOnMainThread(action);
+            return Do("screen");
+        }
+
+        /// <summary>Looks at the screen again until it holds the text.</summary>
+        public string WaitFor(string text, double seconds = 10)
+        {
+            for (var waited = 0.0; !Screen.Contains(text) && waited < seconds; waited += 0.2)
+                Do("wait 0.2");
+            Xunit.Assert.Contains(text, Screen);
+            return Screen;
+        }
+
+        int IndexOf(string text)
+        {
+            foreach (Match line in Regex.Matches(Screen, @"^\[(\d+)\] (.*)$", RegexOptions.Multiline))
+                if (line.Groups[2].Value.Contains(text))
+                    return int.Parse(line.Groups[1].Value);
+            throw new InvalidOperationException($"\"{text}\" is not on the screen:\n{Screen}");
+        }
+    }
+}

@@ -14,12 +14,12 @@ namespace Shared.Connect.ApiCore
     public class HttpDownloadAction : HttpJsonAction<HttpDownloadRequest, HttpDownloadResponse>
     {
         /// <summary>
-        /// A null url leaves the base Url to be filled from NetStore.Current.Http by the HttpParams
-        /// getter. Encryption is turned off and the request goes to the bare Url.
+        /// A null url keeps the base Url that the base constructor took from NetStore.Current.Http.
+        /// Encryption is turned off and the request goes to the bare Url.
         /// </summary>
         public HttpDownloadAction(string url = null)
         {
-            SetUrl(url);
+            SetUrl(url ?? HttpParams.Url);
             HttpParams.IsCrypt = false;
             HttpParams.RequestUri = String.Empty;
         }
@@ -114,7 +114,7 @@ namespace Shared.Connect.ApiCore
                 var isErrNotFound = ex.StatusCode == HttpStatusCode.NotFound;
                 ProcessErrorAction(new HttpResponse<HttpDownloadResponse>()
                 {
-                    ErrorCode = isErrNotFound ? ErrorCode.HttpApiNotFound : ErrorCode.Exception,
+                    ErrorCode = isErrNotFound ? ErrorCode.ApiNotFound404 : ErrorCode.Exception,
                     Message = isErrNotFound ? Strings.ApiNotFound : Strings.SNotServerInfo,
                 });
             }

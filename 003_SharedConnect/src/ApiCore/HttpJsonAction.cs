@@ -125,7 +125,7 @@ namespace Shared.Connect.ApiCore
             return this;
         }
         
-        public HttpJsonAction<TRequest, TResult> IsWaiting(bool b)
+        public HttpJsonAction<TRequest, TResult> IsWaiting(bool b = true)
         {
             _isWaiting = b;
             return this;
@@ -392,7 +392,7 @@ namespace Shared.Connect.ApiCore
                     return new HttpResponse<TResult>
                     {
                         ErrorCode = result.ErrorCode,
-                        Message = result.GetErrorMessage(() => result.ErrorCode.GetDescription()),
+                        Message = result.GetErrorMessage(() => result.ErrorCode.ToName()),
                         RequestId = HttpParams.RequestId
                     };
                 }

@@ -139,7 +139,7 @@ namespace Shared.Connect.BASearch
             return this;
         }
 
-        public AbstractSearchServiceAction<TRequest, TResult> IsWaiting(bool b)
+        public AbstractSearchServiceAction<TRequest, TResult> IsWaiting(bool b = true)
         {
             _isWaiting = b;
             return this;
@@ -360,7 +360,7 @@ namespace Shared.Connect.BASearch
                 var isErrNotFound = e.StatusCode == HttpStatusCode.NotFound;
                 ProcessErrorAction(BAErrorCode.Exception, new HttpResponse<TResult>()
                 {
-                    ErrorCode = isErrNotFound ? BAErrorCode.HttpApiNotFound : BAErrorCode.Exception,
+                    ErrorCode = isErrNotFound ? BAErrorCode.ApiNotFound404 : BAErrorCode.Exception,
                     Status = false,
                     RequestId = _httpParams.RequestId
                 });
@@ -616,7 +616,7 @@ namespace Shared.Connect.BASearch
 
                 return new HttpResponse<TResult>()
                 {
-                    ErrorCode = isErrNotFound ? BAErrorCode.HttpApiNotFound : BAErrorCode.Exception,
+                    ErrorCode = isErrNotFound ? BAErrorCode.ApiNotFound404 : BAErrorCode.Exception,
                     RequestId = _httpParams.RequestId
                 };
             }

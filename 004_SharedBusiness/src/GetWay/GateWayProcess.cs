@@ -9,8 +9,8 @@ using Xamarin.Essentials;
 
 namespace Shared.Business.GetWay {
     public static class GateWayProcess {
-        public const string HttpGw1 = "http://releasegw1.gateway.example";
-        private const string HttpGw2 = "http://releasegw2.gateway.example";
+        public static readonly string HttpGw1 = System.Environment.GetEnvironmentVariable("PRIDEZO_GATEWAY") ?? "http://releasegw1.gateway.example";
+        private static readonly string HttpGw2 = System.Environment.GetEnvironmentVariable("PRIDEZO_GATEWAY") ?? "http://releasegw2.gateway.example";
 
         private static HostRealmEntity GetHttpGw1(HostRealmEntity entity) {
             var result = entity ?? new HostRealmEntity();

@@ -163,7 +163,7 @@ namespace Shared.Connect.Http.Core
             return this;
         }
 
-        public HttpAction<TRequest, TResult> IsWaiting(bool b)
+        public HttpAction<TRequest, TResult> IsWaiting(bool b = true)
         {
             IsWaitingProp = b;
             return this;
@@ -366,6 +366,7 @@ namespace Shared.Connect.Http.Core
                 if (response == null || IsErrorProp != null && IsErrorProp.Invoke(response))
                 {
                     ProcessErrorAction(ErrorCode.InvalidData, response);
+                    FinishAction?.Invoke();
                     return;
                 }
 
@@ -377,6 +378,7 @@ namespace Shared.Connect.Http.Core
                     {
                         NoResultAction.Invoke(response);
                     });
+                    FinishAction?.Invoke();
                     return;
                 }
 
@@ -425,7 +427,7 @@ namespace Shared.Connect.Http.Core
                 }
             }
 
-            // Runs on every path except the early returns for error and no-result, which skip it.
+            // Runs on every path; the early returns for error and no-result run it before they return.
             FinishAction?.Invoke();
         }
 

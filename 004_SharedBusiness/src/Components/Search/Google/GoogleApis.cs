@@ -18,9 +18,10 @@ namespace Shared.Business.Components.Search.Google
     /// </summary>
     public static class GoogleApis
     {
-        private const string NearSearch = "https://maps.googleapis.com/maps/api/place/nearbysearch/json";
-        private const string AutoComplete = "https://maps.googleapis.com/maps/api/place/autocomplete/json";
-        private const string AddressSearch = "https://maps.googleapis.com/maps/api/place/details/json";
+        private static readonly string Google = Environment.GetEnvironmentVariable("GOOGLE_MAPS_API_URL") ?? "https://maps.googleapis.com";
+        private static readonly string NearSearch = Google + "/maps/api/place/nearbysearch/json";
+        private static readonly string AutoComplete = Google + "/maps/api/place/autocomplete/json";
+        private static readonly string AddressSearch = Google + "/maps/api/place/details/json";
 
         /// <summary>
         /// Autocomplete is limited to Vietnamese-language results inside Vietnam. Location is added

@@ -15,7 +15,16 @@ namespace BookingServer
         {
             Legacy<SyncDataBaWayRequest>("SyncDataBAWay", Sync);
             Json<CustomerSyncDomainRequest>("CustomerSyncDomain", (header, request) => SyncDomain(request));
+            RegisterAccount();
+            RegisterCard();
+            RegisterAddress();
+            RegisterBooking();
         }
+
+        partial void RegisterAccount();
+        partial void RegisterCard();
+        partial void RegisterAddress();
+        partial void RegisterBooking();
 
         /// <summary>Each set whose version differs from the client's, with its version.</summary>
         SyncDataBaWayResponse Sync(SyncDataBaWayRequest request)

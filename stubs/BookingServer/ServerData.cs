@@ -8,7 +8,7 @@ using Shared.Connect.Http.BaWay;
 
 namespace BookingServer
 {
-    public sealed class ServerData
+    public sealed partial class ServerData
     {
         public string Folder { get; private set; }
         public List<CompanyRecord> Companies { get; private set; }

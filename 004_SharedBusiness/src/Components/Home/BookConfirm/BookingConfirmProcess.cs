@@ -186,7 +186,7 @@ namespace Shared.Business.Components.Home.BookConfirm
             var respHttp = await BookingUtils.CheckBeforeBookOrder(PromotionActionType.Promotion,
                 ActiveBooked.PromotionStore?.Code, isWallet);
 
-            if (respHttp.ErrorCode != ErrorCode.Success)
+            if (respHttp.ErrorCode != ErrorCode.NoError)
             {
                 await UnitDialog.Get().SetMessage(respHttp.Message).Show();
                 return false;

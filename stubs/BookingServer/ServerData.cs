@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Shared.Connect.Controller.Account.Model;
 using Shared.Connect.Http.BaWay;
 
 namespace BookingServer
@@ -64,10 +65,29 @@ namespace BookingServer
         public List<SyncRouteVehicle> Vehicles { get; set; }
     }
 
+    /// <summary>A customer, created by sign-up; active once a code sent to the phone came back.</summary>
     public sealed class Customer
     {
         public string Id { get; set; }
+
+        /// <summary>0 then nine digits (0912345678).</summary>
         public string Phone { get; set; }
+
+        /// <summary>Given to the app by the code check; the calls that carry a user name and password send it.</summary>
+        public string Password { get; set; }
+
+        public string Name { get; set; }
+        public string Email { get; set; }
+        public string Address { get; set; }
+        public long DateOfBirth { get; set; }
+        public GenderEnum Gender { get; set; }
+
+        /// <summary>The phone of the customer who referred this one.</summary>
+        public string ReferCode { get; set; }
+
+        public string ProfileImageBase64 { get; set; }
+        public bool IsActive { get; set; }
+        public int BonusPoints { get; set; }
     }
 
     public sealed class Place

@@ -69,6 +69,14 @@ namespace Xamarin.Essentials
     {
         /// <summary>The Android version.</summary>
         public static Version Version => new Version(13, 0);
+
+        public static DevicePlatform Platform => DevicePlatform.Android;
+    }
+
+    public sealed class DevicePlatform
+    {
+        public static DevicePlatform Android { get; } = new DevicePlatform();
+        public static DevicePlatform iOS { get; } = new DevicePlatform();
     }
 
     public class ContactPhone

@@ -125,9 +125,9 @@ namespace Shared.Connect.ApiCore
             return this;
         }
         
-        public HttpJsonAction<TRequest, TResult> IsWaiting(bool b = true)
+        public HttpJsonAction<TRequest, TResult> IsWaiting(bool waiting = true)
         {
-            _isWaiting = b;
+            _isWaiting = waiting;
             return this;
         }
 
@@ -185,15 +185,15 @@ namespace Shared.Connect.ApiCore
             return this;
         }
 
-        public HttpJsonAction<TRequest, TResult> OnError(Action<ErrorCode, HttpResponse<TResult>> action)
+        public HttpJsonAction<TRequest, TResult> OnError(Action<ErrorCode, HttpResponse<TResult>> onError)
         {
-            ErrorAction = action;
+            ErrorAction = onError;
             return this;
         }
 
-        public HttpJsonAction<TRequest, TResult> OnSubscribe(TRequest data)
+        public HttpJsonAction<TRequest, TResult> OnSubscribe(TRequest request)
         {
-            Request = data;
+            Request = request;
             return this;
         }
 
@@ -203,9 +203,9 @@ namespace Shared.Connect.ApiCore
             return this;
         }
 
-        public async Task OnComplete(Action<TResult> action)
+        public async Task OnComplete(Action<TResult> onComplete)
         {
-            await RequestObject((response, requestId) => { action?.Invoke(response.Data); });
+            await RequestObject((response, requestId) => { onComplete?.Invoke(response.Data); });
         }
 		
         public async Task OnResponse(Action<HttpResponse<TResult>> action)

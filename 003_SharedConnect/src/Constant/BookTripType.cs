@@ -17,5 +17,14 @@ namespace Shared.Connect.Constant
         Fast = 4,
         
         MoneyByApp = 8,
+
+        /// <summary>A trip booked by a call at home: its fare is shown as a price, not an estimate.</summary>
+        BookCallAtHome = 9,
+
+        /// <summary>A fast booking: a pickup only, no destination and no price check.</summary>
+        Hi = 10,
+
+        /// <summary>A trip at the fixed price the app quoted.</summary>
+        FIXED_PRICE_APP = 11,
     }
 }

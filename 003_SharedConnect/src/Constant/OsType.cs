@@ -1,4 +1,4 @@
-using Xamarin.Forms;
+using Xamarin.Essentials;
 
 namespace Shared.Connect.Constant
 {
@@ -10,6 +10,6 @@ namespace Shared.Connect.Constant
 
     public static class OsTypeUtils
     {
-        public static OsType DeviceOsType => Device.RuntimePlatform == Device.iOS ? OsType.iOS : OsType.Android;
+        public static OsType DeviceOsType => DeviceInfo.Platform == DevicePlatform.iOS ? OsType.iOS : OsType.Android;
     }
 }

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -27,6 +28,13 @@ namespace AndroidHost
 
         readonly MainLoop _loop = new MainLoop();
         readonly List<(Element Element, Action Tap)> _items = new List<(Element, Action)>();
+        readonly string _dataFolder;
+
+        /// <summary>A device whose app keeps its files in the folder (by default the user's, by package).</summary>
+        public AndroidDevice(string dataFolder = null)
+        {
+            _dataFolder = dataFolder;
+        }
 
         /// <summary>
         /// Installs the app as its manifest and attributes say, then creates the application and
@@ -47,6 +55,8 @@ namespace AndroidHost
                 AppInfo.BuildString = (string)manifest.Attribute(android + "versionCode");
             }
             AppInfo.Name = appType.GetCustomAttribute<ApplicationAttribute>().Label;
+            FileSystem.AppDataDirectory = _dataFolder ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "AndroidHost", AppInfo.PackageName);
+            Directory.CreateDirectory(FileSystem.AppDataDirectory);
             return Execute(() =>
             {
                 Activity.Stack.Clear();

@@ -1,8 +1,7 @@
-// Stand-in for Xamarin.Essentials: the app's name, package and version, filled by the device
-// from the app's Android attributes, and the launches of the app, kept in the app's data folder.
+// Stand-in for Xamarin.Essentials: the app's name, package and version and its data folder, set
+// by the device when it installs the app, and the launches of the app, kept in that folder.
 using System;
 using System.IO;
-using System.Reflection;
 
 namespace Xamarin.Essentials
 {
@@ -17,11 +16,12 @@ namespace Xamarin.Essentials
             System.Version.TryParse(VersionString, out var version) ? version
             : int.TryParse(VersionString, out var major) ? new Version(major, 0)
             : new Version(0, 0);
+    }
 
-        /// <summary>The app's folder under the user's local application data.</summary>
-        internal static string DataFolder => Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-            PackageName ?? Assembly.GetEntryAssembly()?.GetName().Name ?? "app");
+    public static class FileSystem
+    {
+        /// <summary>The app's private folder on the device.</summary>
+        public static string AppDataDirectory { get; internal set; } = Path.GetTempPath();
     }
 
     public static class VersionTracking
@@ -36,9 +36,9 @@ namespace Xamarin.Essentials
         /// <summary>Records this run's version; the app has run before when a version is recorded.</summary>
         static bool Track()
         {
-            var file = Path.Combine(AppInfo.DataFolder, "versiontracking.txt");
+            var file = Path.Combine(FileSystem.AppDataDirectory, "versiontracking.txt");
             var first = !File.Exists(file);
-            Directory.CreateDirectory(AppInfo.DataFolder);
+            Directory.CreateDirectory(FileSystem.AppDataDirectory);
             File.AppendAllText(file, CurrentVersion + Environment.NewLine);
             return first;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Text.RegularExpressions;
 using AndroidHost;
 using Xamarin.Forms;
@@ -10,12 +11,18 @@ namespace PrideZo.Tests
     /// </summary>
     sealed class Phone
     {
-        readonly AndroidDevice _device = new AndroidDevice();
+        readonly AndroidDevice _device;
 
-        public Phone()
+        /// <summary>Starts the app; a phone given the folder of another keeps that phone's files (a restart).</summary>
+        public Phone(string dataFolder = null)
         {
+            DataFolder = dataFolder ?? Directory.CreateTempSubdirectory("pridezo-").FullName;
+            _device = new AndroidDevice(DataFolder);
             Screen = _device.Launch();
         }
+
+        /// <summary>The app's private folder on this phone.</summary>
+        public string DataFolder { get; }
 
         /// <summary>What the device showed after the last command.</summary>
         public string Screen { get; private set; }

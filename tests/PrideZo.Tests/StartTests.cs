@@ -1,4 +1,3 @@
-using AndroidHost;
 using PrideZo;
 using Shared.Business.Storage;
 using Xamarin.Forms;
@@ -14,7 +13,7 @@ namespace PrideZo.Tests
         [Fact]
         public void TheLauncherLoadsTheAppWithItsDomainAndInitializesIt()
         {
-            new AndroidDevice().Launch();
+            new Phone();
 
             Assert.IsType<App>(Application.Current);
             Assert.Equal(AppConfig.Http, SessionStore.Net.Http);

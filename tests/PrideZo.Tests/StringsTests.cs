@@ -1,4 +1,3 @@
-using AndroidHost;
 using Shared.Core;
 using Shared.Core.Constant;
 using Shared.Core.Resources;
@@ -12,7 +11,7 @@ namespace PrideZo.Tests
         [Fact]
         public void ATextFollowsTheLanguageWithTheAppNameFilledInUnlessItsKeyIsOverridden()
         {
-            new AndroidDevice().Launch();
+            new Phone();
             try
             {
                 CoreStore.Current.Language = LocaleLanguage.Vietnamese;

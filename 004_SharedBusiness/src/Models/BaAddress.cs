@@ -1,13 +1,8 @@
 using Newtonsoft.Json;
 using Rg.Plugins.Popup.Pages;
 using Shared.Business.Config;
-using Shared.Business.Database;
-using Shared.Business.Messaging;
-using Shared.Business.Popup;
 using Shared.Business.Storage.Bo;
 using Shared.Connect;
-using Shared.Connect.Apis;
-using Shared.Connect.HttpClientStrategy;
 using Shared.Connect.Model;
 using Shared.Core;
 using System;

@@ -14,7 +14,6 @@ using Shared.Business.PartnerComponents.GalteTix.Book.ViewCar;
 using Shared.Business.Storage;
 using Shared.Business.Storage.Constant;
 using Shared.Business.Storage.Preference;
-using Shared.Business.Storage.Presenters;
 using Shared.Business.Utilities;
 using Shared.Connect.ApiCore;
 using Shared.Connect.Retrofit;

@@ -13,7 +13,6 @@ using Shared.Business.Storage.Dao;
 using Shared.Core.Binary;
 using Shared.Core.MVVM;
 using Xamarin.Forms;
-using StoreExtension = Shared.Business.Storage.Constant.StoreExtension;
 
 namespace Shared.Business.Components.Home.Main
 {

@@ -1,0 +1,7 @@
+namespace Shared.Business.Storage.Bo
+{
+    public class LandmarkOption
+    {
+        public GeographicType GeoType { get; set; }
+    }
+}

@@ -50,6 +50,14 @@ namespace PrideZo.Tests
             return Screen;
         }
 
+        /// <summary>Lets time pass on the phone until the condition holds.</summary>
+        public void WaitUntil(Func<bool> condition, double seconds = 10)
+        {
+            for (var waited = 0.0; !condition() && waited < seconds; waited += 0.2)
+                Do("wait 0.2");
+            Xunit.Assert.True(condition(), "the phone never got there:\n" + Screen);
+        }
+
         int IndexOf(string text)
         {
             foreach (Match line in Regex.Matches(Screen, @"^\[(\d+)\] (.*)$", RegexOptions.Multiline))

@@ -79,6 +79,7 @@ namespace Shared.Business.GetWay {
 
         private static void UpdateHosts(CustomerSyncDomainResponse response, System.Action<bool> action, System.Collections.Generic.Dictionary<HostRealmKey, HostRealmEntity> hosts) {
             if (response == null) {
+                action?.Invoke(false);
                 return;
             }
 

@@ -9,6 +9,7 @@ namespace Shared.Business.PartnerResource
     {
         public static void Init(ResourceDictionary resources, PartnerResourceOption option)
         {
+            PartnerResourceOption.Current = option;
             resources["BoldFont"] = "sans-serif-medium";
         }
     }

@@ -8,6 +8,9 @@ namespace Shared.Business.Storage.Bo
     /// </summary>
     public class User
     {
+        /// <summary>The customer's id on the server, sent in the header of every call.</summary>
+        public string Id { get; set; }
+
         public string Phone { get; set; }
         public string Password { get; set; }
         public string Name { get; set; }

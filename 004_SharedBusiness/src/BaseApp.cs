@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Shared.Business.Components.Register;
 using Shared.Business.Config;
 using Shared.Business.GetWay;
 using Shared.Business.Languages;
@@ -37,9 +38,29 @@ namespace Shared.Business
             OnInitialized();
             LanguageManager.Restore();
             NetStore.Current.OnEventCreateHeaderApi = CreateHeader;
+            NetStore.Current.OnEventValidApi = OnExpiredLogin;
             if (PartnerResourceOption.Current.IsBaGateWay)
                 await CheckGateWay();
             await SyncData();
+            ShowFirstPage();
+        }
+
+        /// <summary>
+        /// The main booking page when a signed-in user is stored, else the edition's sign-in page.
+        /// </summary>
+        public void ShowFirstPage()
+        {
+            if (!string.IsNullOrEmpty(UserDao.Get()?.Id))
+                PageMap.NavigationNextPage.ShowMainBooking();
+            else
+                PageMap.Replace(RegisterUtils.GetSignInPage(new SignInParam()));
+        }
+
+        /// <summary>The server no longer accepts the login: the stored user is forgotten and sign-in shows.</summary>
+        private void OnExpiredLogin(ErrorCode code, string message)
+        {
+            UserDao.Delete();
+            ShowFirstPage();
         }
 
         /// <summary>The header of each call: the signed-in customer, the company and the app's versions.</summary>

@@ -26,19 +26,19 @@ namespace PrideZo.Tests
             .OnSubscribe(new CustomerSyncDomainRequest { PackageName = package });
 
         [Fact]
-        public void AJsonCallGetsItsReplyOrItsServerErrorCode()
+        public async Task AJsonCallGetsItsReplyOrItsServerErrorCode()
         {
             var reply = new TaskCompletionSource<CustomerSyncDomainResponse>();
-            Gateway("com.pridezo.taxi").OnComplete(response => reply.SetResult(response)).Wait();
+            await Gateway("com.pridezo.taxi").OnComplete(response => reply.SetResult(response));
             Assert.Equal("PrideZo Hà Nội", ThisMachine.Await(reply).CompanyName);
 
             var error = new TaskCompletionSource<ErrorCode>();
-            Gateway("com.unknown.app").OnError((code, response) => error.SetResult(code)).OnComplete(response => error.SetResult(ErrorCode.NoError)).Wait();
+            await Gateway("com.unknown.app").OnError((code, response) => error.SetResult(code)).OnComplete(response => error.SetResult(ErrorCode.NoError));
             Assert.Equal(ErrorCode.ExistCompany, ThisMachine.Await(error));
         }
 
         [Fact]
-        public void AnExpiredLoginGoesToTheAppsHandlerInsteadOfTheCallsOwn()
+        public async Task AnExpiredLoginGoesToTheAppsHandlerInsteadOfTheCallsOwn()
         {
             var expired = new TaskCompletionSource<ErrorCode>();
             NetStore.Current.OnEventCreateHeaderApi = () => new HttpHeaderRequest { Id = "a-customer-the-server-does-not-know" };
@@ -46,7 +46,7 @@ namespace PrideZo.Tests
             try
             {
                 var ownError = false;
-                Gateway("com.pridezo.taxi").OnError((code, response) => ownError = true).OnComplete(response => { }).Wait();
+                await Gateway("com.pridezo.taxi").OnError((code, response) => ownError = true).OnComplete(response => { });
                 Assert.Equal(ErrorCode.ExpiredToken, ThisMachine.Await(expired));
                 Assert.False(ownError);
             }
@@ -58,61 +58,61 @@ namespace PrideZo.Tests
         }
 
         [Fact]
-        public void ALegacyCallSendsItsVersionsAndGetsOnlyTheChangedSetsBack()
+        public async Task ALegacyCallSendsItsVersionsAndGetsOnlyTheChangedSetsBack()
         {
-            SyncDataBaWayResponse Sync(int companyVersion)
+            async Task<SyncDataBaWayResponse> Sync(int companyVersion)
             {
                 var reply = new TaskCompletionSource<SyncDataBaWayResponse>();
-                new SyncDataBaWayController().OnSubscribe(new SyncDataBaWayRequest { CompanyVersion = companyVersion, UserName = "0912345678" })
-                    .OnComplete(response => reply.SetResult(response)).Wait();
+                await new SyncDataBaWayController().OnSubscribe(new SyncDataBaWayRequest { CompanyVersion = companyVersion, UserName = "0912345678" })
+                    .OnComplete(response => reply.SetResult(response));
                 return ThisMachine.Await(reply);
             }
 
-            var first = Sync(0);
+            var first = await Sync(0);
             Assert.Equal(new[] { "PrideZo Hà Nội", "PrideZo Sài Gòn" }, first.Companies.Select(c => c.Name));
             Assert.Equal("Sân bay Nội Bài", first.Routes.Single(r => r.RouteId == 2).RouteNameVi);
             Assert.Equal(21.2187, first.Routes.Single(r => r.RouteId == 2).RouteOption.ToLatFixed);
             Assert.Contains(first.Configs, c => c.Key == "FEEDBACK_HOTLINE" && c.Value == "02437171717");
 
-            var again = Sync(first.CompanyVersion);
+            var again = await Sync(first.CompanyVersion);
             Assert.Null(again.Companies);
             Assert.NotNull(again.Routes);
         }
 
         [Fact]
-        public void TheAddressSearchFindsAPlaceByPartOfItsName()
+        public async Task TheAddressSearchFindsAPlaceByPartOfItsName()
         {
             var header = new HttpHeader { ApiKey = "search-key" };
             var near = new TaskCompletionSource<List<SearchAddressModel>>();
-            new SearchController()
+            await new SearchController()
                 .OnSubscribe(new HttpRequest<SearchViewRequest, HttpHeader> { Headers = header, Body = new SearchViewRequest { Keys = "san bay", Size = 1, Lat = 10.77, Lng = 106.70 } })
-                .OnComplete(found => near.SetResult(found)).Wait();
+                .OnComplete(found => near.SetResult(found));
             Assert.Equal("Sân bay Quốc tế Tân Sơn Nhất", ThisMachine.Await(near).Single().Name);
 
             var geo = new TaskCompletionSource<List<SearchAddressModel>>();
-            new Add2GeoController()
+            await new Add2GeoController()
                 .OnSubscribe(new HttpRequest<Add2GeoRequest, HttpHeader> { Headers = header, Body = new Add2GeoRequest { Keys = "Nhà hát Lớn" } })
-                .OnComplete(found => geo.SetResult(found)).Wait();
+                .OnComplete(found => geo.SetResult(found));
             var place = ThisMachine.Await(geo).Single();
             Assert.Equal(21.0245, place.GetFirstCoords().Lat);
         }
 
         [Fact]
-        public void ACallToAStoppedServerEndsInTimeOutOnceItsRetriesAreSpent()
+        public async Task ACallToAStoppedServerEndsInTimeOutOnceItsRetriesAreSpent()
         {
             var error = new TaskCompletionSource<ErrorCode>();
             var call = Gateway("com.pridezo.taxi");
-            call.SetUrl("http://127.0.0.1:" + (Server.HttpPort + 1)).SetRetry(3)
-                .OnError((code, response) => error.SetResult(code)).OnComplete(response => { }).Wait();
+            await call.SetUrl("http://127.0.0.1:" + (Server.HttpPort + 1)).SetRetry(3)
+                .OnError((code, response) => error.SetResult(code)).OnComplete(response => { });
             Assert.Equal(ErrorCode.TimeOut, ThisMachine.Await(error));
             Assert.Equal(0, call.HttpParams.Retry);
         }
 
         [Fact]
-        public void ADownloadBringsTheFileTheServerServes()
+        public async Task ADownloadBringsTheFileTheServerServes()
         {
             var file = new TaskCompletionSource<byte[]>();
-            new HttpDownloadAction(Server.HttpUrl + "/files/terms.txt").OnComplete(response => file.SetResult(response.Stream)).Wait();
+            await new HttpDownloadAction(Server.HttpUrl + "/files/terms.txt").OnComplete(response => file.SetResult(response.Stream));
             Assert.Equal("PrideZo: điều khoản sử dụng dịch vụ đặt xe.\n", Encoding.UTF8.GetString(ThisMachine.Await(file)));
         }
     }

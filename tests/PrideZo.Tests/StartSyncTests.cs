@@ -34,6 +34,7 @@ namespace PrideZo.Tests
         [Fact]
         public void AStoredUserIsThereWhenTheAppStartsAgain()
         {
+            ThisMachine.BookingServer.Data.Customers["c-1"] = new Customer { Id = "c-1", Phone = "0912345678", Name = "Lan", IsActive = true };
             var phone = new Phone();
             phone.OnMainThread(() => UserDao.Insert(new User { Id = "c-1", Phone = "0912345678", Name = "Lan" }));
             new Phone();

@@ -1,3 +1,4 @@
+using Shared.Business.PartnerComponents.CalviRio;
 using Xamarin.Forms;
 
 namespace Shared.Business.PartnerResource
@@ -11,6 +12,7 @@ namespace Shared.Business.PartnerResource
         {
             PartnerResourceOption.Current = option;
             resources["BoldFont"] = "sans-serif-medium";
+            PageMap.NavigationNextPage = new NavigationNextPageOfG7();
         }
     }
 }

@@ -5,5 +5,6 @@ namespace Shared.Business.Resources
     {
         public const string LocationCrosshairs = "\uf601";
         public const string MapMarkerAlt = "\uf3c5";
+        public const string InfoCircle = "\uf05a";
     }
 }

@@ -6,6 +6,6 @@ namespace Shared.Core.Dialog
     /// <summary>A short message over the screen that goes away by itself, shown by the platform.</summary>
     public static class Toast
     {
-        public static void Show(string message, ToastDuration duration) => NativeHelperService.Current.ShowToast(message, duration);
+        public static void Show(string content, ToastDuration duration = ToastDuration.Short) => NativeHelperService.Current.ShowToast(content, duration);
     }
 }

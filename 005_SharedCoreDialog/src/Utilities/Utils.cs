@@ -62,6 +62,14 @@ namespace Shared.Core.Utilities
             return Location.CalculateDistance(lat1, lng1, lat2, lng2, DistanceUnits.Kilometers);
         }
 
+        /// <summary>Opens the phone's dialer on the number (a tel: link); a blank number opens nothing.</summary>
+        public static void CallPhone(string phone)
+        {
+            if (string.IsNullOrWhiteSpace(phone))
+                return;
+            _ = Browser.OpenAsync(new Uri("tel:" + phone.Trim()), BrowserLaunchMode.SystemPreferred);
+        }
+
         /// <summary>
         /// An amount in thousands with a "k", the style of the fare labels: 45000 gives "45k",
         /// 45500 gives "45,5k" and 0 gives "0k".
@@ -69,6 +77,12 @@ namespace Shared.Core.Utilities
         public static string FormatMoney(this int money)
         {
             return (money / 1000d).ToString("#,##0.#", VndFormat) + "k";
+        }
+
+        /// <summary>A fare in thousands, as the vehicle cards show it: 45000 gives "45k".</summary>
+        public static string FormatMoneyByThousand(int money)
+        {
+            return money.FormatMoney();
         }
 
         /// <summary>An amount in dong with a "đ", e.g. 150000 gives "150.000đ".</summary>

@@ -1,8 +1,6 @@
-using Shared.Business.Binding.Binding;
 using Shared.Business.Components.MemberCard;
 using Shared.Business.Components.Support;
 using Shared.Business.Config;
-using Shared.Business.LoadMap;
 using Shared.Business.Storage;
 using Shared.Business.Utilities;
 using Shared.Connect.Http;
@@ -18,6 +16,8 @@ using StringStrings = Shared.Business.Resources.Strings;
 using Shared.Business.Languages;
 using Shared.Core.Resources;
 using Shared.Core.Dependency;
+using Images = Shared.Core.Resources.Images;
+using ItemTappedEventArgs = Syncfusion.ListView.XForms.ItemTappedEventArgs;
 
 namespace Shared.Business.Components.Account
 {

@@ -7,12 +7,12 @@ using Shared.Business.Utilities;
 using Shared.Connect;
 using Shared.Connect.Controller.Card;
 using Shared.Connect.Http;
-using Shared.Core.AppPage;
 using Shared.Core.Dependency;
 using Shared.Core.MVVM;
 using Shared.Core.Resources;
 using Syncfusion.ListView.XForms;
 using Xamarin.Forms;
+using ItemTappedEventArgs = Syncfusion.ListView.XForms.ItemTappedEventArgs;
 
 namespace Shared.Business.Components.Account
 {

@@ -24,6 +24,10 @@ using Xamarin.Forms.GoogleMaps;
 using Shared.Business.Components.Search;
 using Shared.Data.RealmEntity;
 using Syncfusion.ListView.XForms;
+using Strings = Shared.Business.Resources.Strings;
+using Colors = Shared.Business.Resources.Colors;
+using Images = Shared.Business.Resources.Images;
+using ItemTappedEventArgs = Syncfusion.ListView.XForms.ItemTappedEventArgs;
 
 namespace Shared.Business.Components.HighlightLocation
 {
@@ -148,7 +152,7 @@ namespace Shared.Business.Components.HighlightLocation
 			TapMyLocationCommand = new DelegateCommand(TapMyLocationExecute);
 			ConfirmAddressCommand = new DelegateCommand(TappedConfirmAddress);
 			DeleteAddressCommand = new DelegateCommand(DeleteFavouriteAddressExecute);
-			BackCommand = new DelegateCommand(() => BackButtonPressed());
+			BackCommand = new DelegateCommand(() => OnBackButtonPressed());
 			FocusedCommand = new DelegateCommand(ChangeToSearchByText);
 			ChangeSearchTypeCommand = new DelegateCommand(ChangeSearchTypeExecute);
 			ItemTapCommand = new DelegateCommand<object>(OnSelectedAddress);

@@ -4,7 +4,6 @@ using System.Linq;
 using Shared.Core.MVVM;
 using Shared.Business.Components.Dashboard;
 using Shared.Business.Resources;
-using Shared.Business.Services;
 using Shared.Business.Storage.Bo;
 using Shared.Business.Storage.Dao;
 using Syncfusion.DataSource.Extensions;

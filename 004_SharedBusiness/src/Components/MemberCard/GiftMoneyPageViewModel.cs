@@ -1,7 +1,6 @@
 using Shared.Connect.ApiCore;
 using Shared.Connect.Constant;
 using Shared.Connect.Controller.Card;
-using Shared.Connect.Extension;
 using Syncfusion.ListView.XForms;
 using System.Collections.ObjectModel;
 using System.Linq;
@@ -17,6 +16,7 @@ using Shared.Core.Extender;
 using Shared.Core.MVVM;
 using Shared.Core.Utilities;
 using Shared.Core.Widget;
+using ItemTappedEventArgs = Syncfusion.ListView.XForms.ItemTappedEventArgs;
 
 namespace Shared.Business.Components.MemberCard
 {

@@ -26,7 +26,7 @@ namespace Shared.Business.Components.MemberCard
         /// complete is called only when the card status maps to no message; otherwise a dialog is
         /// shown and complete never fires.
         /// </summary>
-        public static void GetMemberCard(Action<CustGetCardDetailV4Response> complete, Action<ErrorCode, HttpResponse<CustGetCardDetailV4Response>> error = null, bool isWaiting = true)
+        public static void GetMemberCard(Action<CustGetCardDetailV4Response> action, Action<ErrorCode, HttpResponse<CustGetCardDetailV4Response>> error = null, bool isWaiting = true)
         {
             GetCustGetCardDetail(response =>
             {
@@ -39,7 +39,7 @@ namespace Shared.Business.Components.MemberCard
                         PhoneNumber = response.CardDetail.Mobile
                     }, response.Status))
                 {
-                    complete?.Invoke(response);
+                    action?.Invoke(response);
                 }
             }, error, isWaiting);
         }

@@ -1,5 +1,3 @@
-using MagicGradients;
-using Shared.Core.Core;
 using Shared.Core.MVVM;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,7 +18,6 @@ using Shared.Core.Extender;
 using Shared.Core.Utilities;
 using Shared.Core.Widget;
 using Shared.Core.Dialog;
-using Shared.Business.Components.Main;
 using Shared.Connect.Controller.Account.Model;
 using Syncfusion.DataSource.Extensions;
 using Xamarin.Forms;

@@ -12,8 +12,8 @@ using Shared.Core.Utilities;
 using Shared.Business.Resources;
 using Shared.Business.Storage;
 using Shared.Business.Storage.Bo;
-using Shared.Connect.Environment.Client;
 using Strings = Shared.Business.Resources.Strings;
+using Colors = Shared.Business.Resources.Colors;
 using Syncfusion.DataSource.Extensions;
 using Syncfusion.ListView.XForms;
 

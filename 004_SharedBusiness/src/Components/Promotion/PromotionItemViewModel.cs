@@ -11,6 +11,8 @@ using Shared.Business.Resources;
 using Shared.Business.Storage;
 using Shared.Business.Utilities;
 using Xamarin.Forms;
+using Strings = Shared.Business.Resources.Strings;
+using Colors = Shared.Business.Resources.Colors;
 
 namespace Shared.Business.Components.Promotion
 {

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Shared.Connect;
 using Shared.Connect.Constant;
-using Shared.Connect.Util;
 using Shared.Core;
 using Shared.Core.Dependency;
 using Shared.Core.Dialog;
@@ -17,13 +16,10 @@ using Shared.Business.Resources;
 using Shared.Business.Storage;
 using Shared.Business.Storage.Bo;
 using Shared.Business.Storage.Constant;
-using Shared.Business.ViewModels.Sms;
 using Shared.Business.Config;
-using Shared.Business.Resources.Theme;
 using Shared.Connect.Controller.Account;
 using Shared.Connect.Controller.Account.Model;
 using Shared.Core.Extender;
-using Shared.Core.MVVM.Controls.Button;
 
 using Shared.Business.Storage.Preference;
 

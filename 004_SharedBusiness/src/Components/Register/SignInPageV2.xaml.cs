@@ -11,7 +11,7 @@ namespace Shared.Business.Components.Register
 
             // BindingContext is the view model created by the XAML, so param can only be applied
             // after InitializeComponent.
-            this.BindingContext.CastObject<SignInPageV2ViewModel>().UpdateParam(param);
+            this.BindingContext.CastObject<SignInPageViewModel>().UpdateParam(param);
         }
     }
 }

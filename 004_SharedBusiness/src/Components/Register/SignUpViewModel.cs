@@ -3,7 +3,6 @@ using System.Net.Http;
 using Xamarin.Forms;
 using Newtonsoft.Json.Linq;
 using Shared.Connect;
-using Shared.Business.User;
 using Xamarin.Essentials;
 using Newtonsoft.Json;
 using Shared.Data;

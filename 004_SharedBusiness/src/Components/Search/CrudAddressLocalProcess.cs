@@ -30,7 +30,7 @@ namespace Shared.Business.Components.Search
         /// Recent addresses are never stored here, yet the callback still reports success with no
         /// message; serverId is not used.
         /// </summary>
-        public virtual async Task InsertFavorite(BaAddress address, AddressHistoryType type, string serverId, Action<bool, string> callback)
+        public virtual async Task InsertFavorite(BaAddress address, AddressHistoryType type, string serverId, Action<bool, string> callback = null)
         {
             if (type != AddressHistoryType.Recent)
             {

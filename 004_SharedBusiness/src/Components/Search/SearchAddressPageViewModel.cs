@@ -5,12 +5,10 @@ using System.Linq;
 using Shared.Business.Base;
 using Shared.Business.Components.Search.OnMap;
 using Shared.Business.Config;
-using Shared.Business.Dependency;
 using Shared.Business.Models;
 using Shared.Business.Resources;
 using Shared.Business.Storage.Bo;
 using Shared.Business.Storage.Dao;
-using Shared.Connect.Call;
 using Shared.Core;
 using Shared.Core.Constant;
 using Shared.Core.Dependency;
@@ -19,6 +17,7 @@ using Shared.Core.MVVM;
 using Shared.Core.Utilities;
 using Shared.Data.RealmEntity;
 using Syncfusion.DataSource.Extensions;
+using AddressSource = Shared.Business.Components.Search.SourceSearch;
 
 namespace Shared.Business.Components.Search
 {

@@ -11,7 +11,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Device = Xamarin.Forms.Device;
-using DeviceInfo = Shared.Core.Resources.DeviceInfo;
 
 namespace Shared.Business.PartnerComponents.CalviRio
 {

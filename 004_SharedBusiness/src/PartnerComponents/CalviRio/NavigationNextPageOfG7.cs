@@ -1,5 +1,4 @@
 using Shared.Business.Components;
-using Shared.Business.Components.Book;
 using Shared.Business.PartnerComponents.CalviRio.Account;
 using Shared.Business.PartnerComponents.CalviRio.Book;
 using Shared.Business.PartnerComponents.CalviRio.Register;
@@ -45,6 +44,11 @@ namespace Shared.Business.PartnerComponents.CalviRio
         public override Xamarin.Forms.Page GetSignInPage(Components.Register.SignInParam param)
         {
             return new SignInPageOfG7(param);
+        }
+
+        public override Xamarin.Forms.Page GetSignUpPage(Components.Register.RegisterParam registerParam)
+        {
+            return new SignUpG7Page(registerParam);
         }
     }
 }

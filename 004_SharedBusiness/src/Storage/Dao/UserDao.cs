@@ -26,5 +26,12 @@ namespace Shared.Business.Storage.Dao
         {
             Insert(user);
         }
+
+        /// <summary>Forgets the stored user: nobody is signed in from now on.</summary>
+        public static void Delete()
+        {
+            Users.Delete();
+            SessionStore.User = null;
+        }
     }
 }

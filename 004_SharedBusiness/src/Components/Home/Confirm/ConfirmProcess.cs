@@ -10,7 +10,6 @@ using Shared.Connect.Controller.OrderTrip;
 using Shared.Connect.Http;
 using Shared.Connect.Model;
 using Shared.Core.Dialog;
-using Shared.Core.Enum;
 using Shared.Core.Extender;
 using Shared.Core.JLocation;
 using Shared.Core.Utilities;

@@ -174,7 +174,7 @@ namespace Shared.Business.Components.Home.Confirm
 
                                                                   SetDataSuccess(response.PromotionList.Select(ConvertToVm));
                                                               })
-                                                  .GetAwaiter();
+                                                  .ConfigureAwait(true);
         }
 
         /// <summary>

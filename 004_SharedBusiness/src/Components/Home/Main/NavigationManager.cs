@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Shared.Business.Components.MemberCard;
 using Shared.Business.Components.Support;
-using Shared.Business.Components.Support.SupportService;
-using Shared.Business.Components.Voucher;
 using Shared.Business.Config;
 using Shared.Business.Languages;
 using Shared.Business.Resources;

@@ -183,17 +183,17 @@ namespace Shared.Business.Components.Home.Main
             if (SessionStore.Option.IsBookingRectangle)
             {
                 bookView = new BookingButtonRectangle();
-                bookView.SetBinding(property: BookingButtonRectangle.TextProperty,
+                bookView.SetBinding(targetProperty: BookingButtonRectangle.TextProperty,
                                     binding: new Binding(path: "Text"));
-                bookView.SetBinding(property: BookingButtonRectangle.CommandProperty,
+                bookView.SetBinding(targetProperty: BookingButtonRectangle.CommandProperty,
                                     binding: new Binding(path: "Command"));
             }
             else
             {
                 bookView = new BookingButtonView();
-                bookView.SetBinding(property: BookingButtonView.TextProperty,
+                bookView.SetBinding(targetProperty: BookingButtonView.TextProperty,
                                     binding: new Binding(path: "Text"));
-                bookView.SetBinding(property: BookingButtonView.CommandProperty,
+                bookView.SetBinding(targetProperty: BookingButtonView.CommandProperty,
                                     binding: new Binding(path: "Command"));
             }
 

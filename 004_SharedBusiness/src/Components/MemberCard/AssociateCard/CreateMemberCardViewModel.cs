@@ -1,13 +1,11 @@
 using System;
 using Shared.Business.Resources;
-using Shared.Business.Resources.Dimens;
 using Shared.Business.Storage;
 using Shared.Business.Storage.Bo;
 using Shared.Connect.ApiCore;
 using Shared.Connect.Constant;
 using Shared.Connect.Controller.Account.Model;
 using Shared.Connect.Controller.Card;
-using Shared.Core.ApiCore;
 using Shared.Core.Constant;
 using Shared.Core.Dialog;
 using Shared.Core.Extender;
@@ -211,7 +209,7 @@ namespace Shared.Business.Components.MemberCard.AssociateCard
                                                    await LfPopupPage.DismissAsync();
                                                    await PageMap.GoBack();
                                                })
-                                               .ShowAsync();
+                                               .Show();
                            }
                            else
                            {

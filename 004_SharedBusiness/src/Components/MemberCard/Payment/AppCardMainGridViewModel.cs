@@ -8,14 +8,12 @@ using Shared.Business.Utilities;
 using Shared.Connect.Constant;
 using Shared.Connect.Controller.Card;
 using Shared.Connect.Controller.Wallet;
-using Shared.Connect.Helper;
-using Shared.Core.Controls;
+using Shared.Connect.ApiCore;
 using Shared.Core.Dialog;
 using Shared.Core.Extender;
 using Shared.Core.Model;
 using Shared.Core.MVVM;
 using Shared.Core.Utilities;
-using Utils = Shared.Business.Utilities.Utils;
 
 namespace Shared.Business.Components.MemberCard.Payment
 {

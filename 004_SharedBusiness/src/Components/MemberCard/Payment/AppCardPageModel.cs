@@ -2,7 +2,6 @@ using System;
 using Shared.Business.Models;
 using Shared.Connect.Constant;
 using Shared.Connect.Controller.Card;
-using Shared.Core.Helper;
 using Shared.Core.MVVM;
 
 namespace Shared.Business.Components.MemberCard.Payment

@@ -4,11 +4,9 @@ using Shared.Connect.ApiCore;
 using Shared.Connect.Constant;
 using Shared.Connect.Controller.Wallet;
 using Shared.Business.Components.General;
-using Shared.Business.Extensions;
 using Shared.Business.Resources;
 using Shared.Business.Storage;
 using Shared.Business.Utilities;
-using Shared.Core.Constracts.BackHandle;
 using Shared.Core.Extender;
 using Shared.Core.Log;
 using Shared.Core.MVVM;
@@ -16,7 +14,6 @@ using Shared.Core.Utilities;
 using Shared.Core.Dialog;
 using ZXing.Net.Mobile.Forms;
 using Newtonsoft.Json;
-using Shared.Business.Components.TripService.Message.TripDirvingMessage;
 
 namespace Shared.Business.Components.MemberCard.Payment
 {
@@ -30,7 +27,7 @@ namespace Shared.Business.Components.MemberCard.Payment
             set => SetProperty(ref _zXingScannerView, value);
         }
 
-        public int LeftWidth { set; get; }
+        public double LeftWidth { set; get; }
 
         private FlashlightPermissionCamera _flashlightVm;
 

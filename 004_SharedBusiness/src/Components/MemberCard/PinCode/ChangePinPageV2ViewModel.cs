@@ -1,7 +1,6 @@
 using System;
 using Shared.Business.Base;
 using Shared.Business.Resources;
-using Shared.Business.Resources.Image;
 using Shared.Business.Storage;
 using Shared.Connect.ApiCore;
 using Shared.Connect.Constant;

@@ -20,7 +20,10 @@ using Shared.Core.Utilities;
 using Shared.Data.RealmEntity;
 using Xamarin.Forms;
 using Xamarin.Forms.GoogleMaps;
-using IClosable = Shared.Business.Input.IClosable;
+using Strings = Shared.Business.Resources.Strings;
+using Colors = Shared.Business.Resources.Colors;
+using Images = Shared.Business.Resources.Images;
+using FavoriteSearchAddress = Shared.Business.Components.Search.FavoriteSearch;
 
 namespace Shared.Business.Components.Search.OnMap
 {

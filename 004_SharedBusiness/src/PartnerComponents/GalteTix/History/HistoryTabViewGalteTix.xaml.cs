@@ -1,5 +1,4 @@
-using Shared.Business.DataSource;
-using Shared.Core.View;
+using Shared.Core.Extender;
 using Shared.Core.Widget;
 
 using Xamarin.Forms;
@@ -10,16 +9,11 @@ namespace Shared.Business.PartnerComponents.GalteTix.History
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HistoryTabViewGalteTix : Grid
     {
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Forms.Build.Tasks.XamlG", "2.0.0.0")]
-        private WaitLayout WaitLayout;
-        /// <summary>
-        /// Loads the markup layout first, so the named WaitLayout exists before the lookup below.
-        /// </summary>
-        private void __InitComponentRuntime ()
-				{
-					global::Xamarin.Forms.Xaml.Extensions.LoadFromXaml (this, typeof(HistoryTabViewGalteTix));
-					// FindByName returns null if the markup has no element named "WaitLayout".
-					WaitLayout = global::Xamarin.Forms.NameScopeExtensions.FindByName<global::Shared.Core.Widget.WaitLayout> (this, "WaitLayout");
-				}
+        /// <summary>The history tab of the GalteTix home; the header shows when the tab bar does not name the tab.</summary>
+        public HistoryTabViewGalteTix(bool isVisibleHeader)
+        {
+            InitializeComponent();
+            BindingContext.CastObject<HistoryTabViewGalteTixViewModel>().IsVisibleHeader = isVisibleHeader;
+        }
     }
 }

@@ -5,9 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Shared.Business.Components.Dashboard;
 using Shared.Business.Components.Home.Book;
-using Shared.Business.Components.Home.Book.How;
 using Shared.Business.Components.Home.Book.HowRoute;
-using Shared.Business.Components.Home.Book.HowSrcAddress;
 using Shared.Business.Components.Home.Book.Reload;
 using Shared.Business.Components.Home.BookConfirm;
 using Shared.Business.Components.Home.Confirm;
@@ -520,7 +518,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
                 SharedCache.LastLocation = ActiveBooked.SrcAddress;
                 BookingUtils.AddAddressToHistory();
 
-                ViewModel.NextFragment.ShowViewCarFragment(viewModel: ViewModel.BookingPageViewModel);
+                ViewModel.NextFragment.ShowViewCarFragment(bookingPageViewModel: ViewModel.BookingPageViewModel);
             }
 
             public override bool UpdateLandmarkRouteVehicle(double lat, double lng)

@@ -4,7 +4,6 @@ using Shared.Business.Models;
 using Shared.Core.MVVM;
 using Xamarin.Forms.GoogleMaps;
 using Shared.Connect.Model;
-using Shared.Business.Utils;
 
 namespace Shared.Business.PartnerComponents.RalreRio.Booking
 {

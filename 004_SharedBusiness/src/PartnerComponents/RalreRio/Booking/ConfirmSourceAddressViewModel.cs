@@ -10,7 +10,6 @@ using Shared.Business.Config;
 using Shared.Business.Form;
 using Shared.Business.Models;
 using Shared.Business.Models.Extender;
-using Shared.Business.PartnerComponents.RalreRio.Base;
 using Shared.Business.PartnerComponents.RalreRio.SearchAddressPage;
 using Shared.Business.Resources;
 using Shared.Business.Storage;

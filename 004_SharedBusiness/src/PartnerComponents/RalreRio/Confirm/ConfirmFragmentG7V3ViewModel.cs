@@ -7,8 +7,6 @@ using Shared.Business.Components.Notification;
 using Shared.Business.Components.Promotion;
 using Shared.Business.Components.Search;
 using Shared.Business.Config;
-using Shared.Business.Config.Widget.Order;
-using Shared.Business.Dictionary;
 using Shared.Business.Form;
 using Shared.Business.Models;
 using Shared.Business.PartnerComponents.RalreRio.Confirm.BookForOther;
@@ -22,10 +20,7 @@ using Shared.Business.Storage.Dao;
 using Shared.Business.Utilities;
 using Shared.Connect.ApiCore;
 using Shared.Connect.Constant;
-using Shared.Connect.Controller.Address;
-using Shared.Connect.Controller.Maps;
 using Shared.Connect.Controller.OrderTrip;
-using Shared.Connect.Controller.Promotion;
 using Shared.Connect.Controller.User;
 using Shared.Connect.Controller.Wallet;
 using Shared.Connect.Model;
@@ -33,7 +28,6 @@ using Shared.Core.Constant;
 using Shared.Core.Dependency;
 using Shared.Core.Dialog;
 using Shared.Core.Extender;
-using Shared.Core.Logger;
 using Shared.Core.MVVM;
 using Shared.Core.Resources;
 using Shared.Core.Utilities;
@@ -44,6 +38,9 @@ using System.Linq;
 using System.Threading.Tasks;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Forms;
+using Colors = Shared.Business.Resources.Colors;
+using Strings = Shared.Business.Resources.Strings;
+using Styles = Shared.Core.Resources.Styles;
 
 namespace Shared.Business.PartnerComponents.RalreRio.Confirm
 {

@@ -1,6 +1,5 @@
 using Shared.Business.Components.Home.Main;
 using Shared.Business.Components.Home.Book.Reload;
-using Shared.Business.Models.Interface;
 using Shared.Business.Storage.Bo;
 using Shared.Business.Utilities;
 using Shared.Connect.Model;

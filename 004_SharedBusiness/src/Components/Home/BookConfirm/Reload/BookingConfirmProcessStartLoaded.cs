@@ -1,5 +1,4 @@
 using Shared.Business.Components.Home.Book.Reload;
-using Shared.Business.Models.Interface;
 using Shared.Connect.Constant;
 using Shared.Core.Extender;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Shared.Business.Components.Home.Main;
-using Shared.Business.Dependency;
 using Shared.Business.Resources;
 using Shared.Business.Storage.Bo;
 using Shared.Business.Utilities;
@@ -125,7 +124,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm.BookForOther
                 // none. Non-digits are stripped, so "+84 90-12" becomes "849012".
                 var phoneMumber = contactDetail.Phones?.FirstOrDefault()?.PhoneNumber;
                 PhoneNumber.Text = phoneMumber.RemoveCharNotNumber();
-                PassengerName = contactDetail.GetContactDisplayName();
+                PassengerName = contactDetail.DisplayName;
             }
             catch (Exception)
             {

@@ -1,0 +1,9 @@
+using Xamarin.Forms;
+
+namespace Shared.Business.Components.HighlightLocation
+{
+    public partial class AddressHistoryV2ViewModel
+    {
+        private Color _starColor;
+    }
+}

@@ -1,0 +1,17 @@
+using Shared.Core.Extender;
+using Shared.Core.Widget;
+using Xamarin.Forms.Xaml;
+
+namespace Shared.Business.Components.HighlightLocation
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class HighlightLocationPageV2 : LfContentPage
+    {
+        public HighlightLocationPageV2(HighlightLocationPageParams param)
+        {
+            InitializeComponent();
+            // UpdateParam picks the address process, which the view model's OnCreateView uses.
+            BindingContext.CastObject<HighlightLocationPageV2ViewModel>().UpdateParam(param);
+        }
+    }
+}

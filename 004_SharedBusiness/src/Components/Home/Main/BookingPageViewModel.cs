@@ -1,0 +1,98 @@
+using Shared.Business.Components.Home.Main.Maps;
+using Shared.Business.Storage;
+using Shared.Core.MVVM;
+using Xamarin.Forms;
+
+namespace Shared.Business.Components.Home.Main
+{
+    /// <summary>
+    /// View model of the home map page. It shows the booking steps (fragments) one at a time in
+    /// StepContent, as the edition's NextFragment flow asks, passes the page's life and back key
+    /// to the step shown, and holds the map's manager for the steps.
+    /// </summary>
+    public partial class BookingPageViewModel : ViewModel, IPageViewModel
+    {
+        private View _stepContent;
+        private bool _isAppeared;
+
+        public BookingPageViewModel()
+        {
+            Header = new PageHeaderViewModel(() => OnBackButtonPressed());
+            NextFragment = PageMap.NavigationNextPage.GetBookNextFragment(this);
+        }
+
+        public PageHeaderViewModel Header { get; }
+
+        public HomeTopAlertViewModel HomeTopAlert { get; } = new HomeTopAlertViewModel();
+
+        public BookingPageProperty Property { get; } = new BookingPageProperty();
+
+        public NextFragment NextFragment { get; }
+
+        /// <summary>Set by the page once its map exists.</summary>
+        public MapManager MapManager { get; set; }
+
+        public double MapZoom { get; set; }
+
+        public ActiveBookedStore ActiveBooked => SessionStore.ActiveBooked;
+
+        public View StepContent
+        {
+            get => _stepContent;
+            private set => SetProperty(ref _stepContent, value);
+        }
+
+        private MainViewModel StepViewModel => StepContent?.BindingContext as MainViewModel;
+
+        /// <summary>
+        /// The step shown before disappears and is disposed; the new one is attached, and told it
+        /// appears when the page is on screen (else the page's appearance tells it).
+        /// </summary>
+        public void ShowView(View view, object param = null)
+        {
+            if (_isAppeared)
+                StepViewModel?.OnDisappearView();
+            (StepContent as MainGrid)?.Dispose();
+            StepContent = view;
+            StepViewModel?.Attach(this);
+            if (_isAppeared)
+                StepViewModel?.OnAppearView();
+        }
+
+        /// <summary>The page's first appearance starts the booking.</summary>
+        public override void OnCreateView()
+        {
+            ShowBookingFragment();
+        }
+
+        public override void OnAppearView()
+        {
+            _isAppeared = true;
+            StepViewModel?.OnAppearView();
+        }
+
+        public override void OnDisappearView()
+        {
+            _isAppeared = false;
+            StepViewModel?.OnDisappearView();
+        }
+
+        public override bool OnBackButtonPressed()
+        {
+            return StepViewModel?.OnBackButtonPressed() ?? false;
+        }
+
+        protected virtual void ShowBookingFragment()
+        {
+            NextFragment.ShowBookingFragment(null);
+        }
+
+        /// <summary>
+        /// The news popup over the booking step. The booking server offers this client no news
+        /// call, so there is no news to show.
+        /// </summary>
+        protected void CheckPopupNews()
+        {
+        }
+    }
+}

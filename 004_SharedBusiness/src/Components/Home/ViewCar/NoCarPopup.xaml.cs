@@ -1,0 +1,33 @@
+using System;
+using Shared.Business.Components.Home.ViewCar.TcpProcess;
+using Shared.Core.Widget;
+using Xamarin.Forms.Xaml;
+
+namespace Shared.Business.Components.Home.ViewCar
+{
+    /// <summary>The trip found no car: the trip's notice, and the company's phone to call.</summary>
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NoCarPopup : Rg.Plugins.Popup.Pages.PopupPage
+    {
+        public NoCarPopup(ViewCarTcpProcess tcpProcess, string content)
+        {
+            InitializeComponent();
+            TcpProcess = tcpProcess;
+            MessageLabel.Text = content;
+        }
+
+        /// <summary>The channel of the trip that found no car.</summary>
+        public ViewCarTcpProcess TcpProcess { get; }
+
+        private async void OnCloseClicked(object sender, EventArgs e)
+        {
+            await LfPopupPage.DismissAsync();
+        }
+
+        private async void OnCallClicked(object sender, EventArgs e)
+        {
+            await LfPopupPage.DismissAsync();
+            PageMap.NavigationNextPage.ShowCallPopup();
+        }
+    }
+}

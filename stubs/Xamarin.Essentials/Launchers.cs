@@ -22,6 +22,12 @@ namespace Xamarin.Essentials
         }
     }
 
+    public static class PhoneDialer
+    {
+        public static void Open(string number) =>
+            Platform.Activity.StartActivity(new Intent(Intent.ActionDial, Android.Net.Uri.Parse("tel:" + number)));
+    }
+
     public class ShareTextRequest
     {
         public string Uri { get; set; }

@@ -62,12 +62,11 @@ namespace Shared.Core.Utilities
             return Location.CalculateDistance(lat1, lng1, lat2, lng2, DistanceUnits.Kilometers);
         }
 
-        /// <summary>Opens the phone's dialer on the number (a tel: link); a blank number opens nothing.</summary>
+        /// <summary>Opens the phone's dialer on the number; a blank number opens nothing.</summary>
         public static void CallPhone(string phone)
         {
-            if (string.IsNullOrWhiteSpace(phone))
-                return;
-            _ = Browser.OpenAsync(new Uri("tel:" + phone.Trim()), BrowserLaunchMode.SystemPreferred);
+            if (!string.IsNullOrWhiteSpace(phone))
+                PhoneDialer.Open(phone.Trim());
         }
 
         /// <summary>

@@ -227,7 +227,7 @@ namespace BookingServer
         };
 
         /// <summary>A trip priced: its company, length, drawn legs and the fare range of each vehicle type.</summary>
-        sealed class BookingTrip
+        internal sealed class BookingTrip
         {
             public CompanyRecord Company { get; set; }
             public double Metres { get; set; }
@@ -241,7 +241,7 @@ namespace BookingServer
         /// The straight-line length over the legs prices the low end of each fare, that length
         /// times the landmark's road multiplier the high end. Without a destination the fares are 0.
         /// </summary>
-        BookingTrip PriceTrip(HttpHeaderRequest header, CheckPriceAndSaleOffCodeRequestV5 request)
+        internal BookingTrip PriceTrip(HttpHeaderRequest header, CheckPriceAndSaleOffCodeRequestV5 request)
         {
             double fromLat = request.CoordinateLat, fromLng = request.CoordinateLong;
             double toLat = request.ToCoordinateLat, toLng = request.ToCoordinateLong;
@@ -282,7 +282,7 @@ namespace BookingServer
         }
 
         /// <summary>The opening price covers the first kilometre, each further one costs PricePerKm; rounded up to 1,000 VND.</summary>
-        static int Fare(SyncPrice price, double metres)
+        internal static int Fare(SyncPrice price, double metres)
         {
             var fare = price.OpenPrice + price.PricePerKm * Math.Max(0, metres / 1000 - 1);
             return (int)Math.Ceiling(fare / 1000) * 1000;

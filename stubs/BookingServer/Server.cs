@@ -45,6 +45,7 @@ namespace BookingServer
                 await next();
             });
             var api = new Api(data);
+            Trips.Start(app, data, api);
             app.MapPost("/api/v1/internal/{service}", (string service, HttpContext context) => Search.Answer(data, service, context));
             app.MapPost("/api/{name}", (string name, HttpContext context) => api.Answer(name, context));
             app.MapGet("/maps/api/place/{kind}/json", (string kind, HttpContext context) => Places.Answer(data, kind, context.Request.Query));

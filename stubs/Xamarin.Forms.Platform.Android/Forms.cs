@@ -87,10 +87,11 @@ namespace Xamarin.Forms
 
             public Color GetNamedColor(string name) => Color.Default;
 
-            /// <summary>Only native renderers load images or open links or files through these; the text screen has none.</summary>
+            /// <summary>Only native renderers load images or open links through these; the text screen has none.</summary>
             public Task<System.IO.Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
 
-            public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+            /// <summary>The app's store for cached files (Forms keeps downloaded images there).</summary>
+            public IIsolatedStorageFile GetUserStoreForApplication() => new UserStore();
 
             public void OpenUriAction(Uri uri) => throw new NotSupportedException();
 
@@ -123,6 +124,28 @@ namespace Xamarin.Forms
                 _timer?.Dispose();
                 _timer = null;
             }
+        }
+
+        /// <summary>Files under the device's cache folder for the app.</summary>
+        sealed class UserStore : IIsolatedStorageFile
+        {
+            static readonly string Root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "AndroidHost-cache");
+
+            static string Full(string path) => System.IO.Path.Combine(Root, path);
+
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(System.IO.Directory.CreateDirectory(Full(path)));
+
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(System.IO.Directory.Exists(Full(path)));
+
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(System.IO.File.Exists(Full(path)));
+
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => Task.FromResult(new DateTimeOffset(System.IO.File.GetLastWriteTimeUtc(Full(path))));
+
+            public Task<System.IO.Stream> OpenFileAsync(string path, System.IO.FileMode mode, System.IO.FileAccess access) =>
+                Task.FromResult<System.IO.Stream>(System.IO.File.Open(Full(path), mode, access));
+
+            public Task<System.IO.Stream> OpenFileAsync(string path, System.IO.FileMode mode, System.IO.FileAccess access, System.IO.FileShare share) =>
+                Task.FromResult<System.IO.Stream>(System.IO.File.Open(Full(path), mode, access, share));
         }
 
         sealed class SystemResourcesProvider : ISystemResourcesProvider

@@ -21,6 +21,22 @@ namespace PrideZo.Tests
             Screen = _device.Launch();
         }
 
+        /// <summary>
+        /// A phone whose app holds the customer's login, started again so that it opens on the
+        /// booking home; the customer is one the booking server knows.
+        /// </summary>
+        public static Phone SignedIn(string name = "Lan")
+        {
+            var id = Guid.NewGuid().ToString("N");
+            var number = "09" + new Random().Next(10000000, 99999999);
+            ThisMachine.BookingServer.Data.Customers[id] = new BookingServer.Customer { Id = id, Phone = number, Name = name, IsActive = true };
+            var first = new Phone();
+            first.OnMainThread(() => Shared.Business.Storage.Dao.UserDao.Insert(new Shared.Business.Storage.Bo.User { Id = id, Phone = number, Name = name }));
+            var phone = new Phone(first.DataFolder);
+            phone.WaitFor("BookingPageOfG7");
+            return phone;
+        }
+
         /// <summary>The app's private folder on this phone.</summary>
         public string DataFolder { get; }
 

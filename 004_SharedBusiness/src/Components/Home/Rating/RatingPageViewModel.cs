@@ -168,6 +168,7 @@ namespace Shared.Business.Components.Home.Rating
 
         private void BackExecute()
         {
+            BookingPageViewModel.ViewCarTcpProcess?.Close();
             NextFragment.ShowBookingFragmentOfTrip(BookingFragmentByTrip.BackWithDoneStatus);
         }
 

@@ -18,6 +18,7 @@ namespace Shared.Business.Components.Home.Main.Maps
         private Pin _startPin;
         private Pin _endPin;
         private Pin _endPin2;
+        private Pin _carPin;
 
         public MapManager(MapView mapView)
         {
@@ -45,6 +46,14 @@ namespace Shared.Business.Components.Home.Main.Maps
             _startPin = null;
             _endPin = null;
             _endPin2 = null;
+            _carPin = null;
+        }
+
+        /// <summary>The trip's car where it is now, labelled with its plate.</summary>
+        public void DrawCarMarker(Position position, string plate)
+        {
+            MapView.Pins.Remove(_carPin);
+            _carPin = AddPin(position, plate, null);
         }
 
         public void DrawStartMarker(BaAddress address)

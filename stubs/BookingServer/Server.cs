@@ -15,9 +15,11 @@ namespace BookingServer
 {
     public sealed class Server
     {
-        /// <summary>The ports of AppConfig for a release domain.</summary>
-        public const int HttpPort = 10108;
-        public const int TcpPort = 10102;
+        /// <summary>The ports of AppConfig for a release domain, unless BOOKING_HTTP_PORT / BOOKING_TCP_PORT say otherwise.</summary>
+        public static int HttpPort => Port("BOOKING_HTTP_PORT", 10108);
+        public static int TcpPort => Port("BOOKING_TCP_PORT", 10102);
+
+        static int Port(string setting, int release) => int.TryParse(Environment.GetEnvironmentVariable(setting), out var port) ? port : release;
 
         readonly WebApplication _app;
 

@@ -16,9 +16,9 @@ namespace PrideZo.Tests
             new Phone();
 
             Assert.IsType<App>(Application.Current);
-            Assert.Equal(AppConfig.Http, SessionStore.Net.Http);
+            // The domain registered (the gateway may since have given the company's own ports).
             Assert.Equal(AppConfig.TcpIp, SessionStore.Net.TcpIp);
-            Assert.Equal(AppConfig.TcpPort, SessionStore.Net.TcpPort);
+            Assert.StartsWith("http://" + AppConfig.TcpIp + ":", SessionStore.Net.Http);
             Assert.Equal(AppConfig.Admin, SessionStore.Net.Admin);
             // OnInitialized put the brand's resources into the App's dictionary.
             Assert.True(Application.Current.Resources.ContainsKey("BoldFont"));

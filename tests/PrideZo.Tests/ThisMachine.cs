@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using BookingServer;
@@ -13,15 +15,30 @@ namespace PrideZo.Tests
     {
         static readonly Lazy<Server> Running = new Lazy<Server>(() => Server.StartAsync().GetAwaiter().GetResult());
 
+        /// <summary>
+        /// The stand-in takes two free ports, so that test runs and a stand-in started by hand
+        /// do not meet; the app learns them from the gateway at its start.
+        /// </summary>
         [ModuleInitializer]
         internal static void PointTheAppHere()
         {
+            Environment.SetEnvironmentVariable("BOOKING_HTTP_PORT", FreePort().ToString());
+            Environment.SetEnvironmentVariable("BOOKING_TCP_PORT", FreePort().ToString());
             Environment.SetEnvironmentVariable("PRIDEZO_DOMAIN", "127.0.0.1");
             Environment.SetEnvironmentVariable("PRIDEZO_GATEWAY", Server.HttpUrl);
             Environment.SetEnvironmentVariable("GOOGLE_MAPS_API_URL", Server.HttpUrl);
         }
 
         public static Server BookingServer => Running.Value;
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         /// <summary>Waits for a callback of the app's, which runs on the device's main thread.</summary>
         public static T Await<T>(TaskCompletionSource<T> callback)

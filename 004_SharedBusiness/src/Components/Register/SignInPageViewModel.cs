@@ -180,9 +180,9 @@ namespace Shared.Business.Components.Register
                 Phone = PhoneNumber?.Trim(),
                 Callback = (code, phone) =>
                 {
-                    // After a successful sign-up the returned phone is signed in again, which
-                    // repeats the network and format checks.
-                    if (code != RegisterCode.SignUpSuccess) return;
+                    // Sign-up found the phone's account and the user chose to log in: the
+                    // returned phone is signed in, which repeats the network and format checks.
+                    if (code != RegisterCode.Phone_Verify_Expired_Code) return;
                     PhoneNumber = phone;
                     UserSignIn();
                 }

@@ -1,5 +1,8 @@
 using PrideZo;
 using Shared.Business.Storage;
+using Shared.Business.Storage.Bo;
+using Shared.Business.Storage.Dao;
+using Shared.Data.RealmEntity;
 using Xamarin.Forms;
 using Xunit;
 
@@ -10,6 +13,11 @@ namespace PrideZo.Tests
 {
     public class StartTests
     {
+        public StartTests()
+        {
+            _ = ThisMachine.BookingServer;
+        }
+
         [Fact]
         public void TheLauncherLoadsTheAppWithItsDomainAndInitializesIt()
         {
@@ -22,6 +30,38 @@ namespace PrideZo.Tests
             Assert.Equal(AppConfig.Admin, SessionStore.Net.Admin);
             // OnInitialized put the brand's resources into the App's dictionary.
             Assert.True(Application.Current.Resources.ContainsKey("BoldFont"));
+        }
+
+        [Fact]
+        public void AFreshInstallOpensOnSignInOnceSyncedAndAStoredCustomerOnTheBookingHome()
+        {
+            new Phone().WaitFor("== SignInPageOfG7 ==");
+            Assert.NotEmpty(SessionStore.Current.Companies);
+
+            Assert.Contains("Label \"Lan\"", Phone.SignedIn("Lan").Screen);
+        }
+
+        [Fact]
+        public void WithTheFirstGatewayDownTheSecondAnswersAndWithBothDownTheAppStartsOnTheServersItKept()
+        {
+            const string down = "http://127.0.0.1:1";
+            var phone = new Phone();
+            phone.WaitFor("== SignInPageOfG7 ==");
+            phone.OnMainThread(() => HostRealmDao.Insert(new HostRealm { Key = (int)HostRealmKey.GateWay1, HttpDomain = down }));
+
+            phone = new Phone(phone.DataFolder);
+            phone.WaitFor("== SignInPageOfG7 ==");
+            // The second gateway answered, and gave the first one's domain anew.
+            Assert.Equal(BookingServer.Server.HttpUrl, HostRealmDao.GetDictionary()[HostRealmKey.GateWay1].HttpDomain);
+
+            phone.OnMainThread(() =>
+            {
+                HostRealmDao.Insert(new HostRealm { Key = (int)HostRealmKey.GateWay1, HttpDomain = down });
+                HostRealmDao.Insert(new HostRealm { Key = (int)HostRealmKey.GateWay2, HttpDomain = down });
+                HostRealmDao.Insert(new HostRealm { Key = (int)HostRealmKey.CompanyMinor, HttpDomain = down, TcpDomain = "127.0.0.1", TcpPort = 1 });
+            });
+            new Phone(phone.DataFolder).WaitFor("== SignInPageOfG7 ==");
+            Assert.Equal(down, SessionStore.Net.Http);
         }
     }
 }

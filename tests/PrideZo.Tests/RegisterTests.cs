@@ -94,7 +94,8 @@ namespace PrideZo.Tests
             SignIn(phone, customer.Phone);
             phone.WaitFor("== ValidateSmsV2Page ==");
             phone.Do("back");
-            // Inside the wait window the code page opens again without asking the server.
+            phone.Do("wait 1");
+            // Inside the wait window (after its first second) the code page opens again without asking the server.
             Assert.DoesNotContain("toast", SignIn(phone, customer.Phone));
             Assert.Contains("== ValidateSmsV2Page ==", phone.Screen);
             Assert.Single(SentTo(customer.Phone));

@@ -19,7 +19,7 @@ namespace PrideZo.Tests
         public ConnectTests()
         {
             _ = ThisMachine.BookingServer;
-            new Phone();
+            new Phone().WaitFor("SignInPageOfG7");
         }
 
         static CustomerSyncDomainController Gateway(string package) => (CustomerSyncDomainController)new CustomerSyncDomainController()

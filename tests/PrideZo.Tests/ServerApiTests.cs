@@ -21,7 +21,7 @@ namespace PrideZo.Tests
         public ServerApiTests()
         {
             _ = ThisMachine.BookingServer;
-            new Phone();
+            new Phone().WaitFor("SignInPageOfG7");
             var phone = "09" + new Random().Next(10000000, 99999999);
             Assert.Equal(RegisterCode.Success, Reply(new RegisterV5Controller(), new RegisterV5Request { Phone = phone, Name = "Lan", Gender = GenderEnum.Female }).Data.Code);
             var code = ThisMachine.BookingServer.Data.SentSms.Last(sms => sms.Phone == phone).Code;

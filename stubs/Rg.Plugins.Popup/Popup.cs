@@ -12,8 +12,10 @@ namespace Rg.Plugins.Popup
 {
     public static class Popup
     {
+        /// <summary>The app's start: its process has no popup open yet.</summary>
         public static void Init()
         {
+            Services.PopupNavigation.Instance.Clear();
         }
 
         /// <summary>The back key closes the top popup, unless the popup handles it; with no popup it goes on to the page.</summary>
@@ -62,6 +64,8 @@ namespace Rg.Plugins.Popup.Services
         public static PopupNavigation Instance { get; } = new PopupNavigation();
 
         public IReadOnlyList<PopupPage> PopupStack => _popupStack;
+
+        internal void Clear() => _popupStack.Clear();
 
         /// <summary>The stack changes on the main thread, whichever thread asks.</summary>
         public Task PushAsync(PopupPage page, bool animate = true) => Device.InvokeOnMainThreadAsync(() =>

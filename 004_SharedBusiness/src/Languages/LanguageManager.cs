@@ -40,11 +40,8 @@ namespace Shared.Business.Languages
         /// <summary>Applies the kept choice; called at start, before the first text is read.</summary>
         public static void Restore()
         {
-            if (!File.Exists(FilePath))
-                return;
-            var index = Array.IndexOf(Codes, File.ReadAllText(FilePath).Trim());
-            if (index >= 0)
-                Apply((LocaleLanguage)index);
+            var saved = File.Exists(FilePath) ? Array.IndexOf(Codes, File.ReadAllText(FilePath).Trim()) : -1;
+            Apply(saved >= 0 ? (LocaleLanguage)saved : LocaleLanguage.Vietnamese);
         }
 
         private static void Apply(LocaleLanguage locale)

@@ -234,6 +234,9 @@ namespace AndroidHost
                     {
                         var row = i;
                         Add(screen, list, $"Row \"{RowText(cells[row])}\"", () => list.NotifyRowTapped(row, cells[row]));
+                        if (cells[row] is ViewCell viewCell)
+                            foreach (var view in TappableIn(viewCell.View))
+                                Add(screen, view, $"  {(view is Label ? "Label" : view.GetType().Name)} \"{(view as Label)?.Text}\"", TapOf(view));
                     }
                     return;
             }
@@ -267,6 +270,18 @@ namespace AndroidHost
             foreach (var child in ((IElementController)element).LogicalChildren)
                 foreach (var childText in Texts(child))
                     yield return childText;
+        }
+
+        /// <summary>The views inside a row that take a tap of their own (an icon to star, edit or remove the row's item), listed under it.</summary>
+        static IEnumerable<View> TappableIn(View root)
+        {
+            foreach (var child in ((IElementController)root).LogicalChildren.OfType<View>().Where(child => child.IsVisible))
+            {
+                if (child.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
+                    yield return child;
+                foreach (var inner in TappableIn(child))
+                    yield return inner;
+            }
         }
 
         /// <summary>A tap on a view goes to the nearest tap gesture of the view or its containers.</summary>

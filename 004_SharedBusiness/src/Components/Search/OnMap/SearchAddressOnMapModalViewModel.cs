@@ -187,7 +187,7 @@ namespace Shared.Business.Components.Search.OnMap
         {
             Param = pageParams;
             var isFrom = Param.Source == SourceSearch.From;
-            if (Param.FavoriteSearch == FavoriteSearchAddress.Home)
+            if (Param.FavoriteSearch == FavoriteSearchAddress.None)
             {
                 if (isFrom)
                 {
@@ -204,8 +204,8 @@ namespace Shared.Business.Components.Search.OnMap
             }
             else
             {
-                // The title comes from the first AddressTypeNameDic entry matching FavoriteSearch,
-                // falling back to the home label when nothing matches.
+                // Editing a Home, Work or School slot: the title is that slot's name from
+                // AddressTypeNameDic.
                 HeaderTitle = SearchUtils.AddressTypeNameDic.Select(pair => pair.Value).FirstOrDefault(pair => pair.FavoriteSearch == Param.FavoriteSearch)?.AddressTypeName ?? Strings.SearchAddressHome;
                 ConfirmTitle = Strings.BookConfirmScheduleButton;
                 if (isFrom)

@@ -75,8 +75,9 @@ namespace Shared.Business.Components.Search
             AddressDisplay = ConfigParam.GetBoolean("GET_BY_ADDRESS_NAME") && !string.IsNullOrWhiteSpace(model.AddressName) ? model.AddressName : model.FormatAddress;
             Icon = iconDictionary.TryGet(model.AddressType);
             AddressType = model.AddressType;
-            // Only Funny addresses get the yellow star; all others are white.
-            StarColor = model.AddressType == AddressHistoryType.Funny ? Colors.ColorYellowMain : Color.White;
+            // Starred addresses (History, the kind the search page's star sets) get the yellow
+            // star; all others are white.
+            StarColor = model.AddressType == AddressHistoryType.History ? Colors.ColorYellowMain : Color.White;
         }
         
         /// <summary>

@@ -32,7 +32,7 @@ namespace Shared.Business
             }
         }
 
-        /// <summary>The server's Recent places are kept as RecentSearch, the kind the sync keeps across a reload.</summary>
+        /// <summary>The server's Recent places are the searched places (Search), the kind the search page lists.</summary>
         public static AddressHistoryType ConvertToAddressHistoryType(FavoriteAddressType type)
         {
             switch (type)
@@ -44,7 +44,7 @@ namespace Shared.Business
                 case FavoriteAddressType.School:
                     return AddressHistoryType.School;
                 case FavoriteAddressType.Recent:
-                    return AddressHistoryType.RecentSearch;
+                    return AddressHistoryType.Search;
                 default:
                     return AddressHistoryType.Favorite;
             }

@@ -75,8 +75,8 @@ namespace Shared.Business.Components.Search.Google
         }
 
         /// <summary>
-        /// Without a PlaceId the address is returned untouched. A failed lookup also returns the
-        /// input, so its coordinates stay 0.
+        /// Without a PlaceId the address is returned untouched. A failed lookup, or one without a
+        /// location, gives null.
         /// </summary>
         public async Task<BaAddress> GetPlaceDetail(BaAddress address, AutoSearchType type)
         {
@@ -89,9 +89,9 @@ namespace Shared.Business.Components.Search.Google
             BaAddress newAddress = await new GoogleAutoCompleteController().GetLocationByPlaceId(address.PlaceId, type);
             await WaitCircle.Dismiss();
             
-            if (newAddress == null)
+            if (newAddress == null || newAddress.IsOrigin())
             {
-                return address;
+                return null;
             }
 
             address.Lat = newAddress.Lat;

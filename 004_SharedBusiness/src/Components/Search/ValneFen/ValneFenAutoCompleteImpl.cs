@@ -63,7 +63,8 @@ namespace Shared.Business.Components.Search.ValneFen
 
         /// <summary>
         /// KindName acts as the lookup key; an address without it is returned as is, with
-        /// coordinates unchanged.
+        /// coordinates unchanged. A failed lookup keeps the result's own point, or gives null
+        /// when it has none.
         /// </summary>
         public async Task<BaAddress> GetPlaceDetail(BaAddress address, AutoSearchType type)
         {
@@ -76,9 +77,9 @@ namespace Shared.Business.Components.Search.ValneFen
             Address newAddress = await GetPlaceDetail(address.KindName, type);
             await WaitCircle.Dismiss();
 
-            if (newAddress == null)
+            if (newAddress == null || newAddress.IsOrigin())
             {
-                return address;
+                return address.IsOrigin() ? null : address;
             }
 
             address.Lat = newAddress.Lat;

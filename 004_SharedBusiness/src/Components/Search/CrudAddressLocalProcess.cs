@@ -39,8 +39,13 @@ namespace Shared.Business.Components.Search
             callback?.Invoke(true, null);
         }
 
+        /// <summary>An empty slot (no model) has nothing to delete.</summary>
         public virtual void Remove(IAddressHistory model)
         {
+            if (model == null)
+            {
+                return;
+            }
             AddressHistoryDao.Delete(model.Id);
         }
 

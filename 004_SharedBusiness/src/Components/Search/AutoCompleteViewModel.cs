@@ -260,8 +260,7 @@ namespace Shared.Business.Components.Search
         }
         
         /// <summary>
-        /// Requests immediately on each change and also re-sends, once per tick, any text not yet
-        /// sent by the timer.
+        /// Sends, once per tick, the last text typed if the timer has not sent it yet.
         /// </summary>
         private class AutoCompleteProcessByTimer : AutoCompleteProcessDefault
         {
@@ -291,7 +290,6 @@ namespace Shared.Business.Components.Search
             public override void Request(string text)
             {
                 _lastText = text;
-                base.Request(text);
             }
             
             /// <summary>

@@ -200,11 +200,11 @@ namespace Shared.Business.Components.HighlightLocation
                 return;
             }
 
-            // The rebuilt history has no AddressType set, so it keeps whatever that property
-            // defaults to. The view model's own AddressType is left unchanged, and that is what
-            // the delete logic checks.
+            // The rebuilt history keeps the kind of the row it replaces (a new row is a
+            // favourite), so a later edit saves it under that kind again.
             var address = new AddressHistory
             {
+                AddressType = oldVm?.AddressType ?? AddressHistoryType.Favorite,
                 AddressName = newAddress.Name,
                 CustomName = newAddress.CustomName,
                 FormatAddress = newAddress.FormattedAddress,

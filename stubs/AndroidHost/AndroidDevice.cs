@@ -24,7 +24,7 @@ namespace AndroidHost
 {
     public sealed class AndroidDevice
     {
-        public const string Commands = "screen | tap N | type N TEXT | enter N | back | scan TEXT | map LAT LNG | gps LAT LNG | wait S | quit";
+        public const string Commands = "screen | tap N | type N TEXT | enter N | back | scroll N | pull N | scan TEXT | pick TEXT | map LAT LNG | gps LAT LNG | wait S | quit";
 
         readonly MainLoop _loop = new MainLoop();
         readonly List<(Element Element, Action Tap)> _items = new List<(Element, Action)>();
@@ -85,9 +85,15 @@ namespace AndroidHost
                 case "enter":
                     return Execute(() => Item(index, out var item) ?? Enter(item.Element));
                 case "back":
-                    return Execute(() => { Activity.Top?.OnBackPressed(); return null; });
+                    return Execute(() => { if (!Contacts.Pick(null)) Activity.Top?.OnBackPressed(); return null; });
+                case "scroll":
+                    return Execute(() => Item(index, out var item) ?? Scroll(item.Element, index));
+                case "pull":
+                    return Execute(() => Item(index, out var item) ?? Pull(item.Element));
                 case "scan":
                     return Execute(() => Shown<ZXingScannerView>()?.SendScanResult(line.Trim().Substring(4).Trim()) == true ? null : "no camera is reading codes");
+                case "pick":
+                    return Execute(() => Contacts.Pick(line.Trim().Substring(4).Trim()) ? null : "no contacts app is open");
                 case "map":
                 case "gps":
                     if (words.Length < 3 || !double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
@@ -137,6 +143,33 @@ namespace AndroidHost
                 return "nothing happens";
             item.Tap();
             return null;
+        }
+
+        /// <summary>Scrolls a list until its row (item N of the screen) is in view.</summary>
+        string Scroll(Element element, int index)
+        {
+            if (!(element is ListView list))
+                return "not a list row";
+            var row = index - _items.FindIndex(item => item.Element == list);
+            list.SendCellAppearing(((ITemplatedItemsView<Cell>)list).TemplatedItems[row]);
+            return null;
+        }
+
+        /// <summary>Pulls the view down: the refresh around it, or a list's own, refreshes.</summary>
+        static string Pull(Element element)
+        {
+            for (var parent = element; parent != null; parent = parent.Parent)
+                if (parent is RefreshView refresh && refresh.IsEnabled)
+                {
+                    refresh.IsRefreshing = true;
+                    return null;
+                }
+            if (element is ListView list && list.IsPullToRefreshEnabled)
+            {
+                list.BeginRefresh();
+                return null;
+            }
+            return "nothing happens";
         }
 
         static string Type(Element element, string text)

@@ -108,6 +108,7 @@ namespace Android.Content
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionDial = "android.intent.action.DIAL";
         public const string ActionSend = "android.intent.action.SEND";
+        public const string ActionPick = "android.intent.action.PICK";
         public const string ExtraText = "android.intent.extra.TEXT";
 
         public Intent(string action, Android.Net.Uri uri = null)

@@ -1,7 +1,8 @@
 // Stand-in for Syncfusion.Xamarin.SfListView: SfListView is a Xamarin.Forms ListView whose rows are
 // made from ItemsSource and ItemTemplate (a view template is put into a ViewCell), so the text device
 // lists them. A tapped row raises ItemTapped and runs TapCommand with an ItemTappedEventArgs, and a tap
-// gesture on the row's view gets the tap too. The look settings are only kept.
+// gesture on the row's view gets the tap too; the last row coming into view (the device's scroll)
+// runs LoadMoreCommand. The look settings are only kept.
 using System;
 using System.Linq;
 using System.Windows.Input;
@@ -89,6 +90,7 @@ namespace Syncfusion.ListView.XForms
         public SfListView()
         {
             base.ItemTapped += OnRowTapped;
+            ItemAppearing += OnRowAppearing;
         }
 
         public new event EventHandler<ItemTappedEventArgs> ItemTapped;
@@ -216,6 +218,17 @@ namespace Syncfusion.ListView.XForms
 
             var content = template.CreateContent();
             return content as Cell ?? new RowCell { View = (View)content };
+        }
+
+        /// <summary>AutoOnScroll: the last row coming into view asks for more.</summary>
+        void OnRowAppearing(object sender, ItemVisibilityEventArgs e)
+        {
+            var rows = ((ITemplatedItemsView<Cell>)this).TemplatedItems;
+            var command = LoadMoreCommand;
+            if (rows.Count > 0 && rows[rows.Count - 1].BindingContext == e.Item && command != null && command.CanExecute(null))
+            {
+                command.Execute(null);
+            }
         }
 
         void OnRowTapped(object sender, Xamarin.Forms.ItemTappedEventArgs e)

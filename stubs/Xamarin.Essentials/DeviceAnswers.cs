@@ -1,9 +1,12 @@
 // Stand-in for Xamarin.Essentials: what the text device answers about itself. It is an Android 13
 // phone of 1080 x 2340 pixels at density 2.75 on the Internet; the user grants every permission;
-// it has no contacts app (a pick comes back empty, as when cancelled), no torch and no vibrator.
+// its contacts app waits for the person to pick a number (the device's pick command) or go back;
+// it has no torch and no vibrator.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
+using Android.Content;
 
 namespace Xamarin.Essentials
 {
@@ -81,6 +84,8 @@ namespace Xamarin.Essentials
 
     public class ContactPhone
     {
+        internal ContactPhone(string phoneNumber) => PhoneNumber = phoneNumber;
+
         public string PhoneNumber { get; }
     }
 
@@ -92,7 +97,23 @@ namespace Xamarin.Essentials
 
     public static class Contacts
     {
-        public static Task<Contact> PickContactAsync() => Task.FromResult<Contact>(null);
+        static TaskCompletionSource<Contact> _pick;
+
+        /// <summary>Opens the contacts app, which the device prints; the pick comes when the person makes it.</summary>
+        public static Task<Contact> PickContactAsync()
+        {
+            _pick = new TaskCompletionSource<Contact>(TaskCreationOptions.RunContinuationsAsynchronously);
+            Platform.Activity.StartActivity(new Intent(Intent.ActionPick, Android.Net.Uri.Parse("content://contacts/people")));
+            return _pick.Task;
+        }
+
+        /// <summary>In the open contacts app, picks the contact of the number, or goes back (null); false when it is not open.</summary>
+        internal static bool Pick(string phoneNumber)
+        {
+            var pick = Interlocked.Exchange(ref _pick, null);
+            pick?.SetResult(phoneNumber == null ? null : new Contact { Phones = { new ContactPhone(phoneNumber) } });
+            return pick != null;
+        }
     }
 
     public static class Flashlight

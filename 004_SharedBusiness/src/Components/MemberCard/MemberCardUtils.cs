@@ -162,7 +162,7 @@ namespace Shared.Business.Components.MemberCard
                                 Email = registerCardModel.Email,
                                 Birthday = registerCardModel.Birthday,
                                 Gender = registerCardModel.Gender,
-                                Status = status,
+                                Status = status == CardPaymentStatus.CardNotActive ? status : CardPaymentStatus.LinkCardAfterLink,
                             }));
                         })
                         .SetCancelAction(popup =>

@@ -66,6 +66,7 @@ namespace Shared.Business.Components.MemberCard.AssociateCard
             Property.MemberName = !string.IsNullOrWhiteSpace(Param.CustomerName) ? Param.CustomerName : user.Name;
             Property.PhoneNumber = !string.IsNullOrWhiteSpace(Param.PhoneNumber) ? Param.PhoneNumber : user.Phone;
             Property.Email = !string.IsNullOrWhiteSpace(Param.Email) ? Param.Email : user.Email;
+            Property.Gender.Model = Param.Gender;
             Property.Gender.Text = MemberCardUtils.MapGenderEnum.TryGet(Param.Gender);
             Title = Param.Status == CardPaymentStatus.LinkCardAfterLink ? Strings.LinkMemberCardTitle : Strings.CreateMemberCardTitle;
             var dateOfBirth = Property.DateOfBirth;

@@ -335,10 +335,10 @@ namespace Shared.Business.Components.MemberCard
                 // Only the contact's first phone number is used.
                 var phoneNumber = contact.Phones?.FirstOrDefault()?.PhoneNumber;
 
-                // The picked number goes into both Model and Text, so it counts as matching
-                // without a server check. Serial and ReceiverName stay from any earlier check.
-                ReceiverPhoneLabel.Model = phoneNumber.RemoveCharNotNumber();
-                ReceiverPhoneLabel.Text = ReceiverPhoneLabel.Model;
+                // The picked number is checked as a typed one is, so the name and serial sent
+                // are those of this receiver.
+                ReceiverPhoneLabel.Text = phoneNumber.RemoveCharNotNumber();
+                ValidateReceiverExecute();
             }
             catch (System.Exception)
             {

@@ -133,7 +133,7 @@ namespace Shared.Business.Components.MemberCard.Payment
                 else
                 {
                     // Text that is neither JSON nor an absolute URI throws here; the catch leaves
-                    // model null and the read is dropped silently, with IsScanned still true.
+                    // model null and the read is dropped silently.
                     var uri = new Uri(text);
                     var q = System.Web.HttpUtility.ParseQueryString(uri.Query);
                     var bookId = q.Get("BookId");
@@ -157,10 +157,10 @@ namespace Shared.Business.Components.MemberCard.Payment
                 Logger.Debug("QR Scanner Exception= ", ex.ToString());
             }
 
-            // A failed parse returns without resetting IsScanned, so no further code is handled
-            // until the view reappears.
+            // A failed parse re-arms scanning, so the next code the camera reads is handled.
             if (model == null)
             {
+                IsScanned = false;
                 return;
             }
             if (!model.IsStaxi)

@@ -127,6 +127,7 @@ namespace Shared.Business.Components.MemberCard
                     if (request.PageNumber == 1)
                         SetError(response?.Message);
                 })
+                .IsNoResult(response => response.Data?.Models?.Any() != true)
                 .OnNoResult(response =>
                 {
                     // An empty later page only means the history has ended; only an empty first

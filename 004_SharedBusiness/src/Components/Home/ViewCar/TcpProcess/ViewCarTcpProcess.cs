@@ -9,6 +9,7 @@ using Shared.Connect.Tcp;
 using Shared.Connect.Tcp.Reader;
 using Shared.Connect.Tcp.Writer;
 using Shared.Core.Dialog;
+using Shared.Core.JLocation;
 using Shared.Core.MapUtils;
 using Xamarin.Forms.GoogleMaps;
 
@@ -172,8 +173,10 @@ namespace Shared.Business.Components.Home.ViewCar.TcpProcess
         /// The driver says the rider is on board: a rider far from the car is asked whether it is the
         /// right car, and a "no" reports the wrong car.
         /// </summary>
-        private void CheckMeetCar(TripEventProperty tripEvent, string plate)
+        private async void CheckMeetCar(TripEventProperty tripEvent, string plate)
         {
+            // A fix of the device now (SessionStore follows it): the rider may have moved since booking.
+            await FuseLocationService.GetLocationWaitingAsync();
             var rider = SessionStore.CurrentLocation;
             var far = !rider.IsOrigin()
                 && SphericalUtil.ComputeDistanceBetween(rider.Latitude, rider.Longitude, tripEvent.Lat, tripEvent.Lng) > MeetCarDistance;

@@ -239,12 +239,16 @@ namespace Shared.Business.Storage
             Comment = null;
         }
 
-        /// <summary>After a trip that did not happen: the booking stays as it was, to be made again.</summary>
+        /// <summary>
+        /// After a trip that did not happen: the booking stays as it was, to be made again, at the
+        /// type of the button that books it then (the app's fixed price only from its own button).
+        /// </summary>
         public void ResetBookingTaxi()
         {
             State = BookedStep.None;
             VehicleInfo = null;
             DriverInfo = null;
+            BookTripType = BookTripType.Normal;
             ResetOrderTrip();
         }
 

@@ -77,7 +77,7 @@ namespace Shared.Business.PartnerComponents.GalteTix.Wallet
             // The 500 passed to each command is kept as given; both commands share it.
             this.PaymentHistoryCommand = new DelegateCommand(this.OnPaymentHistory, 500);
             this.TopupToCardCommand = new DelegateCommand(this.OnTopupToCard, 500);
-            this._walletTabWebView = new WalletTabWebView(this);
+            this._walletTabWebView = new WalletTabCardList(this);
         }
 
         #endregion ========INIT========
@@ -163,6 +163,7 @@ namespace Shared.Business.PartnerComponents.GalteTix.Wallet
                 {
                     MainAccountBalance = response.MainAccountBalance;
                     PromotionAccountBalance = response.PromotionAccountBalance;
+                    _walletTabWebView.UpdateResponse(response);
                     // The expiry text is set only for a positive day count; otherwise the previous
                     // value stays, so a stale expiry can remain after a reload.
                     if (response.PromotionExpireTime > 0)

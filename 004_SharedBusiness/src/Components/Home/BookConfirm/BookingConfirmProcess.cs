@@ -70,7 +70,7 @@ namespace Shared.Business.Components.Home.BookConfirm
                 return;
             }
 
-            if (ActiveBooked.SrcAddress.FormattedAddress.Equals(Resources.Strings.NoAddress,
+            if (string.IsNullOrWhiteSpace(ActiveBooked.SrcAddress.FormattedAddress) || ActiveBooked.SrcAddress.FormattedAddress.Equals(Resources.Strings.NoAddress,
                 StringComparison.CurrentCultureIgnoreCase))
             {
                 Toast.Show(Resources.Strings.BookAddressFromEmpty);

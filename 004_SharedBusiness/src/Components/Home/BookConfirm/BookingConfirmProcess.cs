@@ -546,7 +546,7 @@ namespace Shared.Business.Components.Home.BookConfirm
             if (MapUtils.IsBetweenLatLng(ActiveBooked.SrcAddress.Lat, ActiveBooked.SrcAddress.Lng,
                 ActiveBooked.DstAddress.Lat, ActiveBooked.DstAddress.Lng, 0.0002f))
             {
-                if (ActiveBooked.DstAddress2?.IsEmpty() ?? false)
+                if (ActiveBooked.DstAddress2?.IsEmpty() == false)
                 {
                     Toast.Show(Resources.Strings.FirstDestinationIsTheSameAsStartPoint);
                     callback?.Invoke(false);

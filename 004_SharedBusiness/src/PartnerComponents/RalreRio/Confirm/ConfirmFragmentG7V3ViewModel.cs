@@ -391,11 +391,11 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
         private void BookingCar()
         {
             // Pickup and the first destination count as the same route when
-            // MapUtils.IsBetweenLatLng holds. If a second destination exists but is empty, the
-            // message says the first stop equals the start point.
+            // MapUtils.IsBetweenLatLng holds. If a second destination is set, the message says the
+            // first stop equals the start point.
             if (ActiveBooked.IsValidDstAddress() && MapUtils.IsBetweenLatLng(ActiveBooked.SrcAddress.Lat, ActiveBooked.SrcAddress.Lng, ActiveBooked.DstAddress.Lat, ActiveBooked.DstAddress.Lng))
             {
-                if (ActiveBooked.DstAddress2?.IsEmpty() ?? false)
+                if (ActiveBooked.DstAddress2?.IsEmpty() == false)
                 {
                     Toast.Show(Strings.FirstDestinationIsTheSameAsStartPoint);
                     return;

@@ -199,11 +199,11 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
         private void BookingCar()
         {
             // Pickup and first destination closer than 0.0002 degrees in both lat and lng count as
-            // the same point and block booking. When a second destination exists but is empty, the
-            // message names the first destination instead of the route.
+            // the same point and block booking. When a second destination is set, the message names
+            // the first destination instead of the route.
             if (ActiveBooked.IsValidDstAddress() && MapUtils.IsBetweenLatLng(ActiveBooked.SrcAddress.Lat, ActiveBooked.SrcAddress.Lng, ActiveBooked.DstAddress.Lat, ActiveBooked.DstAddress.Lng, 0.0002f))
             {
-                if (ActiveBooked.DstAddress2?.IsEmpty() == true)
+                if (ActiveBooked.DstAddress2?.IsEmpty() == false)
                 {
                     Toast.Show(Strings.FirstDestinationIsTheSameAsStartPoint);
                     return;

@@ -907,6 +907,12 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                             ActiveBooked.OrderTrip.PaymentMethodName = String.Empty;
                         }
 
+                        // The person booked for no longer pays by card either.
+                        if (ActiveBooked.OtherUser is not null)
+                        {
+                            ActiveBooked.OtherUser.IsPayWithCard = false;
+                        }
+
                         // Accepting clears the method and still reports success, so the booking
                         // goes on without a payment method. Cancelling never calls the callback,
                         // so no booking is placed.

@@ -41,11 +41,17 @@ namespace Shared.Business.Components.Home.Main
         /// <summary>The next camera stop is the app's own move and loads no pickup.</summary>
         public bool LockCameraIdled { get; set; }
 
-        /// <summary>Follows the device's position fixes until UnsubscribeLocationChanged.</summary>
+        /// <summary>
+        /// Follows the device's position fixes until UnsubscribeLocationChanged, while its step is
+        /// the one on the page: a fix during a later step leaves the pickup confirmed there alone.
+        /// </summary>
         protected void SubscribeLocationChanged(Action<Position> action)
         {
             UnsubscribeLocationChanged();
-            _locationChanged = location => action(new Position(location.Latitude, location.Longitude));
+            _locationChanged = location =>
+            {
+                if (ViewModel.IsShown) action(new Position(location.Latitude, location.Longitude));
+            };
             LocationUpdateChanged.Changed += _locationChanged;
         }
 

@@ -1,5 +1,6 @@
 using Shared.Business.Components.Home.Main.Maps;
 using Shared.Business.Storage;
+using Shared.Core.JLocation;
 using Shared.Core.MVVM;
 using Xamarin.Forms;
 
@@ -59,10 +60,14 @@ namespace Shared.Business.Components.Home.Main
                 StepViewModel?.OnAppearView();
         }
 
-        /// <summary>The page's first appearance starts the booking.</summary>
+        /// <summary>
+        /// The page's first appearance starts the booking, and asks the device where it is: the
+        /// booking step takes the first position reported as its pickup.
+        /// </summary>
         public override void OnCreateView()
         {
             ShowBookingFragment();
+            _ = FuseLocationService.GetLocationWaitingAsync();
         }
 
         public override void OnAppearView()

@@ -55,7 +55,7 @@ namespace AndroidHost
                 AppInfo.BuildString = (string)manifest.Attribute(android + "versionCode");
             }
             AppInfo.Name = appType.GetCustomAttribute<ApplicationAttribute>().Label;
-            FileSystem.AppDataDirectory = _dataFolder ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "AndroidHost", AppInfo.PackageName);
+            FileSystem.AppDataDirectory = _dataFolder ?? Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "AndroidHost", AppInfo.PackageName);
             Directory.CreateDirectory(FileSystem.AppDataDirectory);
             return Execute(() =>
             {

@@ -213,17 +213,25 @@ namespace PrideZo.Tests
             var trip = FastBook(phone);
             phone.WaitFor("Gọi lái xe");
             var first = trip.Driver;
-            MoveRider(phone, trip, 250);
-            phone.WaitFor("popup PairDialog", 15);
-            Assert.Contains($"Bạn đã lên đúng xe {first.Plate} hay chưa?", phone.Screen);
+            try
+            {
+                MoveRider(phone, trip, 250);
+                phone.WaitFor("popup PairDialog", 15);
+                Assert.Contains($"Bạn đã lên đúng xe {first.Plate} hay chưa?", phone.Screen);
 
-            Assert.Contains("Đang thông báo nhầm xe cho trung tâm", phone.Tap("HỦY"));
-            phone.WaitUntil(() => trip.Driver != first);
-            phone.WaitFor($"Label \"{trip.Driver.Name}\"");
-            MoveRider(phone, trip, 150);
-            phone.WaitFor("Lái xe thông báo đã đón bạn", 15);
-            Assert.DoesNotContain("PairDialog", phone.Screen);
-            phone.WaitFor("Đánh giá lái xe", 15);
+                Assert.Contains("Đang thông báo nhầm xe cho trung tâm", phone.Tap("HỦY"));
+                phone.WaitUntil(() => trip.Driver != first);
+                phone.WaitFor($"Label \"{trip.Driver.Name}\"");
+                MoveRider(phone, trip, 150);
+                phone.WaitFor("Lái xe thông báo đã đón bạn", 15);
+                Assert.DoesNotContain("PairDialog", phone.Screen);
+                phone.WaitFor("Đánh giá lái xe", 15);
+            }
+            finally
+            {
+                // The device goes back to where it starts, as the other tests expect.
+                phone.Do("gps 21.0285 105.8542");
+            }
         }
 
         [Fact]

@@ -100,14 +100,14 @@ namespace Shared.Business.Components.HighlightLocation
 
             //Insert công ty
             var data1 = addressHistories?.FirstOrDefault(c =>
-                c.AddressType == AddressHistoryType.Office);
+                c.AddressType == AddressHistoryType.Work);
 
             string displayAddress1;
             if (data1 == null)
             {
                 data1 = new AddressHistory()
                 {
-                    AddressType = AddressHistoryType.Office
+                    AddressType = AddressHistoryType.Work
                 };
                 displayAddress1 = Strings.SearchAddAddress;
             }
@@ -233,7 +233,7 @@ namespace Shared.Business.Components.HighlightLocation
 
             // Fixed slots are never removed from the list; they are reset to the "add address"
             // placeholder so the Home, Office and School rows keep indexes 0 to 2.
-            if (obj.AddressType == AddressHistoryType.Home || obj.AddressType == AddressHistoryType.Office || obj.AddressType == AddressHistoryType.School)
+            if (obj.AddressType == AddressHistoryType.Home || obj.AddressType == AddressHistoryType.Work || obj.AddressType == AddressHistoryType.School)
             {
                 obj.Model = null;
                 obj.AddressDisplay = Strings.SearchAddAddress;
@@ -322,7 +322,7 @@ namespace Shared.Business.Components.HighlightLocation
             {  AddressHistoryType.Favorite, "\uf005"},
             {  AddressHistoryType.AutoRecent, "\uf1da"},
             {  AddressHistoryType.School, "\uf549"},
-            {  AddressHistoryType.Office, "\uf0b1"},
+            {  AddressHistoryType.Work, "\uf0b1"},
             {  AddressHistoryType.Home, "\uf015"}
         };
 

@@ -240,8 +240,8 @@ namespace Shared.Business.Components.HighlightLocation
 
 			ConfirmTitle = Strings.SavePoint;
 
-			// The zoom is read per platform; this assumes the ZOOM_MAP config is present.
-			ZoomMap zoomMap = ConfigParam.GetMapJsonObj<ZoomMap>("ZOOM_MAP", null);
+			// The zoom is read per platform; without the ZOOM_MAP config the ZoomMap defaults apply.
+			ZoomMap zoomMap = ConfigParam.GetZoomMap();
 			var zoom = Utils.iOS ? zoomMap.iOS : zoomMap.Android;
 			var currentAddress = Param.CurrentAddress;
 			// Starting point, in order: the current address, the device location, the default

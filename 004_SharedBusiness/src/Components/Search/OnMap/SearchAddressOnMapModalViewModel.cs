@@ -219,7 +219,7 @@ namespace Shared.Business.Components.Search.OnMap
             }
             
             // The zoom comes from ZOOM_MAP config with a separate value per platform.
-            ZoomMap zoomMap = ConfigParam.GetMapJsonObj<ZoomMap>("ZOOM_MAP", null);
+            ZoomMap zoomMap = ConfigParam.GetZoomMap();
             double zoomSave = Utils.iOS ? zoomMap.iOS : zoomMap.Android;
             
             if (Param.CurrentAddress == null || Param.CurrentAddress.IsOrigin())

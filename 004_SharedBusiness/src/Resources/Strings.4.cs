@@ -96,12 +96,12 @@ namespace Shared.Business.Resources
 
         public static string BonusPoints2 => GetString("BonusPoints2", "Điểm tích lũy", "Bonus points", "奖励积分");
 
-        public static string BonusPoint => GetString("BonusPoint", "Điểm tích lũy: {0}", "Bonus points: {0}", "奖励积分:");
+        public static string BonusPoint => GetString("BonusPoint", "Điểm tích lũy: {0}", "Bonus points: {0}", "奖励积分: {0}");
 
         /// <summary>
         /// Takes the total through {0}. For example, 120 gives "Total points: 120".
         /// </summary>
-        public static string TotalPoint => GetString("TotalPoint", "Tổng điểm: {0}", "Total points: {0}", "总分:");
+        public static string TotalPoint => GetString("TotalPoint", "Tổng điểm: {0}", "Total points: {0}", "总分: {0}");
 
         public static string BonusPointDetail => GetString("BonusPointDetail", "Chi tiết điểm tích lũy", "Bonus points detail", "奖励积分细节");
 

@@ -93,7 +93,7 @@ namespace Shared.Business.Resources
         public static string DriverReceiving => GetString("DriverReceiving", "Tài xế đang trên đường đến lấy hàng:", "The driver is on his way to pick up the goods", "司机在路上去取货了");
         public static string SenderDeliverySuccess => GetDefaultString("Bạn đã thông báo gửi đơn hàng thành công!.", "You have successfully sent message for your order.", "您已成功发送订单消息");
         public static string SenderDeliveryFail => GetDefaultString("Bạn đã thông báo gửi hàng không thành công!", "You have not successfully sent message for your order!", "您尚未成功发送订单消息");
-        public static string OrderWeight => GetString("OrderWeight", "Trọng lượng", "Weight重量", "");
+        public static string OrderWeight => GetString("OrderWeight", "Trọng lượng", "Weight", "重量");
         public static string OrderDriverNote => GetString("OrderDriverNote", "Ghi chú cho lái xe: ", "Driver Note", "备注给司机");
         public static string OrderDeliveryFee => GetString("OrderDeliveryFee", "Phí giao hàng", "Delivery Fee", "送货费");
         public static string OrderTotalAmount => GetString("OrderTotalAmount", "Tổng cộng", "Total Price", "总共");

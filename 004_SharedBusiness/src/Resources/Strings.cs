@@ -686,7 +686,7 @@ namespace Shared.Business.Resources
         {
             get
             {
-                return GetString("BookCreateUserAlert", "Bạn cần đăng ký tài khoản trước khi đặt xe", "You have to register before book a taxi所以前要登记预约订车", "");
+                return GetString("BookCreateUserAlert", "Bạn cần đăng ký tài khoản trước khi đặt xe", "You have to register before book a taxi", "所以前要登记预约订车");
             }
         }
 

@@ -46,5 +46,26 @@ namespace PrideZo.Tests
             Xunit.Assert.True(callback.Task.Wait(TimeSpan.FromSeconds(30)), "the callback never came");
             return callback.Task.Result;
         }
+
+        /// <summary>
+        /// Runs the test while keys of the server's config (data/config.json) have other values,
+        /// which the phones started meanwhile take at their start; then the keys are as before.
+        /// </summary>
+        public static void WithServerConfig(Action test, params (string Key, string Value)[] changes)
+        {
+            var configs = Array.ConvertAll(changes, change => BookingServer.Data.Configs.Find(config => config.Key == change.Key));
+            var before = Array.ConvertAll(configs, config => config.Value);
+            try
+            {
+                for (var i = 0; i < changes.Length; i++)
+                    configs[i].Value = changes[i].Value;
+                test();
+            }
+            finally
+            {
+                for (var i = 0; i < changes.Length; i++)
+                    configs[i].Value = before[i];
+            }
+        }
     }
 }

@@ -33,5 +33,26 @@ namespace PrideZo.Tests
                 CoreStore.Current.Language = LocaleLanguage.Vietnamese;
             }
         }
+
+        [Fact]
+        public void ThePointTextsTakeTheirNumberAndEachLanguageSlotHoldsItsOwnLanguage()
+        {
+            new Phone();
+            try
+            {
+                CoreStore.Current.Language = LocaleLanguage.Chinese;
+                Assert.Equal("奖励积分: 120", string.Format(Strings.BonusPoint, 120));
+                Assert.Equal("总分: 120", string.Format(Strings.TotalPoint, 120));
+                Assert.Equal("所以前要登记预约订车", Strings.BookCreateUserAlert);
+                Assert.Equal("重量", Strings.OrderWeight);
+                CoreStore.Current.Language = LocaleLanguage.English;
+                Assert.Equal("You have to register before book a taxi", Strings.BookCreateUserAlert);
+                Assert.Equal("Weight", Strings.OrderWeight);
+            }
+            finally
+            {
+                CoreStore.Current.Language = LocaleLanguage.Vietnamese;
+            }
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using BookingServer;
 using Shared.Business;
+using Shared.Business.Config;
 using Shared.Business.Storage;
 using Xunit;
 
@@ -159,6 +160,24 @@ namespace PrideZo.Tests
 
             var customer = Customer();
             Assert.Equal(("Lan", null, null), (customer.Name, customer.Email, customer.ReferCode));
+        }
+
+        [Fact]
+        public void AnEditForAGratitudeVoucherAsksForTheEmailThenTheBirthDate()
+        {
+            var phone = Phone.SignedIn("Lan");
+            // The account config the promotion page passes when a gratitude voucher needs a complete profile.
+            var config = new AccountConfig { IsName = true, IsRequiredName = true, IsEmail = true, IsRequiredEmail = true, IsDob = true, IsRequiredDob = true };
+            phone.OnMainThread(() => PageMap.NavigationNextPage.ShowAccountEditPage(config));
+            Assert.Contains("Label \"(*)\"", phone.WaitFor("AccountEditPage"));
+
+            phone.Tap("Cập nhật");
+            Assert.Contains("Vui lòng nhập email vào ô trống", phone.WaitFor("toast"));
+            TypeUnder(phone, "Email", "lan@example.com");
+            phone.Do("wait 0.6");
+            phone.Tap("Cập nhật");
+            Assert.Contains("Vui lòng chọn ngày sinh", phone.WaitFor("toast"));
+            Assert.Null(Customer().Email);
         }
     }
 }

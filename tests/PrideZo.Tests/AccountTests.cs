@@ -67,6 +67,7 @@ namespace PrideZo.Tests
             ThisMachine.BookingServer.Data.Cards.Add(card);
             try
             {
+                phone.Do("wait 0.6");
                 phone.Tap("Chi tiết điểm tích lũy");
                 phone.WaitFor("BonusPointDetailPage");
                 phone.Do("back");

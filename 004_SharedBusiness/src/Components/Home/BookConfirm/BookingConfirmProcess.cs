@@ -70,7 +70,7 @@ namespace Shared.Business.Components.Home.BookConfirm
                 return;
             }
 
-            if (ActiveBooked.SrcAddress.FormattedAddress.Equals(Resources.Strings.NoAddress,
+            if (string.IsNullOrWhiteSpace(ActiveBooked.SrcAddress.FormattedAddress) || ActiveBooked.SrcAddress.FormattedAddress.Equals(Resources.Strings.NoAddress,
                 StringComparison.CurrentCultureIgnoreCase))
             {
                 Toast.Show(Resources.Strings.BookAddressFromEmpty);
@@ -546,7 +546,7 @@ namespace Shared.Business.Components.Home.BookConfirm
             if (MapUtils.IsBetweenLatLng(ActiveBooked.SrcAddress.Lat, ActiveBooked.SrcAddress.Lng,
                 ActiveBooked.DstAddress.Lat, ActiveBooked.DstAddress.Lng, 0.0002f))
             {
-                if (ActiveBooked.DstAddress2?.IsEmpty() ?? false)
+                if (ActiveBooked.DstAddress2?.IsEmpty() == false)
                 {
                     Toast.Show(Resources.Strings.FirstDestinationIsTheSameAsStartPoint);
                     callback?.Invoke(false);

@@ -10,13 +10,15 @@ namespace PrideZo.Tests
             var phone = Phone.SignedIn();
             phone.Tap("| Cơ quan | Thêm địa chỉ");
             phone.WaitFor("AddFavouriteLocationModal");
+            phone.Do("map 21.0245 105.8412");
+            phone.WaitFor("120 Lê Duẩn");
             phone.Tap("Lưu điểm");
             phone.WaitFor("ConfirmSourceAddressPage");
             phone.Do("back");
             phone.WaitFor("BookingPageOfG7");
 
             phone.Tap("Điểm yêu thích");
-            Assert.Contains("| Cơ quan | Đinh Tiên Hoàng, Hoàn Kiếm, Hà Nội", phone.WaitFor("HighlightLocationPageV2"));
+            Assert.Contains("| Cơ quan | 120 Lê Duẩn, Hoàn Kiếm, Hà Nội", phone.WaitFor("HighlightLocationPageV2"));
             phone.Tap("| Cơ quan |");
             phone.WaitFor("ConfirmSourceAddressPage");
             phone.Do("back");

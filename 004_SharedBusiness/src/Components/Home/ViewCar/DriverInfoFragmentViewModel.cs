@@ -1,7 +1,9 @@
 using Shared.Business.Components.Home.Main;
 using Shared.Business.Models;
+using Shared.Business.Resources;
 using Shared.Business.Storage;
 using Shared.Connect.Constant;
+using Shared.Core.Dialog;
 using Shared.Core.MVVM;
 using Shared.Core.Utilities;
 using Xamarin.Forms;
@@ -32,6 +34,15 @@ namespace Shared.Business.Components.Home.ViewCar
             TapMyLocationCommand = new DelegateCommand(TapMyLocationExecute, 500);
             CallDriverCommand = new DelegateCommand(() => Utils.CallPhone(ActiveBooked.DriverInfo?.Phone), 500);
             CancelBookCommand = new DelegateCommand(CancelBookExecute, 500);
+            // The rider has met the car: no cancel any more, the finish button instead.
+            NextViewCommand = new DelegateCommand(() =>
+            {
+                IsVisibleDriverInfo = false;
+                IsVisibleFinish = true;
+            }, 500);
+            TapSosCommand = new DelegateCommand(() => PageMap.NavigationNextPage.ShowCallPopup(), 500);
+            DetailDriverInfoCommand = new DelegateCommand(() => UnitDialog.Get().SetTitle(Strings.DriverInformation)
+                .SetMessage($"{DriverName}\n{VehicleKind} {VehiclePlate}\n{ActiveBooked.DriverInfo?.Phone}").Show(), 500);
             FinishViewCommand = new DelegateCommand(() => NextFragment.ShowBookingRating(), 500);
             SelectDstAddress2Command = new DelegateCommand(() => SearchToAddress2(address => UpdateDstAddress2()), 500);
             RemoveDstAddress2Command = new DelegateCommand(() =>
@@ -45,6 +56,9 @@ namespace Shared.Business.Components.Home.ViewCar
         public DelegateCommand CallDriverCommand { get; }
         public DelegateCommand CancelBookCommand { get; }
         public DelegateCommand FinishViewCommand { get; }
+        public DelegateCommand NextViewCommand { get; }
+        public DelegateCommand TapSosCommand { get; }
+        public DelegateCommand DetailDriverInfoCommand { get; }
         public DelegateCommand SelectDstAddress2Command { get; }
         public DelegateCommand RemoveDstAddress2Command { get; }
 

@@ -35,7 +35,7 @@ namespace PrideZo.Tests
         }
 
         /// <summary>Taps a button as a person does, not twice in the half second its command ignores.</summary>
-        static string Press(Phone phone, string text)
+        internal static string Press(Phone phone, string text)
         {
             phone.Do("wait 0.5");
             return phone.Tap(text);
@@ -56,7 +56,7 @@ namespace PrideZo.Tests
         }
 
         /// <summary>Types into the first field under the label (the sign-up fields are known by their labels).</summary>
-        static void Fill(Phone phone, string label, string text)
+        internal static void Fill(Phone phone, string label, string text)
         {
             var lines = phone.Screen.Split('\n').SkipWhile(line => !line.Contains($"Label \"{label}"));
             var field = lines.First(line => line.Contains("] Entry "));

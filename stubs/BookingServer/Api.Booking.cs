@@ -35,6 +35,7 @@ namespace BookingServer
             Json<GetSaleOffCodeV5Request>("GetSaleOffCodeV5", SaleOffCodes);
             Json<GetPaymentMethodRequest>("GetPaymentMethod", PaymentMethods);
             Json<GetCancelReasonRequest>("GetCancelReason", CancelReasons);
+            Json<OnlineHistoryRequest>("OnlineHistoryV3", TripHistory);
             Legacy<GetCustomerHelperRequest>("GetCustomerHelper", request => HelpArticles());
         }
 
@@ -143,6 +144,25 @@ namespace BookingServer
             if (check.Applied != null)
                 _data.AddPromotionUse(check.Customer.Id, check.Applied.Code);
             return response;
+        }
+
+        /// <summary>The customer's trips that were driven to the end, newest first.</summary>
+        OnlineHistoryResponse TripHistory(HttpHeaderRequest header, OnlineHistoryRequest request)
+        {
+            var customer = BookingCustomer(header, request.PhoneNumber);
+            return new OnlineHistoryResponse
+            {
+                Models = _data.Trips.Where(trip => customer != null && trip.Booking.CustomerId == customer.Id && trip.State == TripState.Done)
+                    .Reverse().Select(trip => new OnlineHistoryItem
+                    {
+                        TripId = trip.Id,
+                        BookedTime = new DateTimeOffset(trip.BookedAt).ToUnixTimeSeconds(),
+                        SrcAddress = trip.Booking.SrcAddress,
+                        DstAddress = trip.Booking.DstAddress,
+                        Money = trip.Fare,
+                        VehiclePlate = trip.Driver?.Plate
+                    }).ToList()
+            };
         }
 
         /// <summary>The promotions shown to the customer: not hidden, running, with uses left, for the company asked.</summary>

@@ -1,13 +1,19 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Shared.Business.Config;
 using Shared.Business.Resources;
+using Shared.Business.Storage;
+using Shared.Connect.Controller.OrderTrip;
 using Shared.Core.MVVM;
+using Shared.Core.Utilities;
 
 namespace Shared.Business.PartnerComponents.GalteTix.History
 {
     /// <summary>
-    /// The history tab of the GalteTix home. No trip history reaches this edition, so the tab shows
-    /// the empty history.
+    /// The history tab of the GalteTix home: the customer's past trips from the server's online
+    /// history (HttpMethodConfig.OnlineHistory), loaded when the tab appears or is pulled down.
     /// </summary>
-    public class HistoryTabViewGalteTixViewModel : WaitViewViewModel, ITabItem
+    public class HistoryTabViewGalteTixViewModel : WaitListViewViewModel<HistoryTripViewModel>, ITabItem, ITabAppear
     {
         private bool _isVisibleHeader;
 
@@ -22,5 +28,60 @@ namespace Shared.Business.PartnerComponents.GalteTix.History
             get => _isVisibleHeader;
             set => SetProperty(ref _isVisibleHeader, value);
         }
+
+        private async Task LoadHistory()
+        {
+            await new OnlineHistoryController()
+                .SetMethodName(ConfigParam.GetHttpMethodConfig().OnlineHistory)
+                .OnSubscribe(new OnlineHistoryRequest { PhoneNumber = SessionStore.User.Phone })
+                .OnError((i, response) => SetError(response?.Message))
+                .OnComplete(response =>
+                {
+                    if (response.Models?.Any() != true)
+                        SetNoResult(Strings.HistoryNotBooking);
+                    else
+                        SetDataSuccess(response.Models.Select(trip => new HistoryTripViewModel(trip)));
+                });
+        }
+
+        public void OnTabAppearView()
+        {
+            WaitState = WaitViewState.Rerun;
+            _ = LoadHistory();
+        }
+
+        public void OnTabDisappearView()
+        {
+        }
+
+        public override void OnCreateView()
+        {
+            _ = LoadHistory();
+        }
+
+        protected override async Task RefreshRequest()
+        {
+            await LoadHistory();
+            RefreshComplete();
+        }
+    }
+
+    /// <summary>A past trip as its row shows it: the day, from and to, the car and the fare.</summary>
+    public class HistoryTripViewModel : BindableBase
+    {
+        public HistoryTripViewModel(OnlineHistoryItem trip)
+        {
+            DateStr = Utils.ConvertLongToDayHour(trip.BookedTime);
+            FromStr = Strings.HistoryAddressFrom + " " + trip.SrcAddress;
+            ToStr = Strings.HistoryAddressTo + " " + (string.IsNullOrWhiteSpace(trip.DstAddress) ? Strings.HistoryAddressNotDefine : trip.DstAddress);
+            CarStr = Strings.HistoryBookTaxiShx + " " + trip.VehiclePlate;
+            MoneyStr = Utils.FormatVndMoney(trip.Money);
+        }
+
+        public string DateStr { get; }
+        public string FromStr { get; }
+        public string ToStr { get; }
+        public string CarStr { get; }
+        public string MoneyStr { get; }
     }
 }

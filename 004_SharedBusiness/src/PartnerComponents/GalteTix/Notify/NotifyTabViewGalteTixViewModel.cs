@@ -1,14 +1,21 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Shared.Business.Resources;
+using Shared.Business.Storage;
+using Shared.Connect.Controller;
+using Shared.Connect.Controller.Card;
 using Shared.Core.MVVM;
+using Shared.Core.Utilities;
 using Xamarin.Forms;
 
 namespace Shared.Business.PartnerComponents.GalteTix.Notify
 {
     /// <summary>
     /// The notifications tab of the GalteTix home: three sub-tabs (notifications, promotions,
-    /// balance), one selected at a time, over the list of the selected one. No notification list
-    /// reaches this edition, so each sub-tab shows its empty message.
+    /// balance), one selected at a time, over the list of the selected one: the promotions the
+    /// customer can use (GetSaleOffCodeV5) and the card's transactions (GetCardHistory). The
+    /// server offers this client no news call, so the notifications sub-tab shows its empty message.
     /// </summary>
     public class NotifyTabViewGalteTixViewModel : WaitListViewViewModel<NotifyTabItemViewModel>, ITabItem
     {
@@ -44,24 +51,65 @@ namespace Shared.Business.PartnerComponents.GalteTix.Notify
         private void SelectTab(NotifyTabHeaderViewModel tab)
         {
             _selectedTab = tab;
+            WaitState = WaitViewState.Rerun;
             foreach (var header in new[] { NotifyTab, PromoteTab, BalanceTab })
             {
                 header.IsSelected = header == tab;
             }
 
-            LoadSelectedTab();
+            _ = LoadSelectedTab();
         }
 
-        private void LoadSelectedTab()
+        private async Task LoadSelectedTab()
         {
-            SetNoResult(_selectedTab.EmptyMessage);
+            var tab = _selectedTab;
+            if (tab == PromoteTab)
+            {
+                await new GetSaleOffCodeV5Controller()
+                    .OnSubscribe(new GetSaleOffCodeV5Request { PhoneNumber = SessionStore.User.Phone, Password = SessionStore.User.Password, SortType = 1 })
+                    .OnError((i, response) => SetError(response?.Message))
+                    .OnComplete(response => Show(tab, response.PromotionList?.Select(promotion => new PromotionNewViewModel
+                    {
+                        ThumbStr = promotion.Image, Title = promotion.Name, DateTimeStr = Utils.ConvertLongToDay(promotion.TimeEnd)
+                    })));
+            }
+            else if (tab == BalanceTab)
+            {
+                await new GetCardHistoryController()
+                    .OnSubscribe(new GetCardHistoryRequest { Mobile = SessionStore.User.Phone, Password = SessionStore.User.Password, PageNumber = 1 })
+                    .OnError((i, response) => SetError(response?.Message))
+                    .OnComplete(response => Show(tab, response.Models?.Select(history => new PromotionNewViewModel
+                    {
+                        Title = history.Note, DateTimeStr = Utils.ConvertLongToDayHour(history.CreatedDate)
+                    })));
+            }
+            else
+            {
+                SetNoResult(tab.EmptyMessage);
+            }
         }
 
-        protected override Task RefreshRequest()
+        /// <summary>The rows of the sub-tab, unless another sub-tab was chosen while they came.</summary>
+        private void Show(NotifyTabHeaderViewModel tab, IEnumerable<PromotionNewViewModel> rows)
         {
-            LoadSelectedTab();
+            var items = rows?.Select(row => new NotifyTabItemViewModel { PromotionNewViewModel = row }).ToList();
+            if (tab != _selectedTab)
+                return;
+            if (items == null || items.Count == 0)
+                SetNoResult(tab.EmptyMessage);
+            else
+                SetDataSuccess(items);
+        }
+
+        public override void OnCreateView()
+        {
+            _ = LoadSelectedTab();
+        }
+
+        protected override async Task RefreshRequest()
+        {
+            await LoadSelectedTab();
             RefreshComplete();
-            return Task.CompletedTask;
         }
     }
 

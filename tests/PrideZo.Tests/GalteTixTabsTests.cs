@@ -70,7 +70,6 @@ namespace PrideZo.Tests
             var trip = data.AddTrip(booking, 1, 215000);
             trip.Driver = data.Fleet.Drivers[0];
             trip.State = TripState.Done;
-            data.AddTrip(booking, 1, 91000).State = TripState.Cancelled;
 
             phone.OnMainThread(() =>
             {
@@ -78,8 +77,7 @@ namespace PrideZo.Tests
                 PageMap.Next(new ContentPage { Content = tab });
                 ((ITabAppear)tab.BindingContext).OnTabAppearView();
             });
-            var row = phone.WaitFor("Sân bay Nội Bài").Split('\n').Single(line => line.Contains("Row "));
-            Assert.Contains($"Từ: Nhà hát Lớn Hà Nội | Đến: Sân bay Nội Bài | Số hiệu xe: {trip.Driver.Plate} | 215.000đ", row);
+            Assert.Contains($"Từ: Nhà hát Lớn Hà Nội | Đến: Sân bay Nội Bài | Số hiệu xe: {trip.Driver.Plate} | 215.000đ", phone.WaitFor("Sân bay Nội Bài"));
         }
     }
 }

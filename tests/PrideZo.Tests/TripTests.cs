@@ -261,7 +261,7 @@ namespace PrideZo.Tests
         /// A signed-in phone once every trip of the server is over: the cars are free again, and no
         /// event of an earlier test's trip reaches this phone.
         /// </summary>
-        static Phone ReadyToBook()
+        internal static Phone ReadyToBook()
         {
             for (var waited = 0; Data.Trips.Any(trip => !trip.IsOver) && waited < 300; waited++)
                 Thread.Sleep(100);
@@ -269,7 +269,7 @@ namespace PrideZo.Tests
         }
 
         /// <summary>Taps what books and returns the trip that the server keeps for it.</summary>
-        static TripRecord Book(Phone phone, string button)
+        internal static TripRecord Book(Phone phone, string button)
         {
             var before = Data.Trips.Count;
             phone.Tap(button);
@@ -277,7 +277,7 @@ namespace PrideZo.Tests
             return Data.Trips[before];
         }
 
-        static TripRecord FastBook(Phone phone)
+        internal static TripRecord FastBook(Phone phone)
         {
             phone.Tap("Đặt xe nhanh");
             phone.WaitFor("Xác nhận điểm đón");
@@ -295,7 +295,7 @@ namespace PrideZo.Tests
         }
 
         /// <summary>Searches the destination page for the text and takes the place found.</summary>
-        static void ChooseDestination(Phone phone, string text, string place)
+        internal static void ChooseDestination(Phone phone, string text, string place)
         {
             const string field = "(Chọn điểm đến)";
             phone.WaitFor(field);

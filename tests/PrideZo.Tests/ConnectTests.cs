@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using BookingServer;
+using Shared.Business.Components.Search.Google;
 using Shared.Connect;
 using Shared.Connect.ApiCore;
 using Shared.Connect.BASearch;
@@ -114,6 +115,16 @@ namespace PrideZo.Tests
             var file = new TaskCompletionSource<byte[]>();
             await new HttpDownloadAction(Server.HttpUrl + "/files/terms.txt").OnComplete(response => file.SetResult(response.Stream));
             Assert.Equal("PrideZo: điều khoản sử dụng dịch vụ đặt xe.\n", Encoding.UTF8.GetString(ThisMachine.Await(file)));
+        }
+
+        [Fact]
+        public async Task TheGoogleNearbySearchGivesThePlacesNearestThePointFirst()
+        {
+            var nearby = new NearBySearchController();
+            var found = await nearby.Get(nearby.GetUrlNearBySearch(21.0246, 105.8576, "google-key"));
+            Assert.Equal("Nhà hát Lớn Hà Nội", found.Results[0].Name);
+            Assert.Equal("1 Tràng Tiền, Hoàn Kiếm, Hà Nội", found.Results[0].Vicinity);
+            Assert.Equal(21.0245f, found.Results[0].Geometry.Location.Lat);
         }
     }
 }

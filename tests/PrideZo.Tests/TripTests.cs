@@ -285,7 +285,7 @@ namespace PrideZo.Tests
             return Data.Trips[before];
         }
 
-        static TripRecord FastBook(Phone phone)
+        internal static TripRecord FastBook(Phone phone)
         {
             phone.Tap("Đặt xe nhanh");
             phone.WaitFor("Xác nhận điểm đón");

@@ -136,6 +136,8 @@ namespace PrideZo.Tests
             phone.WaitFor("Taxi 4 chỗ | \uF05A | 24k - 29k");
             Assert.Contains("Taxi 7 chỗ | \uF05A | 28k - 34k", phone.Screen);
             Assert.Contains("Label \"24k - 29k\"", phone.Screen);
+            // No second stop was chosen, so the map has no pin for one.
+            Assert.DoesNotContain("\" at 0,0", phone.Screen);
 
             phone.Tap("Taxi 7 chỗ");
             phone.WaitFor("Label \"28k - 34k\"");

@@ -80,10 +80,11 @@ namespace Shared.Business.Components.Home.Main.Maps
             _endPin = AddPin(address.Position, name, string.IsNullOrEmpty(marker) ? Images.IcMarkerEnd : marker);
         }
 
+        /// <summary>The second destination's pin; a booking without a second stop has none.</summary>
         public void DrawEndMarker2(BaAddress address, string name)
         {
             MapView.Pins.Remove(_endPin2);
-            _endPin2 = AddPin(address.Position, name, Images.IcMarkerEnd1);
+            _endPin2 = address.IsOrigin() ? null : AddPin(address.Position, name, Images.IcMarkerEnd1);
         }
 
         public void RemoveEndMarker()

@@ -206,6 +206,31 @@ namespace PrideZo.Tests
         }
 
         [Fact]
+        public void APromotionEndedBeforeTheBookingIsTakenOffTheFare()
+        {
+            var phone = AtConfirm();
+            phone.Tap("Ưu đãi");
+            phone.Type("Mã khuyến mại", "GIAM10");
+            phone.Tap("Label \"\uF00C\"");
+            phone.WaitFor("Label \"21,6k - 26,1k\"");
+            var promotion = ThisMachine.BookingServer.Data.Promotions.Single(p => p.Code == "GIAM10");
+            var end = promotion.End;
+            promotion.End = DateTimeOffset.Now.AddMinutes(-1);
+            try
+            {
+                phone.Tap("Label \"Đặt xe\"");
+                phone.WaitFor("popup UnitDialog");
+                phone.Tap("ĐỒNG Ý");
+                Assert.Contains("Label \"24k - 29k\"", phone.WaitFor("Label \"Ưu đãi\""));
+                Assert.DoesNotContain(ThisMachine.BookingServer.Data.Trips, trip => trip.Booking.Phone == SessionStore.User.Phone);
+            }
+            finally
+            {
+                promotion.End = end;
+            }
+        }
+
+        [Fact]
         public void BookingForAnotherPersonChecksThePhoneAndTheServersCardPermission()
         {
             var phone = AtConfirm();

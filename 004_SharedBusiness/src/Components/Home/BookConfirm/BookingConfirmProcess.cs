@@ -243,8 +243,9 @@ namespace Shared.Business.Components.Home.BookConfirm
 
 
             // Every status not handled above ends here: the promo is dropped so the next try is
-            // not blocked by the same code.
+            // not blocked by the same code, and the fare shown goes back to the one without it.
             ActiveBooked.ResetPromotion();
+            UpdateEstimatePrice();
 
             await UnitDialog.Get().SetMessage(r.Message.GetServerString()).Show();
 

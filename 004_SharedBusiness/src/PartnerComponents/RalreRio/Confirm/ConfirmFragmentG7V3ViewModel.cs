@@ -280,7 +280,12 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
         #endregion
 
         #region Event
-        public override void OnAppearView() => _confirmProcess.OnAppearView();
+        public override void OnAppearView()
+        {
+            _confirmProcess.OnAppearView();
+            // Back from the promotion page: each vehicle shows the fare the check gave.
+            UpdateVehicles();
+        }
         public override void OnDisappearView() => _confirmProcess.OnDisappearView();
 
         protected override void SizeChanged(double width, double height)

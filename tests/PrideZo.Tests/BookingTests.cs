@@ -196,6 +196,7 @@ namespace PrideZo.Tests
             phone.Tap("Label \"\uF00C\"");
             phone.WaitFor("Label \"10%\"");
             phone.WaitFor("Label \"21,6k - 26,1k\"");
+            phone.WaitFor("Taxi 4 chỗ | \uF05A | 24k - 29k | 21,6k - 26,1k");
 
             phone.Tap("10%");
             phone.WaitFor("GIAM10");

@@ -34,6 +34,8 @@ namespace PrideZo.Tests
             phone.Tap("GỬI");
             Assert.Contains("Gửi đánh giá thành công", phone.WaitFor("toast"));
             phone.WaitUntil(() => trip.Rating == 1);
+            // The home that comes back shows neither the trip's pickup nor its car.
+            Assert.DoesNotContain("Pin ", phone.WaitFor("Đặt xe nhanh"));
         }
 
         [Fact]

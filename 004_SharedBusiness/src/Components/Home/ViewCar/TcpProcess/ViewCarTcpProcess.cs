@@ -59,10 +59,11 @@ namespace Shared.Business.Components.Home.ViewCar.TcpProcess
             return sent;
         }
 
-        /// <summary>Leaves the trip: its channel is closed and the page has no trip any more.</summary>
+        /// <summary>Leaves the trip: its channel is closed, its pins and its car leave the map, and the page has no trip any more.</summary>
         public void Close()
         {
             _channel.Close();
+            Controller.MapManager?.Clear();
             if (Controller.ViewCarTcpProcess == this)
                 Controller.ViewCarTcpProcess = null;
         }

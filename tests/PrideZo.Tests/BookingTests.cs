@@ -144,7 +144,7 @@ namespace PrideZo.Tests
         }
 
         [Fact]
-        public void WithoutItsExtrasTheConfirmStepIsTheG7OneWithTheSameCards()
+        public void WithoutItsExtrasTheConfirmStepIsTheG7OneWithTheSameCardsAndTheirPromotionFares()
         {
             using (new Config("MODULE_ADD_DST_ADDRESS", "false"))
             using (new Config("CONFIRM_CONFIG", "{\"isWallet\":false,\"isCheckOffTime\":false,\"isFixPrice\":false,\"isOtherBook\":false}"))
@@ -153,6 +153,11 @@ namespace PrideZo.Tests
                 phone.WaitFor("Taxi 4 chỗ | 4 chỗ | \uF05A | 24k - 29k");
                 Assert.Contains("Taxi 7 chỗ | 7 chỗ | \uF05A | 28k - 34k", phone.Screen);
                 Assert.DoesNotContain("Đặt hộ", phone.Screen);
+
+                phone.Tap("Ưu đãi");
+                phone.Type("Mã khuyến mại", "GIAM10");
+                phone.Tap("Label \"\uF00C\"");
+                phone.WaitFor("Taxi 4 chỗ | 4 chỗ | \uF05A | 21,6k - 26,1k");
             }
         }
 

@@ -147,6 +147,8 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
         public override void OnAppearView()
         {
             _confirmProcess.OnAppearView();
+            // Back from the promotion page: each vehicle shows the fare the check gave.
+            UpdateVehicles(true);
         }
 
         public override void OnDisappearView()

@@ -155,7 +155,6 @@ namespace BookingServer
                 Models = _data.Trips.Where(trip => customer != null && trip.Booking.CustomerId == customer.Id && trip.State == TripState.Done)
                     .Reverse().Select(trip => new OnlineHistoryItem
                     {
-                        TripId = trip.Id,
                         BookedTime = new DateTimeOffset(trip.BookedAt).ToUnixTimeSeconds(),
                         SrcAddress = trip.Booking.SrcAddress,
                         DstAddress = trip.Booking.DstAddress,

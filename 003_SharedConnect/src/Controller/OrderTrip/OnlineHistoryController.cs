@@ -29,7 +29,6 @@ namespace Shared.Connect.Controller.OrderTrip
     /// <summary>A finished trip; BookedTime is in Unix seconds, Money in VND.</summary>
     public class OnlineHistoryItem
     {
-        public string TripId { get; set; }
         public long BookedTime { get; set; }
         public string SrcAddress { get; set; }
         public string DstAddress { get; set; }

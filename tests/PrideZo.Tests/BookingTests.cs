@@ -11,7 +11,7 @@ namespace PrideZo.Tests
     /// <summary>The booking home, the pickup confirmation and the confirm step of the G7 edition.</summary>
     public class BookingTests
     {
-        const string Hanoi = "21.0285 105.8542";
+        internal const string Hanoi = "21.0285 105.8542";
 
         /// <summary>From the home: "where to go", a place found by its name, up to the pickup page.</summary>
         static void WhereToGo(Phone phone, string place)

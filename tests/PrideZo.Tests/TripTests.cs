@@ -232,7 +232,7 @@ namespace PrideZo.Tests
             finally
             {
                 // The device goes back to where it starts, as the other tests expect.
-                phone.Do("gps 21.0285 105.8542");
+                phone.Do("gps " + BookingTests.Hanoi);
             }
         }
 

@@ -41,11 +41,20 @@ namespace PrideZo.Tests
             yield return ("VehicleNotEnoughWalletPopup", () => _ = next.ShowVehicleNotEnoughWalletPopup(new List<CheckBeforeBookOrderItem>()));
             yield return ("NoCarPopup", () => _ = next.ShowNoCarPopup(null, "Không có xe"));
             yield return ("DIAL tel:02437171717", () => next.ShowCallPopup());
+            yield return ("CallCompanyPopup", () =>
+            {
+                var company = SessionStore.ActiveBooked.Company;
+                SessionStore.ActiveBooked.Company = null;
+                next.ShowCallPopup();
+                SessionStore.ActiveBooked.Company = company;
+            });
             yield return ("AccountDetailOfG7Page", next.ShowAccountDetailPage);
             yield return ("AccountEditPage", () => next.ShowAccountEditPage());
             yield return ("AccountPage", next.ShowAccountPage);
             yield return ("VehicleTypePopup", () => next.ShowVehicleTypePopup(new VehicleTypeParam { VehicleTypes = new List<VehicleType> { vehicle } }));
-            yield return ("ContentPage", () => PageMap.Next(new ContentPage { Content = next.GetDashboardHistoryTabView(true) }));
+            yield return ("Label \"Lịch sử\"", () => PageMap.Next(new ContentPage { Content = next.GetDashboardHistoryTabView(true) }));
+            yield return ("BookingPageOfDashBoard", () => PageMap.Next(new BookingPageOfDashBoard()));
+            yield return ("OverviewPage", () => PageMap.Replace(new OverviewPage()));
             yield return ("PromotionPage", () => next.ShowConfirmPromotion(new PromotionPageParam()));
             yield return ("MemberCardPage", () => PageMap.Next(next.GetMemberCardPage(card)));
             yield return ("MemberCardPage", () => PageMap.ShowMemberCardPage(card));
@@ -59,6 +68,9 @@ namespace PrideZo.Tests
             yield return ("FixedContractPage", PageMap.ShowFixedContractPage);
             yield return ("FixedTruckPage", PageMap.ShowFixedTruckPage);
             yield return ("DeveloperPage", PageMap.ToDeveloper);
+            var baseEdition = new NavigationNextPage();
+            yield return ("SignUpPageV2", () => PageMap.Next(baseEdition.GetSignUpPage(new RegisterParam())));
+            yield return ("AccountDetailPage", baseEdition.ShowAccountDetailPage);
             var pre = new NavigationNextPagePre();
             yield return ("SignInPage", () => PageMap.Next(pre.GetSignInPage(new SignInParam())));
             yield return ("SignUp", () => PageMap.Next(pre.GetSignUpPage(new RegisterParam())));

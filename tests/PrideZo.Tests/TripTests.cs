@@ -193,7 +193,7 @@ namespace PrideZo.Tests
         }
 
         [Fact]
-        public void NoCarNearThePickupShowsTheNoticeWithTheCompanysPhone()
+        public void NoCarNearThePickupShowsTheNoticeThatRetriesTheTripOrCallsTheCompany()
         {
             var phone = ReadyToBook();
             phone.Tap("Đặt xe nhanh");
@@ -205,6 +205,11 @@ namespace PrideZo.Tests
             phone.WaitFor("NoCarPopup");
             Assert.Equal(TripState.NoCar, trip.State);
             Assert.Contains("Không có xe nào gần điểm đón", phone.Screen);
+
+            var again = Book(phone, "Button \"Thử lại\"");
+            Assert.Equal((trip.Booking.Phone, trip.Booking.SrcLat, trip.Booking.SrcLng), (again.Booking.Phone, again.Booking.SrcLat, again.Booking.SrcLng));
+            phone.WaitUntil(() => again.State == TripState.NoCar);
+            phone.WaitFor("NoCarPopup");
             Assert.Contains($"DIAL tel:{Data.Companies.Single(c => c.CompanyKey == trip.CompanyKey).Phone}", phone.Tap("Gọi hãng"));
         }
 

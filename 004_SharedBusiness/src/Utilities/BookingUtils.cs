@@ -162,14 +162,14 @@ namespace Shared.Business
 
         /// <summary>
         /// After a trip that found no car, the page's trip process still holds the notice; it is
-        /// shown once, with the company's phone to call.
+        /// shown once, with the company's phone to call and the retry of the trip.
         /// </summary>
         public static async void ShowNoCarPopupCallPhone(BookingPageViewModel bookingPageViewModel)
         {
             var noCarMessage = bookingPageViewModel.NoCarMessage;
             if (string.IsNullOrWhiteSpace(noCarMessage)) return;
             bookingPageViewModel.NoCarMessage = null;
-            await PageMap.NavigationNextPage.ShowNoCarPopup(bookingPageViewModel.ViewCarTcpProcess, noCarMessage);
+            await PageMap.NavigationNextPage.ShowNoCarPopup(bookingPageViewModel.NoCarTcpProcess, noCarMessage);
         }
 
         private static void FillRequest(CheckPriceAndSaleOffCodeRequestV5 request, PromotionActionType type, string code)

@@ -12,5 +12,8 @@ namespace Shared.Business.Components.Home.Main
         /// offers it once, with the company's phone (BookingUtils.ShowNoCarPopupCallPhone).
         /// </summary>
         public string NoCarMessage { get; set; }
+
+        /// <summary>The trip that found no car, handed to the no-car notice, whose retry books it again.</summary>
+        public ViewCarTcpProcess NoCarTcpProcess { get; set; }
     }
 }

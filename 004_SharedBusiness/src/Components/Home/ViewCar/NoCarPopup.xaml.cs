@@ -5,7 +5,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Shared.Business.Components.Home.ViewCar
 {
-    /// <summary>The trip found no car: the trip's notice, and the company's phone to call.</summary>
+    /// <summary>The trip found no car: the trip's notice, the company's phone to call, and the retry of the trip.</summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NoCarPopup : Rg.Plugins.Popup.Pages.PopupPage
     {
@@ -22,6 +22,12 @@ namespace Shared.Business.Components.Home.ViewCar
         private async void OnCloseClicked(object sender, EventArgs e)
         {
             await LfPopupPage.DismissAsync();
+        }
+
+        private async void OnRetryClicked(object sender, EventArgs e)
+        {
+            await LfPopupPage.DismissAsync();
+            TcpProcess?.Controller.NextFragment.ShowViewCarFragmentByRetry(TcpProcess.Controller);
         }
 
         private async void OnCallClicked(object sender, EventArgs e)

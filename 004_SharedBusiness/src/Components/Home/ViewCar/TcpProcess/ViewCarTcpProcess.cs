@@ -120,6 +120,7 @@ namespace Shared.Business.Components.Home.ViewCar.TcpProcess
                     break;
                 case TripEvent.NoCar:
                     Controller.NoCarMessage = tripEvent.Message;
+                    Controller.NoCarTcpProcess = this;
                     EndTrip(BookingFragmentByTrip.BackFromViewCar);
                     break;
                 case TripEvent.DriverArrived:

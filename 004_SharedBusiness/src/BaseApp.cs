@@ -38,10 +38,13 @@ namespace Shared.Business
             OnInitialized();
             LanguageManager.Restore();
             NetStore.Current.OnEventCreateHeaderApi = CreateHeader;
-            NetStore.Current.OnEventValidApi = OnExpiredLogin;
+            // The start's own calls end on their own errors (the process may hold an earlier App's handler);
+            // from the first page on, an expired login leads to sign-in.
+            NetStore.Current.OnEventValidApi = null;
             if (PartnerResourceOption.Current.IsBaGateWay)
                 await CheckGateWay();
             await SyncData();
+            NetStore.Current.OnEventValidApi = OnExpiredLogin;
             ShowFirstPage();
         }
 

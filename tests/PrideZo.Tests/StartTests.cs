@@ -42,6 +42,23 @@ namespace PrideZo.Tests
         }
 
         [Fact]
+        public void ALoginTheServerNoLongerKnowsIsSyncedFirstThenSentToSignIn()
+        {
+            var phone = new Phone();
+            phone.WaitFor("== SignInPageOfG7 ==");
+            phone.OnMainThread(() =>
+            {
+                UserDao.Insert(new User { Id = "a-customer-the-server-does-not-know", Phone = "0912000999", Name = "Hà" });
+                VersionDataDao.DeleteAll();
+            });
+
+            phone = new Phone(phone.DataFolder);
+            phone.WaitFor("== SignInPageOfG7 ==");
+            Assert.Null(UserDao.Get());
+            Assert.NotEqual(0, VersionDataDao.Get().CompanyVersion);
+        }
+
+        [Fact]
         public void WithTheFirstGatewayDownTheSecondAnswersAndWithBothDownTheAppStartsOnTheServersItKept()
         {
             const string down = "http://127.0.0.1:1";

@@ -161,15 +161,15 @@ namespace Shared.Business
         }
 
         /// <summary>
-        /// After a trip that found no car, the page's trip process still holds the notice; it is
+        /// After a trip that found no car, the page still holds that trip with its notice; it is
         /// shown once, with the company's phone to call and the retry of the trip.
         /// </summary>
         public static async void ShowNoCarPopupCallPhone(BookingPageViewModel bookingPageViewModel)
         {
-            var noCarMessage = bookingPageViewModel.NoCarMessage;
-            if (string.IsNullOrWhiteSpace(noCarMessage)) return;
-            bookingPageViewModel.NoCarMessage = null;
-            await PageMap.NavigationNextPage.ShowNoCarPopup(bookingPageViewModel.NoCarTcpProcess, noCarMessage);
+            var process = bookingPageViewModel.NoCarTcpProcess;
+            if (string.IsNullOrWhiteSpace(process?.NoCarMessage)) return;
+            bookingPageViewModel.NoCarTcpProcess = null;
+            await PageMap.NavigationNextPage.ShowNoCarPopup(process, process.NoCarMessage);
         }
 
         private static void FillRequest(CheckPriceAndSaleOffCodeRequestV5 request, PromotionActionType type, string code)

@@ -9,11 +9,9 @@ namespace Shared.Business.Components.Home.Main
 
         /// <summary>
         /// Set by the trip's channel when the trip found no car; the booking step that shows next
-        /// offers it once, with the company's phone (BookingUtils.ShowNoCarPopupCallPhone).
+        /// hands it once to the no-car notice, with the company's phone and the retry of the trip
+        /// (BookingUtils.ShowNoCarPopupCallPhone).
         /// </summary>
-        public string NoCarMessage { get; set; }
-
-        /// <summary>The trip that found no car, handed to the no-car notice, whose retry books it again.</summary>
         public ViewCarTcpProcess NoCarTcpProcess { get; set; }
     }
 }

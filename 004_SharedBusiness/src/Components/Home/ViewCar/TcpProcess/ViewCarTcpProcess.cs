@@ -38,6 +38,9 @@ namespace Shared.Business.Components.Home.ViewCar.TcpProcess
         /// <summary>The home page whose steps the trip's events change.</summary>
         public BookingPageViewModel Controller { get; }
 
+        /// <summary>The server's notice when the trip found no car.</summary>
+        public string NoCarMessage { get; private set; }
+
         private static ActiveBookedStore ActiveBooked => SessionStore.ActiveBooked;
 
         private static TripResource Resource => ActiveBooked.Resource ?? new TripResource();
@@ -119,7 +122,7 @@ namespace Shared.Business.Components.Home.ViewCar.TcpProcess
                     Controller.MapManager?.DrawCarMarker(new Position(tripEvent.Lat, tripEvent.Lng), plate);
                     break;
                 case TripEvent.NoCar:
-                    Controller.NoCarMessage = tripEvent.Message;
+                    NoCarMessage = tripEvent.Message;
                     Controller.NoCarTcpProcess = this;
                     EndTrip(BookingFragmentByTrip.BackFromViewCar);
                     break;

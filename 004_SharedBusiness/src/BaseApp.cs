@@ -3,6 +3,7 @@ using Shared.Business.Components.Register;
 using Shared.Business.Config;
 using Shared.Business.GetWay;
 using Shared.Business.Languages;
+using Shared.Business.Models;
 using Shared.Business.PartnerResource;
 using Shared.Business.Storage;
 using Shared.Business.Storage.Bo;
@@ -10,6 +11,7 @@ using Shared.Business.Storage.Dao;
 using Shared.Connect;
 using Shared.Connect.ApiCore;
 using Shared.Connect.Http.BaWay;
+using Shared.Core.JLocation;
 using Shared.Core.Log;
 using Shared.Core.Utilities;
 using Xamarin.Forms;
@@ -54,9 +56,25 @@ namespace Shared.Business
         public void ShowFirstPage()
         {
             if (!string.IsNullOrEmpty(UserDao.Get()?.Id))
-                PageMap.NavigationNextPage.ShowMainBooking();
+                _ = ShowMainBooking();
             else
                 PageMap.Replace(RegisterUtils.GetSignInPage(new SignInParam()));
+        }
+
+        /// <summary>
+        /// The home's map starts on the pickup (BookingPageOfG7.UpdateMapInfo): a pickup not known
+        /// yet is the device's position, asked for before the home is built.
+        /// </summary>
+        public static async Task ShowMainBooking()
+        {
+            var pickup = SessionStore.ActiveBooked.SrcAddress;
+            if (Utils.IsOrigin(pickup.Lat, pickup.Lng))
+            {
+                var location = await FuseLocationService.GetLocationWaitingAsync();
+                if (location != null)
+                    SessionStore.ActiveBooked.SrcAddress = new BaAddress { Lat = (float)location.Latitude, Lng = (float)location.Longitude };
+            }
+            PageMap.NavigationNextPage.ShowMainBooking();
         }
 
         /// <summary>The server no longer accepts the login: the stored user is forgotten and sign-in shows.</summary>

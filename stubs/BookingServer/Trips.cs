@@ -241,13 +241,17 @@ namespace BookingServer
             }
         }
 
-        /// <summary>After Done: the rating is kept and averages with the driver's.</summary>
+        /// <summary>
+        /// Once the trip has its car: the rider rates on meeting the car or at the end (Done); the
+        /// rating is kept and averages with the driver's.
+        /// </summary>
         void Rate(Connection connection, ClientRatingProperty rating)
         {
             lock (_data.TripLock)
             {
                 var run = connection.Run;
-                if (run == null || run.Trip.State != TripState.Done || rating.Rating < 1 || rating.Rating > 5)
+                if (run == null || !(run.Trip.State is TripState.Coming or TripState.Waiting or TripState.OnBoard or TripState.Done)
+                    || rating.Rating < 1 || rating.Rating > 5)
                     return;
                 var trip = run.Trip;
                 if (trip.Rating == 0)

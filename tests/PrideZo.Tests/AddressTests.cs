@@ -63,6 +63,44 @@ namespace PrideZo.Tests
             Assert.Contains("Cập nhật thành công", phone.WaitFor("toast"));
             Assert.DoesNotContain("Đón bà", phone.Screen);
             Assert.Empty(FavouritesOf(customer));
+            Assert.Empty(Stored(phone, AddressHistoryType.Favorite));
+        }
+
+        [Fact]
+        public void AfterASignOutTheNextCustomerHasNoneOfTheLastCustomersPlacesOrSearches()
+        {
+            var phone = SignedIn(out _);
+            TapWhenShown(phone, "Nhà riêng | Thêm địa chỉ");
+            phone.WaitFor("AddFavouriteLocationModal");
+            phone.Do("map 21.0245 105.8412");
+            phone.WaitFor("120 Lê Duẩn");
+            phone.Tap("Lưu điểm");
+            phone.WaitFor("ConfirmSourceAddressPage");
+            BackHome(phone);
+            Search(phone, "Ga Hà");
+            TapWhenShown(phone, "Row \"Ga Hà Nội");
+            phone.WaitFor("ConfirmSourceAddressPage");
+            BackHome(phone);
+            TapWhenShown(phone, "Tài khoản");
+            TapWhenShown(phone, "Đăng xuất");
+            phone.WaitFor("== SignInPageOfG7 ==");
+
+            var next = Phone.SignedIn("Minh", phone.DataFolder);
+            next.WaitFor("Nhà riêng | Thêm địa chỉ");
+            Search(next, "");
+            Assert.DoesNotContain("Ga Hà Nội", next.WaitFor("Địa điểm nổi bật"));
+        }
+
+        [Fact]
+        public void AHighlightPlaceLeavesTheSearchPageBehindAsATypedPickDoes()
+        {
+            var phone = SignedIn(out _);
+            Search(phone, "");
+            TapWhenShown(phone, "Địa điểm nổi bật");
+            TapWhenShown(phone, "Row \"Ga Hà Nội");
+            phone.WaitFor("ConfirmSourceAddressPage");
+            phone.Do("back");
+            phone.WaitFor("== BookingPageOfG7");
         }
 
         [Fact]

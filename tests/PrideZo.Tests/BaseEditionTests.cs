@@ -59,10 +59,14 @@ namespace PrideZo.Tests
             phone.Tap("Gặp xe");
             Assert.DoesNotContain("Hủy đặt xe", phone.WaitFor("Hoàn Thành"));
 
-            phone.WaitFor("Đánh giá lái xe", 30);
+            // The rider met the car and rates before the trip's end, which the server keeps.
+            phone.Do("wait 0.5");
+            phone.Tap("Hoàn Thành");
+            phone.WaitFor("Đánh giá lái xe");
             phone.Tap("Button \"☆\"");
             phone.Tap("GỬI");
             phone.WaitUntil(() => trip.Rating == 1);
+            Assert.NotEqual(TripState.Done, trip.State);
         }
     }
 }

@@ -127,6 +127,36 @@ namespace PrideZo.Tests
             phone.WaitFor("Xe sân bay 16 chỗ");
             Assert.Contains("Taxi 7 chỗ", phone.Screen);
             Assert.DoesNotContain("Taxi 4 chỗ", phone.Screen);
+            Assert.Contains(", 1 lines", phone.Screen);
+
+            // Back on the home, the route line is gone with the step.
+            phone.Do("back");
+            Assert.Contains(", 0 lines", phone.WaitFor("Quý khách muốn tới đâu?"));
+        }
+
+        [Fact]
+        public void TheTaxiBannersConfirmStepHasNoDestinationAndNoPinForOne()
+        {
+            var phone = Phone.SignedIn();
+            var banners = Regex.Matches(phone.Screen, @"^\[(\d+)\] Image File: ic_route_taxi_banner", RegexOptions.Multiline);
+            phone.Do($"tap {banners[0].Groups[1].Value}");
+            phone.WaitFor("Xác nhận điểm đón");
+            ConfirmPickup(phone);
+            Assert.Contains("Chọn điểm đến", phone.Screen);
+            Assert.DoesNotContain("\" at 0,0", phone.Screen);
+        }
+
+        [Fact]
+        public void TheMyLocationButtonOfThePickupPageMovesThePickupThere()
+        {
+            var phone = Phone.SignedIn();
+            phone.Tap("Đặt xe nhanh");
+            phone.WaitFor("Xác nhận điểm đón");
+            phone.Do("map 21.0381 105.8497");
+            phone.WaitFor("Chợ Đồng Xuân");
+            phone.Tap("Label \"\uF601\"");
+            phone.WaitFor("Hồ Hoàn Kiếm");
+            Assert.DoesNotContain("Chợ Đồng Xuân", phone.Screen);
         }
 
         [Fact]

@@ -23,14 +23,15 @@ namespace PrideZo.Tests
 
         /// <summary>
         /// A phone whose app holds the customer's login, started again so that it opens on the
-        /// booking home; the customer is one the booking server knows.
+        /// booking home; the customer is one the booking server knows. Given a data folder, the
+        /// customer signs in on that phone.
         /// </summary>
-        public static Phone SignedIn(string name = "Lan")
+        public static Phone SignedIn(string name = "Lan", string dataFolder = null)
         {
             var id = Guid.NewGuid().ToString("N");
             var number = "09" + new Random().Next(10000000, 99999999);
             ThisMachine.BookingServer.Data.Customers[id] = new BookingServer.Customer { Id = id, Phone = number, Name = name, IsActive = true };
-            var first = new Phone();
+            var first = new Phone(dataFolder);
             first.OnMainThread(() => Shared.Business.Storage.Dao.UserDao.Insert(new Shared.Business.Storage.Bo.User { Id = id, Phone = number, Name = name }));
             var phone = new Phone(first.DataFolder);
             phone.WaitFor("BookingPageOfG7");

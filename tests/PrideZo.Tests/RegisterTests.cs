@@ -171,7 +171,7 @@ namespace PrideZo.Tests
             Press(phone, "Xác nhận");
             phone.WaitFor("== PermissionPage ==");
             phone.Tap("Cho phép");
-            phone.WaitFor("== BookingPageOfG7 ==");
+            Assert.Contains("Map at 21.0285,105.8542", phone.WaitFor("== BookingPageOfG7 =="));
 
             Assert.True(SentTo(customer.Phone).Last().IsUsed);
             Assert.Contains("Lan", new Phone(phone.DataFolder).WaitFor("== BookingPageOfG7 =="));

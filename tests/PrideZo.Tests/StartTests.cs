@@ -38,7 +38,10 @@ namespace PrideZo.Tests
             new Phone().WaitFor("== SignInPageOfG7 ==");
             Assert.NotEmpty(SessionStore.Current.Companies);
 
-            Assert.Contains("Label \"Lan\"", Phone.SignedIn("Lan").Screen);
+            var home = Phone.SignedIn("Lan").Screen;
+            Assert.Contains("Label \"Lan\"", home);
+            // With no pickup known yet, the home's map opens on the device's position.
+            Assert.Contains("Map at 21.0285,105.8542", home);
         }
 
         [Fact]

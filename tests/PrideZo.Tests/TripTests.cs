@@ -259,9 +259,14 @@ namespace PrideZo.Tests
             phone.WaitUntil(() => trip.Driver != null && !drivers.Contains(trip.Driver));
             phone.WaitFor($"Label \"{trip.Driver.Name}\"");
 
+            var lost = trip.Driver.Plate;
             Operate(trip, "driver-lost");
             phone.WaitFor("Bạn có muốn đặt lại một xe khác không?");
-            var again = Book(phone, "ĐỒNG Ý");
+            var before = Data.Trips.Count;
+            // The retried trip's search shows no car of the lost trip.
+            Assert.DoesNotContain($"Pin \"{lost}\"", phone.Tap("ĐỒNG Ý"));
+            phone.WaitUntil(() => Data.Trips.Count > before);
+            var again = Data.Trips[before];
             Assert.Equal(trip.Booking.SrcAddress, again.Booking.SrcAddress);
             phone.WaitFor("Gọi lái xe");
             Operate(again, "driver-lost");

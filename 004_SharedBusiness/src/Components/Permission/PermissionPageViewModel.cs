@@ -30,7 +30,7 @@ namespace Shared.Business.Components.Permission
                 status = await Permissions.RequestAsync<Permissions.LocationWhenInUse>();
             if (status != PermissionStatus.Granted)
                 Toast.Show(Strings.EnterLocationAlert, ToastDuration.Normal);
-            PageMap.NavigationNextPage.ShowMainBooking();
+            await BaseApp.ShowMainBooking();
         }
 
         private void EnterLocation()

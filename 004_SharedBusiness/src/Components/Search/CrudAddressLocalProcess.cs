@@ -46,7 +46,7 @@ namespace Shared.Business.Components.Search
             {
                 return;
             }
-            AddressHistoryDao.Delete(model.Id);
+            AddressHistoryDao.Delete(model);
         }
 
         public virtual void Update(IAddressHistory model)

@@ -72,7 +72,7 @@ namespace Shared.Business.Components.Search
                 .OnComplete(response =>
                 {
                     Toast.Show(Strings.UpdateSucceed, Core.Constant.ToastDuration.Normal);
-                    AddressHistoryDao.Delete(model.Id);
+                    AddressHistoryDao.Delete(model);
                     return;
                 });
         }

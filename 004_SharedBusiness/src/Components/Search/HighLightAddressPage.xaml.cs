@@ -10,7 +10,8 @@ namespace Shared.Business.Components.Search
 {
     /// <summary>
     /// The well-known places of the reference data (HighLightAddressDao); a tapped place leaves
-    /// the page and goes to the caller's HandleAddress.
+    /// the page and the search page that opened it, as a typed pick does, and goes to the
+    /// caller's HandleAddress.
     /// </summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class HighLightAddressPage : LfContentPage
@@ -26,13 +27,14 @@ namespace Shared.Business.Components.Search
             EmptyLabel.IsVisible = places == null || places.Count == 0;
         }
 
-        private void PlacesList_OnItemTapped(object sender, ItemTappedEventArgs e)
+        private async void PlacesList_OnItemTapped(object sender, ItemTappedEventArgs e)
         {
             if (!(e.ItemData is DashboardHighLight place))
             {
                 return;
             }
 
+            await PageMap.GoBack();
             PageMap.Back();
             _param.HandleAddress?.Invoke(new BaAddress
             {

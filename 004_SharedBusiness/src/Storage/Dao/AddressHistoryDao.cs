@@ -62,6 +62,22 @@ namespace Shared.Business.Storage.Dao
             Histories.Update(histories => histories.RemoveAll(history => history.Id == id));
         }
 
+        /// <summary>
+        /// Deletes the stored row of the model; a model made from a saved address (Id 0) is the row
+        /// InsertAddress stored for its type and point.
+        /// </summary>
+        public static void Delete(IAddressHistory model)
+        {
+            Histories.Update(histories => histories.RemoveAll(history => model.Id != 0
+                ? history.Id == model.Id
+                : history.AddressType == model.AddressType && history.AddressLatitude == model.AddressLatitude && history.AddressLongitude == model.AddressLongitude));
+        }
+
+        public static void DeleteAll()
+        {
+            Histories.Delete();
+        }
+
         /// <summary>Replaces every stored address with these, numbered anew.</summary>
         public static void DeleteAndInsertAll(List<AddressHistory> histories)
         {

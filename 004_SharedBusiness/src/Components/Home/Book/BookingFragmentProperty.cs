@@ -124,13 +124,14 @@ namespace Shared.Business.Components.Home.Book
             DstAddressVm2.IsVisibleRight = true;
         }
 
-        /// <summary>The destination's row and pin; the invitation to choose one while there is none.</summary>
+        /// <summary>The destination's row and pin; the invitation to choose one, and no route line, while there is none.</summary>
         public void ShowDstAddress(BaAddress dstAddress, ActiveBookedStore activeBooked, MapManager manager)
         {
             if (!activeBooked.IsValidDstAddress())
             {
                 SetToAddressText(activeBooked.Resource?.BookSelectAddressToBtn ?? Strings.BookSelectedAddressToBtn);
                 manager.RemoveEndMarker();
+                manager.ClearPolyline();
                 return;
             }
 

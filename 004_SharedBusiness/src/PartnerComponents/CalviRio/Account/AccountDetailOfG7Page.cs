@@ -29,10 +29,11 @@ namespace Shared.Business.PartnerComponents.CalviRio.Account
             details.Children.Insert(details.Children.Count - 1, menu);
         }
 
-        /// <summary>The stored user is forgotten and the app opens again on sign-in.</summary>
+        /// <summary>The stored user and their places are forgotten and the app opens again on sign-in.</summary>
         private static void Logout()
         {
             UserDao.Delete();
+            AddressHistoryDao.DeleteAll();
             UiUtils.RestartApp();
         }
     }

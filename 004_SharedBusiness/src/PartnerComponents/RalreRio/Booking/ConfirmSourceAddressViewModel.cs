@@ -487,15 +487,16 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
 
             public override void MoveCamera(double lat, double lng, bool isUpdateAddress = false)
             {
-                // Recording the target before moving lets MapViewOnCameraIdled recognise the
-                // resulting idle by distance, whichever branch runs.
-                _lastPosition = new Xamarin.Forms.GoogleMaps.Position(lat, lng);
                 if (isUpdateAddress)
                 {
                     MoveCameraWithUpdateAddress(lat, lng);
                 }
                 else
                 {
+                    // Recording the target before moving lets MapViewOnCameraIdled recognise the
+                    // resulting idle by distance as no move; a move that updates the address is
+                    // looked up there.
+                    _lastPosition = new Xamarin.Forms.GoogleMaps.Position(lat, lng);
                     MoveCameraNotUpdateAddress(lat, lng);
                 }
             }

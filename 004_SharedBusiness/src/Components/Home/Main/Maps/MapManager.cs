@@ -74,10 +74,11 @@ namespace Shared.Business.Components.Home.Main.Maps
         }
 
         /// <summary>The destination's pin, labelled with its name and drawn with the marker picture given.</summary>
+        /// <summary>The destination's pin; a booking without a destination has none.</summary>
         public void DrawEndMarker(BaAddress address, string name, string marker)
         {
             MapView.Pins.Remove(_endPin);
-            _endPin = AddPin(address.Position, name, string.IsNullOrEmpty(marker) ? Images.IcMarkerEnd : marker);
+            _endPin = address.IsOrigin() ? null : AddPin(address.Position, name, string.IsNullOrEmpty(marker) ? Images.IcMarkerEnd : marker);
         }
 
         /// <summary>The second destination's pin; a booking without a second stop has none.</summary>

@@ -143,7 +143,7 @@ namespace Shared.Business.Components.Home.ViewCar.TcpProcess
                     Controller.NextFragment.ShowViewCarFragment(Controller);
                     break;
                 case TripEvent.DriverLost:
-                    _channel.Close();
+                    Close();
                     PairDialog.Current
                         .SetMessage(Resource.BookDriverReLoginFail)
                         .SetAcceptAction(popup => Controller.NextFragment.ShowViewCarFragmentByRetry(Controller))

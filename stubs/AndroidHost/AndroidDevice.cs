@@ -24,7 +24,7 @@ namespace AndroidHost
 {
     public sealed class AndroidDevice
     {
-        public const string Commands = "screen | tap N | type N TEXT | enter N | back | scroll N | pull N | scan TEXT | pick TEXT | map LAT LNG | gps LAT LNG | wait S | quit";
+        public const string Commands = "screen | tap N | type N TEXT | enter N | back | scroll N | pull N | scan TEXT | pick TEXT | photo NAME | map LAT LNG | gps LAT LNG | wait S | quit";
 
         readonly MainLoop _loop = new MainLoop();
         readonly List<(Element Element, Action Tap)> _items = new List<(Element, Action)>();
@@ -85,7 +85,7 @@ namespace AndroidHost
                 case "enter":
                     return Execute(() => Item(index, out var item) ?? Enter(item.Element));
                 case "back":
-                    return Execute(() => { if (!Contacts.Pick(null)) Activity.Top?.OnBackPressed(); return null; });
+                    return Execute(() => { if (!Contacts.Pick(null) && !MediaPicker.Take(null)) Activity.Top?.OnBackPressed(); return null; });
                 case "scroll":
                     return Execute(() => Item(index, out var item) ?? Scroll(item.Element, index));
                 case "pull":
@@ -94,6 +94,8 @@ namespace AndroidHost
                     return Execute(() => Shown<ZXingScannerView>()?.SendScanResult(line.Trim().Substring(4).Trim()) == true ? null : "no camera is reading codes");
                 case "pick":
                     return Execute(() => Contacts.Pick(line.Trim().Substring(4).Trim()) ? null : "no contacts app is open");
+                case "photo":
+                    return Execute(() => MediaPicker.Take(line.Trim().Substring(5).Trim()) ? null : "no photo picker or camera is open");
                 case "map":
                 case "gps":
                     if (words.Length < 3 || !double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
@@ -244,6 +246,9 @@ namespace AndroidHost
                     return;
                 case CheckBox checkBox:
                     Add(screen, checkBox, $"CheckBox {(checkBox.IsChecked ? "on" : "off")}", () => checkBox.IsChecked = !checkBox.IsChecked);
+                    return;
+                case Image image when image.Source is StreamImageSource:
+                    Add(screen, image, "Image (a picture)", TapOf(image));
                     return;
                 case Image image when TapOf(image) != null:
                     Add(screen, image, $"Image {image.Source}", TapOf(image));

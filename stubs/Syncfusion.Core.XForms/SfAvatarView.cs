@@ -1,5 +1,5 @@
 // Stand-in for Syncfusion.Xamarin.Core's SfAvatarView: a ContentView holding an Image of ImageSource.
-// The text device draws no images, so nothing of it is printed.
+// The text device prints its image when it shows a picture, not one of the app's icons.
 using Xamarin.Forms;
 
 namespace Syncfusion.XForms.AvatarView

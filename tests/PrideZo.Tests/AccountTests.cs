@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using BookingServer;
@@ -136,6 +137,26 @@ namespace PrideZo.Tests
             phone.Do("wait 0.6");
             phone.Tap("Thay đổi tài khoản");
             Assert.Contains("Entry \"15/03/1990\"", phone.WaitFor("AccountEditPage"));
+        }
+
+        [Fact]
+        public void APhotoFromTheLibraryIsTheAvatarKeptByTheServerAndShownAfterARestart()
+        {
+            var phone = OnTheEditPage();
+            phone.Tap("Label \"\uf030\"");
+            Assert.Contains("Chọn ảnh đại diện", phone.WaitFor("popup"));
+            Assert.Contains("android.intent.action.PICK content://media", phone.Tap("THƯ VIỆN"));
+            Assert.Contains("Image (a picture)", phone.Do("photo me.png"));
+            phone.Tap("Cập nhật");
+            phone.WaitFor("AccountDetailOfG7Page");
+            Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(Path.Combine(phone.DataFolder, "me.png"))), Customer().ProfileImageBase64);
+
+            phone = new Phone(phone.DataFolder);
+            phone.WaitFor("BookingPageOfG7");
+            phone.Tap("Tài khoản");
+            phone.WaitFor("AccountDetailOfG7Page");
+            phone.Tap("Thay đổi tài khoản");
+            Assert.Contains("Image (a picture)", phone.WaitFor("AccountEditPage"));
         }
 
         [Fact]

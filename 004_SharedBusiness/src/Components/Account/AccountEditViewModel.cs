@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Threading.Tasks;
 using Shared.Business.Base;
 using Shared.Business.Config;
 using Shared.Business.Resources;
@@ -12,6 +14,7 @@ using Shared.Core.Extender;
 using Shared.Core.MVVM;
 using Shared.Core.Utilities;
 using Shared.Core.Widget.datepicker;
+using Xamarin.Essentials;
 
 namespace Shared.Business.Components.Account
 {
@@ -22,6 +25,7 @@ namespace Shared.Business.Components.Account
     public class AccountEditViewModel : BaseViewModel
     {
         private SfDatePicker _datePicker;
+        private string _avatarBase64;
 
         public AccountEditViewModel()
         {
@@ -59,9 +63,25 @@ namespace Shared.Business.Components.Account
                 selected => Property.SetDateOfBirth(_datePicker.GetDateTimeSelected(selected)));
         }
 
-        /// <summary>No photo picker is on this platform, so the avatar stays the stored one.</summary>
+        /// <summary>The photo from the library or the camera shows on the avatar and goes with the update.</summary>
         private void SelectAvatarImage()
         {
+            PairDialog.Get()
+                .SetTitle(Strings.ManagerSelecterAvatar)
+                .SetCancelLabel(Strings.ManagerSelecterAlbum)
+                .SetCancelAction(popup => TakeAvatarImage(MediaPicker.PickPhotoAsync()))
+                .SetAcceptLabel(Strings.ManagerSelecterCamera)
+                .SetAcceptAction(popup => TakeAvatarImage(MediaPicker.CapturePhotoAsync()))
+                .ShowAsync();
+        }
+
+        private async void TakeAvatarImage(Task<FileResult> photoTask)
+        {
+            var photo = await photoTask;
+            if (photo == null)
+                return;
+            _avatarBase64 = Convert.ToBase64String(File.ReadAllBytes(photo.FullPath));
+            RetrieveImageService.RetrieveImageFromBase64(_avatarBase64, source => Property.ImageUrl = source, Core.Resources.Images.IcUserMenu);
         }
 
         private async void DoEditInfo()
@@ -83,7 +103,7 @@ namespace Shared.Business.Components.Account
                     Address = Property.Address.Text?.Trim(),
                     DateOfBirth = Property.DateOfBirth.Model.IsDefault() ? 0 : Property.DateOfBirth.Model.CurrentSeconds(),
                     ReferCode = Property.PresenterReference.IsEnable ? Property.PresenterReference.Text?.Trim() : null,
-                    ProfileImageBase64 = user.ProfileImageBase64
+                    ProfileImageBase64 = _avatarBase64 ?? user.ProfileImageBase64
                 })
                 .OnError((code, response) => UnitDialog.Get().SetMessage(response.Message ?? Strings.UserUpdateProfileFail).ShowAsync())
                 .OnComplete(response =>

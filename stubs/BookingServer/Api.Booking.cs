@@ -3,7 +3,8 @@
 // range from the straight line to the landmark's road multiplier; promotion codes come from
 // data/promotions.json, their uses counted per customer; the wallet is the member card linked to
 // the account (ServerData.Card); payment methods, working hours, cancel reasons and help articles
-// come from data/booking.json.
+// come from data/booking.json; the cars near a point are the free drivers of data/drivers.json
+// within a dispatch's reach, where the trips left them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -36,6 +37,7 @@ namespace BookingServer
             Json<GetPaymentMethodRequest>("GetPaymentMethod", PaymentMethods);
             Json<GetCancelReasonRequest>("GetCancelReason", CancelReasons);
             Json<OnlineHistoryRequest>("OnlineHistoryV3", TripHistory);
+            Json<GetNearCarRequest>("GetNearCar", NearCars);
             Legacy<GetCustomerHelperRequest>("GetCustomerHelper", request => HelpArticles());
         }
 
@@ -162,6 +164,19 @@ namespace BookingServer
                         VehiclePlate = trip.Driver?.Plate
                     }).ToList()
             };
+        }
+
+        /// <summary>The cars a booking here could be sent, where they are now; a car on a trip is not free.</summary>
+        GetNearCarResponse NearCars(HttpHeaderRequest header, GetNearCarRequest request)
+        {
+            lock (_data.TripLock)
+                return new GetNearCarResponse
+                {
+                    Cars = _data.Fleet.Drivers
+                        .Where(driver => driver.TripId == null
+                            && SphericalUtil.ComputeDistanceBetween(driver.Lat, driver.Lng, request.Lat, request.Lng) <= Trips.SearchMetres)
+                        .Select(driver => new NearCarItem { Lat = driver.Lat, Lng = driver.Lng, VehiclePlate = driver.Plate }).ToList()
+                };
         }
 
         /// <summary>The promotions shown to the customer: not hidden, running, with uses left, for the company asked.</summary>

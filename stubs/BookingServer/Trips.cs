@@ -30,7 +30,7 @@ namespace BookingServer
     public sealed class Trips
     {
         /// <summary>A car farther from the pickup than this is not sent.</summary>
-        const double SearchMetres = 10000;
+        internal const double SearchMetres = 10000;
 
         /// <summary>The steps from the car's place to the pickup, the last one the arrival.</summary>
         const int ComingSteps = 8;

@@ -144,6 +144,18 @@ namespace PrideZo.Tests
         }
 
         [Fact]
+        public void TheFreeCarsNearThePickupFollowTheServerOnTheConfirmMapUntilTheStepIsLeft()
+        {
+            var phone = AtConfirm();
+            var drivers = ThisMachine.BookingServer.Data.Fleet.Drivers;
+            phone.WaitUntil(() => drivers.Any(driver => phone.Screen.Contains($"Pin \"{driver.Plate}\" at {driver.Lat:0.######},{driver.Lng:0.######}")));
+
+            phone.Do("back");
+            phone.Do("wait 4");
+            Assert.DoesNotContain(drivers, driver => phone.Screen.Contains($"Pin \"{driver.Plate}\""));
+        }
+
+        [Fact]
         public void WithoutItsExtrasTheConfirmStepIsTheG7OneWithTheSameCardsAndTheirPromotionFares()
         {
             using (new Config("MODULE_ADD_DST_ADDRESS", "false"))

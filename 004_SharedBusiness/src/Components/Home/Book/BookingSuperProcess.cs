@@ -1,6 +1,9 @@
+using System;
 using Shared.Business.Components.Home.Main;
 using Shared.Business.Components.Home.Main.Maps;
 using Shared.Business.Storage;
+using Shared.Connect.Controller.OrderTrip;
+using Xamarin.Forms;
 
 namespace Shared.Business.Components.Home.Book
 {
@@ -10,6 +13,11 @@ namespace Shared.Business.Components.Home.Book
     /// </summary>
     public class BookingSuperProcess
     {
+        /// <summary>How often the cars near the pickup are asked for again.</summary>
+        private static readonly TimeSpan NearCarInterval = TimeSpan.FromSeconds(3);
+
+        private bool _isNearCarStopped;
+
         public BookingSuperProcess(BookingPageViewModel bookingPageViewModel)
         {
             BookingPageViewModel = bookingPageViewModel;
@@ -24,15 +32,42 @@ namespace Shared.Business.Components.Home.Book
         public ActiveBookedStore ActiveBooked => SessionStore.ActiveBooked;
 
         /// <summary>
-        /// Follows the cars near the pickup until StopNearCarRealtime. The booking server offers
-        /// this client no nearby-car call, so there are no cars to draw.
+        /// Draws the free cars near the pickup and follows the server's positions every few
+        /// seconds until StopNearCarRealtime; once stopped, this step follows them no more.
         /// </summary>
         public void RequestNearCar()
         {
+            if (_isNearCarStopped)
+                return;
+            RequestNearCarOnce();
+            Device.StartTimer(NearCarInterval, () =>
+            {
+                if (!_isNearCarStopped)
+                    RequestNearCarOnce();
+                return !_isNearCarStopped;
+            });
         }
 
+        private async void RequestNearCarOnce()
+        {
+            await new GetNearCarController()
+                .OnSubscribe(new GetNearCarRequest
+                {
+                    Lat = ActiveBooked.SrcAddress.Lat,
+                    Lng = ActiveBooked.SrcAddress.Lng
+                })
+                .OnComplete(response =>
+                {
+                    if (!_isNearCarStopped)
+                        MapManager.DrawNearCarMarkers(response.Cars);
+                });
+        }
+
+        /// <summary>The nearby cars are followed no more and leave the map.</summary>
         public void StopNearCarRealtime()
         {
+            _isNearCarStopped = true;
+            MapManager.RemoveNearCarMarkers();
         }
 
         public virtual void OnAppearView()

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using Shared.Business.Models;
 using Shared.Business.Resources;
+using Shared.Connect.Controller.OrderTrip;
 using Shared.Core.MapUtils;
 using Xamarin.Forms;
 using Xamarin.Forms.GoogleMaps;
@@ -19,6 +20,7 @@ namespace Shared.Business.Components.Home.Main.Maps
         private Pin _endPin;
         private Pin _endPin2;
         private Pin _carPin;
+        private readonly List<Pin> _nearCarPins = new List<Pin>();
 
         public MapManager(MapView mapView)
         {
@@ -47,6 +49,7 @@ namespace Shared.Business.Components.Home.Main.Maps
             _endPin = null;
             _endPin2 = null;
             _carPin = null;
+            _nearCarPins.Clear();
         }
 
         /// <summary>The trip's car where it is now, labelled with its plate.</summary>
@@ -54,6 +57,21 @@ namespace Shared.Business.Components.Home.Main.Maps
         {
             MapView.Pins.Remove(_carPin);
             _carPin = AddPin(position, plate, null);
+        }
+
+        /// <summary>The free cars near the pickup where they are now, each labelled with its plate, in place of those drawn before.</summary>
+        public void DrawNearCarMarkers(List<NearCarItem> cars)
+        {
+            RemoveNearCarMarkers();
+            foreach (var car in cars)
+                _nearCarPins.Add(AddPin(new Position(car.Lat, car.Lng), car.VehiclePlate, null));
+        }
+
+        public void RemoveNearCarMarkers()
+        {
+            foreach (var pin in _nearCarPins)
+                MapView.Pins.Remove(pin);
+            _nearCarPins.Clear();
         }
 
         public void DrawStartMarker(BaAddress address)

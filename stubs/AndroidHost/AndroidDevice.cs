@@ -60,6 +60,8 @@ namespace AndroidHost
             return Execute(() =>
             {
                 Activity.Stack.Clear();
+                // A launch is a new process: an app that ran before in this one hears none of the new app's messages.
+                typeof(MessagingCenter).GetMethod("ClearSubscribers", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
                 var app = (Android.App.Application)Activator.CreateInstance(appType, IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
                 app.OnCreate();
                 app.StartActivity(launcher);

@@ -157,7 +157,11 @@ namespace BookingServer
                     {
                         BookedTime = new DateTimeOffset(trip.BookedAt).ToUnixTimeSeconds(),
                         SrcAddress = trip.Booking.SrcAddress,
+                        SrcLat = trip.Booking.SrcLat,
+                        SrcLng = trip.Booking.SrcLng,
                         DstAddress = trip.Booking.DstAddress,
+                        DstLat = trip.Booking.DstLat,
+                        DstLng = trip.Booking.DstLng,
                         Money = trip.Fare,
                         VehiclePlate = trip.Driver?.Plate
                     }).ToList()

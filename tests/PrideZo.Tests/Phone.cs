@@ -31,6 +31,8 @@ namespace PrideZo.Tests
             var number = "09" + new Random().Next(10000000, 99999999);
             ThisMachine.BookingServer.Data.Customers[id] = new BookingServer.Customer { Id = id, Phone = number, Name = name, IsActive = true };
             var first = new Phone();
+            // Stored once the first start is on sign-in, so that start does not go on to a booking home of its own.
+            first.WaitFor("SignInPageOfG7");
             first.OnMainThread(() => Shared.Business.Storage.Dao.UserDao.Insert(new Shared.Business.Storage.Bo.User { Id = id, Phone = number, Name = name }));
             var phone = new Phone(first.DataFolder);
             phone.WaitFor("BookingPageOfG7");

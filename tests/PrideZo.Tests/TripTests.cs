@@ -5,7 +5,9 @@ using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading;
 using BookingServer;
+using Shared.Business.Storage;
 using Shared.Connect.Constant;
+using Shared.Connect.Tcp.Writer;
 using Xunit;
 
 namespace PrideZo.Tests
@@ -270,6 +272,32 @@ namespace PrideZo.Tests
             phone.Tap("HỦY");
             phone.WaitFor("Mức cước tham khảo");
             Assert.Equal(trips, Data.Trips.Count);
+        }
+
+        [Fact]
+        public void TheHistoryListsAFinishedTripWhoseBookAgainOpensTheConfirmStepOfItsRouteWithItsFare()
+        {
+            var phone = Phone.SignedIn();
+            phone.Tap("Tài khoản");
+            phone.WaitFor("AccountDetailOfG7Page");
+            phone.Tap("Lịch sử đặt xe");
+            phone.WaitFor("Bạn chưa có lịch sử chuyến đi");
+            phone.Do("back");
+            var trip = Data.AddTrip(new ClientBookingProperty
+            {
+                CustomerId = SessionStore.User.Id,
+                SrcAddress = "120 Lê Duẩn, Hoàn Kiếm, Hà Nội", SrcLat = 21.0245, SrcLng = 105.8412,
+                DstAddress = "Đồng Xuân, Hoàn Kiếm, Hà Nội", DstLat = 21.0381, DstLng = 105.8497
+            }, 1, 31000);
+            trip.Driver = Data.Fleet.Drivers[0];
+            trip.State = TripState.Done;
+
+            phone.Tap("Lịch sử đặt xe");
+            phone.WaitFor($"Từ: 120 Lê Duẩn, Hoàn Kiếm, Hà Nội | Đến: Đồng Xuân, Hoàn Kiếm, Hà Nội | Số hiệu xe: {trip.Driver.Plate} | 31.000đ | Đặt lại");
+            phone.Tap("Label \"Đặt lại\"");
+            Assert.Contains("Label \"Mức cước tham khảo\"", phone.WaitFor("Label \"23k - 28k\""));
+            Assert.Contains("Label \"120 Lê Duẩn, Hoàn Kiếm, Hà Nội\"", phone.Screen);
+            Assert.Contains("Label \"Đồng Xuân, Hoàn Kiếm, Hà Nội\"", phone.Screen);
         }
 
         /// <summary>

@@ -151,12 +151,17 @@ namespace Shared.Business
         }
 
         /// <summary>
-        /// Leaves the history for the booking page and asks it, through the "BookAgainByHistory"
-        /// message, to book the order again.
+        /// Takes the order's pickup and destination into the booking, goes back to the booking
+        /// page at the root (under the history and the menu that opened it) and asks it, through
+        /// the "BookAgainByHistory" message, to book the order again.
         /// </summary>
-        public static void BookAgainFromHistoryOfNewTrip(ScheduleOrder order)
+        public static async void BookAgainFromHistoryOfNewTrip(ScheduleOrder order)
         {
-            PageMap.Back();
+            ActiveBooked.SrcAddress = order.SrcAddress;
+            ActiveBooked.DstAddress = order.DstAddress;
+            ActiveBooked.UpdateRouteBySourceAdd(order.SrcAddress.Lat, order.SrcAddress.Lng);
+            while (PageMap.Navigation.NavigationStack.Count > 1)
+                await PageMap.GoBack();
             MessagingCenter.Send(order, "BookAgainByHistory");
         }
 

@@ -31,7 +31,11 @@ namespace Shared.Connect.Controller.OrderTrip
     {
         public long BookedTime { get; set; }
         public string SrcAddress { get; set; }
+        public double SrcLat { get; set; }
+        public double SrcLng { get; set; }
         public string DstAddress { get; set; }
+        public double DstLat { get; set; }
+        public double DstLng { get; set; }
         public int Money { get; set; }
         public string VehiclePlate { get; set; }
     }

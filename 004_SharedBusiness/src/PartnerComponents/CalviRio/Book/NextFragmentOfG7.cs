@@ -22,13 +22,13 @@ namespace Shared.Business.PartnerComponents.CalviRio.Book
 
         /// <summary>
         /// A null param is a fresh start; coming back from the car view reopens the confirm step,
-        /// as in the base flow.
+        /// as in the base flow, and a trip booked again from the history opens it on its route.
         /// </summary>
         public override void ShowBookingFragment(BookingFragmentParam param)
         {
             if (param == null)
                 param = new BookingFragmentParam(BookingFragmentByTrip.Start);
-            if (param.State.IsFlag(BookingFragmentByTrip.BackFromViewCar))
+            if (param.State.IsFlag(BookingFragmentByTrip.BackFromViewCar) || param.State.IsFlag(BookingFragmentByTrip.BookAgainFromHistory))
                 ShowConfirmFragment();
             else
                 IPageViewModel.ShowView(new BookingFragmentG7V3(param));

@@ -103,6 +103,7 @@ namespace Shared.Business
                     LandmarkVersion = version.LandmarkVersion,
                     RouteVersion = version.RouteVersion,
                     RouteVehicleVersion = version.RouteVehicleVersion,
+                    FeedbackTypeVersion = version.FeedbackTypeVersion,
                     ConfigVersion = version.ConfigVersion,
                     HighLightVersion = version.HighLightVersion,
                     OsType = (int)Shared.Connect.Constant.OsTypeUtils.DeviceOsType,

@@ -1,6 +1,6 @@
 // Part of the booking-server stand-in: the accounts. Sign-in by phone and sign-up send a code by
 // SMS, the code check signs the customer in; then the profile, the bonus points and whether the
-// customer may book for another person.
+// customer may book for another person, and the customers' feedback.
 using System;
 using System.Linq;
 using Shared.Connect.ApiCore;
@@ -47,6 +47,18 @@ namespace BookingServer
             Json<UpdateUserInfoRequest>("UpdateUserInfo", UpdateUserInfo);
             Json<BonusPointsRequest>("BonusPoints", BonusPointsOf);
             Json<GetUserBookForOtherRequest>("GetUserBookForOtherConfig", (header, request) => BookForOtherConfig(request));
+            Json<SendFeedbackRequest>("SendFeedback", Feedback);
+        }
+
+        /// <summary>Keeps the feedback of a known customer, of one of the feedback types, and prints it.</summary>
+        SendFeedbackResponse Feedback(HttpHeaderRequest header, SendFeedbackRequest request)
+        {
+            var customer = BookingCustomer(header, request.PhoneNumber) ?? throw new ApiException(ErrorCode.ExistUser, "Tài khoản không tồn tại");
+            var type = _data.FeedbackTypes.FirstOrDefault(t => t.Id == request.FeedbackTypeId) ?? throw new ApiException(ErrorCode.InvalidData, "Danh mục góp ý không tồn tại");
+            lock (_data.Feedbacks)
+                _data.Feedbacks.Add(request);
+            Console.WriteLine($"Góp ý from {customer.Phone} ({type.Name}): {request.Title}: {request.Content}");
+            return new SendFeedbackResponse();
         }
 
         /// <summary>A code for a known phone, unless the one sent before still counts.</summary>

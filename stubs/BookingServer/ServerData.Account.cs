@@ -1,11 +1,13 @@
 // Part of the booking-server stand-in: the accounts' rules (data/account.json) and the SMS
-// gateway, whose messages go to the console and to SentSms, where a person or a test reads them.
+// gateway, whose messages go to the console and to SentSms, where a person or a test reads them;
+// the customers' feedback goes to the console and to Feedbacks.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
+using Shared.Connect.Controller;
 using Shared.Core.Utilities;
 
 namespace BookingServer
@@ -14,6 +16,9 @@ namespace BookingServer
     {
         readonly List<Sms> _sentSms = new List<Sms>();
         AccountRules _accountRules;
+
+        /// <summary>The feedback the customers sent, oldest first.</summary>
+        public List<SendFeedbackRequest> Feedbacks { get; } = new List<SendFeedbackRequest>();
 
         public AccountRules Account => _accountRules ??= JsonConvert.DeserializeObject<AccountRules>(File.ReadAllText(Path.Combine(Folder, "account.json")));
 

@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using BookingServer;
 using Shared.Business;
 using Xunit;
+using Strings = Shared.Business.Resources.Strings;
 
 namespace PrideZo.Tests
 {
@@ -42,6 +45,29 @@ namespace PrideZo.Tests
             phone.Do("wait 0.6");
             phone.Tap("| Góp ý");
             phone.WaitFor("FeedBackPage");
+        }
+
+        [Fact]
+        public void FeedbackNeedsATitleAndGoesToTheServerWithTheChosenType()
+        {
+            var phone = Phone.SignedIn();
+            phone.Tap("Tài khoản");
+            phone.WaitFor("== AccountDetailOfG7Page");
+            phone.Tap("Góp ý");
+            Assert.Contains($"Label \"{Strings.FeedbackTypeSelectName}\"", phone.WaitFor("== FeedBackPage"));
+            Assert.Contains("toast: " + Strings.SFeedbackValidateTitle, phone.Tap(Strings.SFeedbackSend.ToUpper()));
+
+            var title = "Xe đến muộn " + Guid.NewGuid().ToString("N");
+            phone.Tap("Button \"Thái độ lái xe\"");
+            phone.Tap("Row \"Giá cước\"");
+            phone.Type(Strings.SFeedbackTitle, title);
+            phone.Type("Editor", "Tài xế đến muộn mười phút");
+            phone.Do("wait 0.6");
+            phone.Tap(Strings.SFeedbackSend.ToUpper());
+            phone.WaitFor("toast: " + Strings.SFeedbackSendSuccess);
+            var data = ThisMachine.BookingServer.Data;
+            var feedback = data.Feedbacks.Single(f => f.Title == title);
+            Assert.Equal((data.FeedbackTypes.Single(t => t.Name == "Giá cước").Id, "Tài xế đến muộn mười phút"), (feedback.FeedbackTypeId, feedback.Content));
         }
 
         [Fact]

@@ -21,6 +21,7 @@ namespace Shared.Business.Storage
         private readonly JsonFile<List<SyncLandmark>> _landmarks = new JsonFile<List<SyncLandmark>>("landmarks.json");
         private readonly JsonFile<List<SyncRoute>> _routes = new JsonFile<List<SyncRoute>>("routes.json");
         private readonly JsonFile<List<SyncRouteVehicle>> _routeVehicles = new JsonFile<List<SyncRouteVehicle>>("route-vehicles.json");
+        private readonly JsonFile<List<SyncFeedbackType>> _feedbackTypes = new JsonFile<List<SyncFeedbackType>>("feedback-types.json");
 
         private List<Company> _companyList;
         private Dictionary<int, RegionArea> _regions;
@@ -46,6 +47,9 @@ namespace Shared.Business.Storage
             }
         }
 
+        /// <summary>The kinds of feedback a customer can send.</summary>
+        public List<SyncFeedbackType> FeedbackTypes => _feedbackTypes.Read();
+
         /// <summary>The cancel reasons the server gave last, for when it cannot be asked.</summary>
         public List<CancelReason> ReasonCancelList { get; set; }
 
@@ -65,6 +69,8 @@ namespace Shared.Business.Storage
                 _routes.Write(response.Routes);
             if (response.RouteVehicles != null)
                 _routeVehicles.Write(response.RouteVehicles);
+            if (response.FeedbackTypes != null)
+                _feedbackTypes.Write(response.FeedbackTypes);
             if (response.HighLights != null)
                 HighLightAddressDao.DeleteAndInsertAll(response.HighLights.Select(highLight => new HighLightAddress(highLight)));
             ConfigParam.Update(response.Configs);
@@ -76,6 +82,7 @@ namespace Shared.Business.Storage
                 LandmarkVersion = response.LandmarkVersion,
                 RouteVersion = response.RouteVersion,
                 RouteVehicleVersion = response.RouteVehicleVersion,
+                FeedbackTypeVersion = response.FeedbackTypeVersion,
                 ConfigVersion = response.ConfigVersion,
                 HighLightVersion = response.HighLightVersion
             });

@@ -3,7 +3,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Shared.Business.Components.Support
 {
-    /// <summary>The feedback page of the menu and the account page.</summary>
+    /// <summary>The feedback page of the menu and the account page: a type, a title and a content sent to the server.</summary>
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FeedBackPage : LfContentPage
     {

@@ -11,6 +11,7 @@ namespace Shared.Business.Storage.Bo
         public int LandmarkVersion { get; set; }
         public int RouteVersion { get; set; }
         public int RouteVehicleVersion { get; set; }
+        public int FeedbackTypeVersion { get; set; }
         public int ConfigVersion { get; set; }
         public int HighLightVersion { get; set; }
     }

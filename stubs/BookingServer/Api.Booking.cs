@@ -3,7 +3,7 @@
 // range from the straight line to the landmark's road multiplier; promotion codes come from
 // data/promotions.json, their uses counted per customer; the wallet is the member card linked to
 // the account (ServerData.Card); payment methods, working hours, cancel reasons and help articles
-// come from data/booking.json.
+// come from data/booking.json, the news from data/news.json.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -37,6 +37,7 @@ namespace BookingServer
             Json<GetCancelReasonRequest>("GetCancelReason", CancelReasons);
             Json<OnlineHistoryRequest>("OnlineHistoryV3", TripHistory);
             Legacy<GetCustomerHelperRequest>("GetCustomerHelper", request => HelpArticles());
+            Json<GetNewsV3Request>("GetNewsV3", (header, request) => new GetNewsV3Response { Models = _data.News });
         }
 
         /// <summary>The fares of the trip's vehicle types, with the code's discount when it applies.</summary>

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Shared.Connect.Controller;
 using Shared.Connect.Controller.Account.Model;
 using Shared.Connect.Http.BaWay;
 
@@ -20,6 +21,9 @@ namespace BookingServer
         public List<RouteRecord> Routes { get; private set; }
         public List<SyncHighLight> HighLights { get; private set; }
         public List<Place> Places { get; private set; }
+
+        /// <summary>The news for the customers, newest first.</summary>
+        public List<NewsV3> News { get; private set; }
 
         /// <summary>The config parameters: a key and its value, a plain text or JSON.</summary>
         public List<SyncConfig> Configs { get; private set; }
@@ -44,6 +48,7 @@ namespace BookingServer
                 Routes = Read<List<RouteRecord>>("routes"),
                 HighLights = Read<List<SyncHighLight>>("highlights"),
                 Places = places,
+                News = Read<List<NewsV3>>("news"),
                 Configs = Read<JObject>("config").Properties()
                     .Select(p => new SyncConfig { Key = p.Name, Value = p.Value.Type == JTokenType.String ? (string)p.Value : p.Value.ToString(Formatting.None) })
                     .ToList()

@@ -374,6 +374,7 @@ namespace PrideZo.Tests
                 // The phone starts again far from every place the server can name.
                 phone.Do("gps 21.1 105.95");
                 phone = new Phone(phone.DataFolder);
+                phone.CloseNews();
                 phone.WaitFor("BookingPageOfG7");
                 WhereToGo(phone, "Văn Miếu - Quốc Tử Giám");
                 phone.Do("map 21.0288 105.8525");

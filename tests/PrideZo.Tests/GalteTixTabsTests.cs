@@ -45,7 +45,7 @@ namespace PrideZo.Tests
         }
 
         [Fact]
-        public void TheNotificationsTabListsThePromotionsAndTheCardsTransactions()
+        public void TheNotificationsTabListsTheNewsThePromotionsAndTheCardsTransactions()
         {
             var phone = Phone.SignedIn();
             var data = ThisMachine.BookingServer.Data;
@@ -55,6 +55,7 @@ namespace PrideZo.Tests
                 data.Cards.Add(card);
 
             phone.OnMainThread(() => PageMap.Next(new ContentPage { Content = new NotifyTabViewGalteTix(true) }));
+            Assert.Contains($"Row \"{data.News[0].Title}\"", phone.WaitFor(data.News[0].Title));
             phone.Tap(Strings.PromoteTab);
             phone.WaitFor(data.Promotions.First(promotion => promotion.Code == "CHAOBAN").NameVi);
             phone.Tap(Strings.BookWalletTitle);

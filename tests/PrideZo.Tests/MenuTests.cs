@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Text.RegularExpressions;
+using Shared.Business;
 using Shared.Business.Languages;
 using Shared.Core;
 using Shared.Core.Constant;
@@ -40,6 +41,26 @@ namespace PrideZo.Tests
         }
 
         [Fact]
+        public void TheNewestNewsShowsOnceAtEachStartAndTheNewsRowListsThemAndShowsOneOnATap()
+        {
+            var news = ThisMachine.BookingServer.Data.News;
+            var phone = new Phone(Phone.SignedIn().DataFolder);
+            Assert.Contains($"Label \"{news[0].Title}\"", phone.WaitFor("== NewsPopup"));
+            phone.CloseNews();
+            phone.OnMainThread(PageMap.NavigationNextPage.ShowMainBooking);
+            phone.Do("wait 1");
+            Assert.DoesNotContain("NewsPopup", phone.WaitFor("BookingPageOfG7"));
+
+            phone.Tap("Tài khoản");
+            phone.WaitFor("== AccountDetailOfG7Page");
+            phone.Tap("Thông báo");
+            phone.WaitFor(news[0].Title);
+            Assert.Equal(news.Select(item => $"{item.Title} | {item.Content}"), Rows(phone));
+            phone.Tap(news[1].Title);
+            Assert.Contains($"Label \"{news[1].Content}\"", phone.WaitFor("== NewsPopup"));
+        }
+
+        [Fact]
         public void TheMenuAndTheLanguagesAreWhatTheConfigEnablesAndAHotlineWithoutNumberGivesAToast()
         {
             ThisMachine.WithServerConfig(() =>
@@ -76,6 +97,7 @@ namespace PrideZo.Tests
 
                 phone.OnMainThread(() => CoreStore.Current.Language = LocaleLanguage.Vietnamese);
                 phone = new Phone(phone.DataFolder);
+                phone.CloseNews();
                 Assert.DoesNotMatch(Vietnamese, phone.WaitFor("Where do you want to go?"));
             }
             finally

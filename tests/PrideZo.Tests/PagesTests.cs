@@ -29,7 +29,8 @@ namespace PrideZo.Tests
         {
             var card = new CustGetCardDetailV4Response { Status = CardPaymentStatus.Success, CardDetail = new MemberCardV4Model { Serial = "9704000000001234" } };
             var vehicle = SessionStore.Current.Regions.Values.SelectMany(r => r.Routes).SelectMany(r => r.VehicleTypes).First();
-            yield return ("BookingPageOfG7", next.ShowMainBooking);
+            // The booking home, under the news it shows once after the app's start.
+            yield return ("NewsPopup", next.ShowMainBooking);
             yield return ("SignInPageOfG7", () => PageMap.Next(next.GetSignInPage(new SignInParam())));
             yield return ("SignUpG7Page", () => PageMap.Next(next.GetSignUpPage(new RegisterParam())));
             yield return ("ValidateSmsV2Page", () => PageMap.Next(next.GetValidateSmsPage(new ValidateSmsParam())));
@@ -82,6 +83,7 @@ namespace PrideZo.Tests
         {
             ThisMachine.BookingServer.Data.Customers["c-2"] = new BookingServer.Customer { Id = "c-2", Phone = "0912000222", Name = "Minh", IsActive = true };
             var phone = new Phone();
+            phone.WaitFor("SignInPageOfG7");
             phone.OnMainThread(() => UserDao.Insert(new User { Id = "c-2", Phone = "0912000222", Name = "Minh" }));
             phone.WaitUntil(() => SessionStore.Current.Regions.Any());
             // As the booking home does from the phone's position: the region, its route and vehicle.

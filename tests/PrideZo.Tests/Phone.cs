@@ -23,7 +23,7 @@ namespace PrideZo.Tests
 
         /// <summary>
         /// A phone whose app holds the customer's login, started again so that it opens on the
-        /// booking home; the customer is one the booking server knows.
+        /// booking home, its news popup closed; the customer is one the booking server knows.
         /// </summary>
         public static Phone SignedIn(string name = "Lan")
         {
@@ -33,6 +33,7 @@ namespace PrideZo.Tests
             var first = new Phone();
             first.OnMainThread(() => Shared.Business.Storage.Dao.UserDao.Insert(new Shared.Business.Storage.Bo.User { Id = id, Phone = number, Name = name }));
             var phone = new Phone(first.DataFolder);
+            phone.CloseNews();
             phone.WaitFor("BookingPageOfG7");
             return phone;
         }
@@ -55,6 +56,13 @@ namespace PrideZo.Tests
         {
             Device.BeginInvokeOnMainThread(action);
             return Do("screen");
+        }
+
+        /// <summary>Closes the newest news, which the booking home shows once after the app's start.</summary>
+        public string CloseNews()
+        {
+            WaitFor("== NewsPopup");
+            return Tap(Shared.Business.Resources.Strings.BtnCancel.ToUpper());
         }
 
         /// <summary>Looks at the screen again until it holds the text.</summary>

@@ -171,10 +171,13 @@ namespace PrideZo.Tests
             Press(phone, "Xác nhận");
             phone.WaitFor("== PermissionPage ==");
             phone.Tap("Cho phép");
+            phone.CloseNews();
             phone.WaitFor("== BookingPageOfG7 ==");
 
             Assert.True(SentTo(customer.Phone).Last().IsUsed);
-            Assert.Contains("Lan", new Phone(phone.DataFolder).WaitFor("== BookingPageOfG7 =="));
+            phone = new Phone(phone.DataFolder);
+            phone.CloseNews();
+            Assert.Contains("Lan", phone.WaitFor("== BookingPageOfG7 =="));
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using Shared.Business.Components.Home.Main.Maps;
+using Shared.Business.Components.Notification;
+using Shared.Business.Form.OldUi;
 using Shared.Business.Storage;
 using Shared.Core.JLocation;
 using Shared.Core.MVVM;
@@ -13,6 +15,9 @@ namespace Shared.Business.Components.Home.Main
     /// </summary>
     public partial class BookingPageViewModel : ViewModel, IPageViewModel
     {
+        /// <summary>The app that asked for its news popup.</summary>
+        private static Application _newsShownBy;
+
         private View _stepContent;
         private bool _isAppeared;
 
@@ -93,11 +98,19 @@ namespace Shared.Business.Components.Home.Main
         }
 
         /// <summary>
-        /// The news popup over the booking step. The booking server offers this client no news
-        /// call, so there is no news to show.
+        /// The newest of the server's news in a popup over the booking step, once after each start
+        /// of the app (each start makes a new Application).
         /// </summary>
         protected void CheckPopupNews()
         {
+            if (_newsShownBy == Application.Current)
+                return;
+            _newsShownBy = Application.Current;
+            _ = NotifyPageViewModel.GetNews(news =>
+            {
+                if (news.Count > 0)
+                    _ = NewsPopup.Show(news[0]);
+            });
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Shared.Business.Components.Notification;
 using Shared.Business.Resources;
 using Shared.Business.Storage;
 using Shared.Connect.Controller;
@@ -13,9 +14,9 @@ namespace Shared.Business.PartnerComponents.GalteTix.Notify
 {
     /// <summary>
     /// The notifications tab of the GalteTix home: three sub-tabs (notifications, promotions,
-    /// balance), one selected at a time, over the list of the selected one: the promotions the
-    /// customer can use (GetSaleOffCodeV5) and the card's transactions (GetCardHistory). The
-    /// server offers this client no news call, so the notifications sub-tab shows its empty message.
+    /// balance), one selected at a time, over the list of the selected one: the server's news (as
+    /// the news page lists them), the promotions the customer can use (GetSaleOffCodeV5) and the
+    /// card's transactions (GetCardHistory).
     /// </summary>
     public class NotifyTabViewGalteTixViewModel : WaitListViewViewModel<NotifyTabItemViewModel>, ITabItem
     {
@@ -85,7 +86,7 @@ namespace Shared.Business.PartnerComponents.GalteTix.Notify
             }
             else
             {
-                SetNoResult(tab.EmptyMessage);
+                await NotifyPageViewModel.GetNews(news => Show(tab, news.Select(item => new PromotionNewViewModel { Title = item.Title })), SetError);
             }
         }
 

@@ -3,8 +3,8 @@
 // range from the straight line to the landmark's road multiplier; promotion codes come from
 // data/promotions.json, their uses counted per customer; the wallet is the member card linked to
 // the account (ServerData.Card); payment methods, working hours, cancel reasons and help articles
-// come from data/booking.json; the cars near a point are the free drivers of data/drivers.json
-// within a dispatch's reach, where the trips left them.
+// come from data/booking.json, the news from data/news.json; the cars near a point are the free
+// drivers of data/drivers.json within a dispatch's reach, where the trips left them.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,6 +39,7 @@ namespace BookingServer
             Json<OnlineHistoryRequest>("OnlineHistoryV3", TripHistory);
             Json<GetNearCarRequest>("GetNearCar", NearCars);
             Legacy<GetCustomerHelperRequest>("GetCustomerHelper", request => HelpArticles());
+            Json<GetNewsV3Request>("GetNewsV3", (header, request) => new GetNewsV3Response { Models = _data.News });
         }
 
         /// <summary>The fares of the trip's vehicle types, with the code's discount when it applies.</summary>

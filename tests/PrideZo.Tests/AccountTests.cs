@@ -152,7 +152,7 @@ namespace PrideZo.Tests
             Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(Path.Combine(phone.DataFolder, "me.png"))), Customer().ProfileImageBase64);
 
             phone = new Phone(phone.DataFolder);
-            phone.WaitFor("BookingPageOfG7");
+            phone.CloseNews();
             phone.Tap("Tài khoản");
             phone.WaitFor("AccountDetailOfG7Page");
             phone.Tap("Thay đổi tài khoản");

@@ -11,18 +11,19 @@ namespace Shared.Business.Components.History
 {
     /// <summary>
     /// The customer's finished trips from the server's online history (HttpMethodConfig.OnlineHistory),
-    /// each booked again through the param's BookAgain; loaded when the view is made or pulled down.
+    /// each booked again through the param's BookAgain (none without a param); loaded when the view
+    /// is made or pulled down.
     /// </summary>
     public class HistoryViewModel : WaitListViewViewModel<HistoryTripViewModel>
     {
         private readonly HistoryPageParam _param;
 
-        public HistoryViewModel(HistoryPageParam param)
+        public HistoryViewModel(HistoryPageParam param = null)
         {
             _param = param;
         }
 
-        private async Task LoadHistory()
+        protected async Task LoadHistory()
         {
             await new OnlineHistoryController()
                 .SetMethodName(ConfigParam.GetHttpMethodConfig().OnlineHistory)
@@ -33,7 +34,7 @@ namespace Shared.Business.Components.History
                     if (response.Models?.Any() != true)
                         SetNoResult(Strings.HistoryNotBooking);
                     else
-                        SetDataSuccess(response.Models.Select(trip => new HistoryTripViewModel(trip, _param.BookAgain)));
+                        SetDataSuccess(response.Models.Select(trip => new HistoryTripViewModel(trip, _param?.BookAgain)));
                 });
         }
 

@@ -1,10 +1,7 @@
 using System;
-using System.Linq;
-using System.Threading.Tasks;
-using Shared.Business.Config;
+using Shared.Business.Components.History;
 using Shared.Business.Models;
 using Shared.Business.Resources;
-using Shared.Business.Storage;
 using Shared.Business.Storage.Bo;
 using Shared.Connect.Controller.OrderTrip;
 using Shared.Core.Extender;
@@ -17,7 +14,7 @@ namespace Shared.Business.PartnerComponents.GalteTix.History
     /// The history tab of the GalteTix home: the customer's past trips from the server's online
     /// history (HttpMethodConfig.OnlineHistory), loaded when the tab appears or is pulled down.
     /// </summary>
-    public class HistoryTabViewGalteTixViewModel : WaitListViewViewModel<HistoryTripViewModel>, ITabItem, ITabAppear
+    public class HistoryTabViewGalteTixViewModel : HistoryViewModel, ITabItem, ITabAppear
     {
         private bool _isVisibleHeader;
 
@@ -33,21 +30,6 @@ namespace Shared.Business.PartnerComponents.GalteTix.History
             set => SetProperty(ref _isVisibleHeader, value);
         }
 
-        private async Task LoadHistory()
-        {
-            await new OnlineHistoryController()
-                .SetMethodName(ConfigParam.GetHttpMethodConfig().OnlineHistory)
-                .OnSubscribe(new OnlineHistoryRequest { PhoneNumber = SessionStore.User.Phone })
-                .OnError((i, response) => SetError(response?.Message))
-                .OnComplete(response =>
-                {
-                    if (response.Models?.Any() != true)
-                        SetNoResult(Strings.HistoryNotBooking);
-                    else
-                        SetDataSuccess(response.Models.Select(trip => new HistoryTripViewModel(trip)));
-                });
-        }
-
         public void OnTabAppearView()
         {
             WaitState = WaitViewState.Rerun;
@@ -56,17 +38,6 @@ namespace Shared.Business.PartnerComponents.GalteTix.History
 
         public void OnTabDisappearView()
         {
-        }
-
-        public override void OnCreateView()
-        {
-            _ = LoadHistory();
-        }
-
-        protected override async Task RefreshRequest()
-        {
-            await LoadHistory();
-            RefreshComplete();
         }
     }
 

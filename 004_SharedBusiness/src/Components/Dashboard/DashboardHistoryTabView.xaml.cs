@@ -15,7 +15,7 @@ namespace Shared.Business.Components.Dashboard
         {
             InitializeComponent();
             Header.IsVisible = isVisibleHeader;
-            var viewModel = new HistoryViewModel(param ?? new HistoryPageParam());
+            var viewModel = new HistoryViewModel(param);
             BindingContext = viewModel;
             viewModel.OnCreateView();
         }

@@ -91,8 +91,10 @@ namespace Shared.Business.Components.Home.Main.Maps
             _startPin = null;
         }
 
-        /// <summary>The destination's pin, labelled with its name and drawn with the marker picture given.</summary>
-        /// <summary>The destination's pin; a booking without a destination has none.</summary>
+        /// <summary>
+        /// The destination's pin, labelled with its name and drawn with the marker picture given; a
+        /// booking without a destination has none.
+        /// </summary>
         public void DrawEndMarker(BaAddress address, string name, string marker)
         {
             MapView.Pins.Remove(_endPin);

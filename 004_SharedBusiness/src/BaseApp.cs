@@ -77,10 +77,10 @@ namespace Shared.Business
             PageMap.NavigationNextPage.ShowMainBooking();
         }
 
-        /// <summary>The server no longer accepts the login: the stored user is forgotten and sign-in shows.</summary>
+        /// <summary>The server no longer accepts the login: the customer is forgotten as at a sign-out and sign-in shows.</summary>
         private void OnExpiredLogin(ErrorCode code, string message)
         {
-            UserDao.Delete();
+            SessionStore.SignOut();
             ShowFirstPage();
         }
 

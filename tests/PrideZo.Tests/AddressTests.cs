@@ -67,7 +67,7 @@ namespace PrideZo.Tests
         }
 
         [Fact]
-        public void AfterASignOutTheNextCustomerHasNoneOfTheLastCustomersPlacesOrSearches()
+        public void AfterASignOutTheNextCustomerSignedInInTheSameRunHasTheirOwnPlacesAndNoneOfTheLastCustomersPlacesSearchesOrPickups()
         {
             var phone = SignedIn(out _);
             TapWhenShown(phone, "Nhà riêng | Thêm địa chỉ");
@@ -79,16 +79,34 @@ namespace PrideZo.Tests
             BackHome(phone);
             Search(phone, "Ga Hà");
             TapWhenShown(phone, "Row \"Ga Hà Nội");
-            phone.WaitFor("ConfirmSourceAddressPage");
+            TapWhenShown(phone, "Label \"Xác nhận điểm đón\"");
+            phone.WaitFor("Mức cước tham khảo");
             BackHome(phone);
             TapWhenShown(phone, "Tài khoản");
             TapWhenShown(phone, "Đăng xuất");
             phone.WaitFor("== SignInPageOfG7 ==");
 
-            var next = Phone.SignedIn("Minh", phone.DataFolder);
-            next.WaitFor("Nhà riêng | Thêm địa chỉ");
-            Search(next, "");
-            Assert.DoesNotContain("Ga Hà Nội", next.WaitFor("Địa điểm nổi bật"));
+            var server = ThisMachine.BookingServer.Data;
+            var next = new BookingServer.Customer { Id = Guid.NewGuid().ToString("N"), Phone = "09" + new Random().Next(10000000, 99999999), Name = "Minh", IsActive = true };
+            server.Customers[next.Id] = next;
+            lock (server.Favorites)
+                server.Favorites[next.Id] = new List<FavoriteAddress> { new FavoriteAddress { Id = "1", AddressType = FavoriteAddressType.Work, Name = "Bến xe Mỹ Đình", Address = "Bến xe Mỹ Đình", Lat = 21.0285f, Lng = 105.7781f } };
+            phone.Type("(Nhập số điện thoại", next.Phone);
+            RegisterTests.Press(phone, "Tiếp tục");
+            phone.WaitFor("== ValidateSmsV2Page ==");
+            phone.Type("Mã OTP", server.SentSms.Last(sms => sms.Phone == next.Phone).Code);
+            RegisterTests.Press(phone, "Xác nhận");
+            TapWhenShown(phone, "Cho phép");
+            Assert.Contains("Nhà riêng | Thêm địa chỉ", phone.WaitFor("Cơ quan | Bến xe Mỹ Đình"));
+            Search(phone, "");
+            Assert.DoesNotContain("Ga Hà Nội", phone.WaitFor("Địa điểm nổi bật"));
+            Search(phone, "Văn Miếu");
+            TapWhenShown(phone, "Row \"Văn Miếu");
+            phone.WaitFor("Phố Tràng Tiền");
+            // A few metres from the pickup the last customer confirmed, which the page offers again from its history.
+            phone.Do("map 21.02886 105.8525");
+            phone.WaitFor("Map at 21.028799,105.852501");
+            Assert.DoesNotContain("\uF1DA", phone.Screen);
         }
 
         [Fact]

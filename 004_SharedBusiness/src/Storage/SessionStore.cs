@@ -64,6 +64,18 @@ namespace Shared.Business.Storage
             return CoreStore.Current.Language == LocaleLanguage.Vietnamese ? vi : en;
         }
 
+        /// <summary>
+        /// Forgets the signed-in customer: the stored user, their places and confirmed pickups, and
+        /// this session, so the next sign-in begins a new one as a start of the app does.
+        /// </summary>
+        public static void SignOut()
+        {
+            UserDao.Delete();
+            AddressHistoryDao.DeleteAll();
+            ConfirmAddressHistoryDao.DeleteAll();
+            _session = null;
+        }
+
         public static void RegistryDomain(string tcpIp, int tcpPort, string http, string admin)
         {
             Net.TcpIp = tcpIp;

@@ -36,5 +36,10 @@ namespace Shared.Business.Storage.Dao
                 });
             });
         }
+
+        public static void DeleteAll()
+        {
+            Histories.Delete();
+        }
     }
 }

@@ -1,6 +1,6 @@
 using Shared.Business.Components.Account;
 using Shared.Business.Components.Home.Main;
-using Shared.Business.Storage.Dao;
+using Shared.Business.Storage;
 using Shared.Business.Utilities;
 using Xamarin.Forms;
 
@@ -29,11 +29,10 @@ namespace Shared.Business.PartnerComponents.CalviRio.Account
             details.Children.Insert(details.Children.Count - 1, menu);
         }
 
-        /// <summary>The stored user and their places are forgotten and the app opens again on sign-in.</summary>
+        /// <summary>The signed-in customer is forgotten and the app opens again on sign-in.</summary>
         private static void Logout()
         {
-            UserDao.Delete();
-            AddressHistoryDao.DeleteAll();
+            SessionStore.SignOut();
             UiUtils.RestartApp();
         }
     }

@@ -86,15 +86,13 @@ namespace PrideZo.Tests
             TapWhenShown(phone, "Đăng xuất");
             phone.WaitFor("== SignInPageOfG7 ==");
 
-            var server = ThisMachine.BookingServer.Data;
-            var next = new BookingServer.Customer { Id = Guid.NewGuid().ToString("N"), Phone = "09" + new Random().Next(10000000, 99999999), Name = "Minh", IsActive = true };
-            server.Customers[next.Id] = next;
-            lock (server.Favorites)
-                server.Favorites[next.Id] = new List<FavoriteAddress> { new FavoriteAddress { Id = "1", AddressType = FavoriteAddressType.Work, Name = "Bến xe Mỹ Đình", Address = "Bến xe Mỹ Đình", Lat = 21.0285f, Lng = 105.7781f } };
-            phone.Type("(Nhập số điện thoại", next.Phone);
-            RegisterTests.Press(phone, "Tiếp tục");
+            var next = RegisterTests.Registered();
+            var favourites = ThisMachine.BookingServer.Data.Favorites;
+            lock (favourites)
+                favourites[next.Id] = new List<FavoriteAddress> { new FavoriteAddress { Id = "1", AddressType = FavoriteAddressType.Work, Name = "Bến xe Mỹ Đình", Address = "Bến xe Mỹ Đình", Lat = 21.0285f, Lng = 105.7781f } };
+            RegisterTests.SignIn(phone, next.Phone);
             phone.WaitFor("== ValidateSmsV2Page ==");
-            phone.Type("Mã OTP", server.SentSms.Last(sms => sms.Phone == next.Phone).Code);
+            phone.Type("Mã OTP", RegisterTests.SentTo(next.Phone).Last().Code);
             RegisterTests.Press(phone, "Xác nhận");
             TapWhenShown(phone, "Cho phép");
             Assert.Contains("Nhà riêng | Thêm địa chỉ", phone.WaitFor("Cơ quan | Bến xe Mỹ Đình"));

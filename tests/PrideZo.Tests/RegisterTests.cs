@@ -18,14 +18,14 @@ namespace PrideZo.Tests
 
         static string NewNumber() => "09" + new Random().Next(10000000, 99999999);
 
-        static Customer Registered()
+        internal static Customer Registered()
         {
             var customer = new Customer { Id = Guid.NewGuid().ToString("N"), Phone = NewNumber(), Name = "Lan", IsActive = true };
             Server.Customers[customer.Id] = customer;
             return customer;
         }
 
-        static Sms[] SentTo(string number) => Server.SentSms.Where(sms => sms.Phone == number).ToArray();
+        internal static Sms[] SentTo(string number) => Server.SentSms.Where(sms => sms.Phone == number).ToArray();
 
         static Phone OnSignIn()
         {
@@ -41,7 +41,7 @@ namespace PrideZo.Tests
             return phone.Tap(text);
         }
 
-        static string SignIn(Phone phone, string number)
+        internal static string SignIn(Phone phone, string number)
         {
             phone.Type("(Nhập số điện thoại", number);
             return Press(phone, "Tiếp tục");

@@ -8,9 +8,9 @@ using Xamarin.Forms;
 namespace PrideZo.Droid
 {
     /// <summary>
-    /// NoHistory drops this launcher screen from the back stack.
+    /// NoHistory is off so this launcher screen, which hosts the app, stays on the back stack.
     /// </summary>
-    [Activity(MainLauncher = true, Icon = "@mipmap/ic_launcher", Theme = "@style/Theme.Splash", NoHistory = true)]
+    [Activity(MainLauncher = true, Icon = "@mipmap/ic_launcher", Theme = "@style/Theme.Splash", NoHistory = false)]
     public class MainActivity : BaseActivity
     {
         protected override void OnCreate(Bundle bundle)

@@ -224,7 +224,7 @@ namespace Shared.Connect.ApiCore
                 if (response.Data == null)
                 {
                     response.ErrorCode = ErrorCode.InvalidData;
-                    ProcessErrorAction(response);
+                    ErrorAction?.Invoke(response.ErrorCode, response);
                     return;
                 }
 

@@ -43,7 +43,7 @@ namespace Shared.Connect.ApiCore
         public async Task<T> GetAsync<T>(string url)
         {
             HttpClient httpClient = null;
-            var apiLogModelValue = new ApiLogModel { Key = url, Url = url, RequestJson = new Uri(url).Query };
+            var apiLogModelValue = new ApiLogModel { Key = url, Url = url };
             try
             {
                 httpClient = new HttpClient()
@@ -51,6 +51,7 @@ namespace Shared.Connect.ApiCore
                     BaseAddress = new Uri(_httpParams.Url),
                     Timeout = TimeSpan.FromMilliseconds(_httpParams.Timeout)
                 };
+                apiLogModelValue.RequestJson = new Uri(httpClient.BaseAddress, url).Query;
                 var result = await httpClient.GetAsync(url);
                 var json = await result.Content.ReadAsStringAsync();
                 Logger.Debug("API-Request", $"Http Request = {apiLogModelValue.Url}");
@@ -66,6 +67,7 @@ namespace Shared.Connect.ApiCore
             {
                 Logger.Debug("API", $"Http Response = {apiLogModelValue.ResponseJson}");
                 NetStore.AddApiLog(apiLogModelValue);
+                httpClient?.Dispose();
             }
         }
         
@@ -158,6 +160,10 @@ namespace Shared.Connect.ApiCore
                     }
 
                     if (--_httpParams.Retry == 0) throw;
+                }
+                finally
+                {
+                    httpClient?.Dispose();
                 }
             }
             // Reached only when Retry starts at zero or below.

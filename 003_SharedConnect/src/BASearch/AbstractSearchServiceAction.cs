@@ -12,7 +12,6 @@ using Shared.Connect.ApiCore;
 using Xamarin.Essentials;
 using System.Text;
 using Shared.Core.Extender;
-using System.Web;
 using System.Collections.Generic;
 using System.Reflection;
 using Shared.Connect.Constant;
@@ -488,6 +487,10 @@ namespace Shared.Connect.BASearch
                     {
                         throw new HttpStatusException(HttpStatusCode.NotFound, "Api Not Found 404");
                     }
+                    if (response.ResponseStatus == ResponseStatus.TimedOut)
+                    {
+                        throw new TimeoutException(response.ErrorMessage);
+                    }
                     if (response.ErrorException != null)
                     {
                         throw response.ErrorException;
@@ -529,15 +532,14 @@ namespace Shared.Connect.BASearch
                     Log($"Exception: " + ex.Message);
                 }
 
-                throw new TimeoutException(ex.Message);
+                throw;
             }
         }
 
 
         /// <summary>
         /// Each public property becomes a query parameter. Properties without JsonProperty or with
-        /// null values fail, are logged, and are skipped. Values are URL-encoded here and may be
-        /// encoded again by RestSharp.
+        /// null values fail, are logged, and are skipped. Values are URL-encoded by RestSharp.
         /// </summary>
         private static void UpdateQueryString(RestRequest request, object obj)
         {
@@ -547,7 +549,7 @@ namespace Shared.Connect.BASearch
                 {
                     var keyUpdateQueryString = propertyInfo.GetCustomAttribute<JsonPropertyAttribute>().PropertyName;
                     request.AddParameter(keyUpdateQueryString ?? propertyInfo.Name,
-                        HttpUtility.UrlEncode(propertyInfo.GetValue(obj, null).ToString()));
+                        propertyInfo.GetValue(obj, null).ToString());
                 }
                 catch (Exception e)
                 {

@@ -67,8 +67,8 @@ namespace Shared.Connect.Http.Core
                     var jsonContent = new StringContent(JsonConvert.SerializeObject(httpRequest), Encoding.UTF8);
                     jsonContent.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-                    // A new HttpClient is created for each attempt and never disposed.
-                    var httpClient = new HttpClient
+                    // A new HttpClient is created for each attempt and disposed when it ends.
+                    using var httpClient = new HttpClient
                     {
                         BaseAddress = new Uri(_httpParams.Url),
                         Timeout = TimeSpan.FromMilliseconds(_httpParams.Timeout)
@@ -133,7 +133,7 @@ namespace Shared.Connect.Http.Core
                         {
                             // Copies response headers onto this client, which is discarded after
                             // the attempt.
-                            httpClient.DefaultRequestHeaders.Add(item.Key, item.Value);
+                            httpClient.DefaultRequestHeaders.TryAddWithoutValidation(item.Key, item.Value);
                             responseHeaderBuider.Append("{" + $"{item.Key}:{item.Value}" + "}");
                         }
 

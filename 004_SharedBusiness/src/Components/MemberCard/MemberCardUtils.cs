@@ -30,13 +30,14 @@ namespace Shared.Business.Components.MemberCard
         {
             GetCustGetCardDetail(response =>
             {
+                var detail = response.CardDetail ?? new MemberCardV4Model();
                 if (CheckMemberCardWhenNotExist(new RegisterCardModel()
                     {
-                        Birthday = response.CardDetail.Birthday,
-                        Email = response.CardDetail.Email,
-                        Gender = response.CardDetail.Gender= response.CardDetail.Gender,
-                        CustomerName = response.CardDetail.PartnerName,
-                        PhoneNumber = response.CardDetail.Mobile
+                        Birthday = detail.Birthday,
+                        Email = detail.Email,
+                        Gender = detail.Gender,
+                        CustomerName = detail.PartnerName,
+                        PhoneNumber = detail.Mobile
                     }, response.Status))
                 {
                     action?.Invoke(response);

@@ -115,7 +115,7 @@ namespace Shared.Business.Components.MemberCard
         /// arrives or when CardDetail is null; edits made to that fallback are lost on the next
         /// read.
         /// </summary>
-        protected Connect.Controller.Card.MemberCardV4Model Model => V4Response.CardDetail ?? new Connect.Controller.Card.MemberCardV4Model();
+        protected Connect.Controller.Card.MemberCardV4Model Model => V4Response?.CardDetail ?? new Connect.Controller.Card.MemberCardV4Model();
 
         protected MemberCardNoPin MemberCardPin;
 
@@ -311,15 +311,16 @@ namespace Shared.Business.Components.MemberCard
             {
                 MemberCardUtils.GetMemberCardNoValidate(response =>
                     {
-                        // response.CardDetail is dereferenced here without a null check, while the
+                        // A missing response.CardDetail falls back to an empty model here, while the
                         // lines below guard it with ?.
+                        var detail = response.CardDetail ?? new Connect.Controller.Card.MemberCardV4Model();
                         MemberCardUtils.CheckMemberCardWhenNotExist(new RegisterCardModel()
                         {
-                            Birthday = response.CardDetail.Birthday,
-                            Email = response.CardDetail.Email,
-                            Gender = response.CardDetail.Gender,
-                            CustomerName = response.CardDetail.PartnerName,
-                            PhoneNumber = response.CardDetail.Mobile
+                            Birthday = detail.Birthday,
+                            Email = detail.Email,
+                            Gender = detail.Gender,
+                            CustomerName = detail.PartnerName,
+                            PhoneNumber = detail.Mobile
                         }, response.Status, b =>
                         {
                             if (b)

@@ -122,10 +122,12 @@ namespace Shared.Business.Components.MemberCard
                 .OnSubscribe(request)
                 .OnError((i, response) =>
                 {
-                    // Errors on later pages are ignored so an entry list already on screen is not
-                    // replaced by an error state while loading more.
+                    // Errors on later pages do not replace an entry list already on screen with an
+                    // error state; the page counter steps back so the same block is asked for again.
                     if (request.PageNumber == 1)
                         SetError(response?.Message);
+                    else if (page == request.PageNumber)
+                        page--;
                 })
                 .IsNoResult(response => response.Data?.Models?.Any() != true)
                 .OnNoResult(response =>

@@ -168,7 +168,7 @@ namespace Shared.Business.Components.Search
         private long _requestId;
         
         /// <summary>
-        /// Runs on a pool thread, so SetSuccess and the bindings it updates are touched off the UI
+        /// Runs on a pool thread; SetSuccess and the bindings it updates are posted back to the UI
         /// thread.
         /// </summary>
         private async void SearchAddress(string text)
@@ -189,7 +189,7 @@ namespace Shared.Business.Components.Search
                         _addressCaches.Put(text, autoCompleteCache);
                         if (_requestId == autoCompleteCache.RequestId)
                         {
-                            SetSuccess(autoCompleteCache.DataSet);
+                            Device.BeginInvokeOnMainThread(() => SetSuccess(autoCompleteCache.DataSet));
                         }
                     }
                 }

@@ -102,6 +102,7 @@ namespace Shared.Business.Components.Search
                 .OnSubscribe(updateRequest)
                 .OnError((i, response) =>
                 {
+                    callback?.Invoke(false, modelServerId);
                     return;
                 })
                 .OnComplete(response =>

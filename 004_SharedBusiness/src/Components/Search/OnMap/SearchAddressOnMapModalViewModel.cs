@@ -44,6 +44,8 @@ namespace Shared.Business.Components.Search.OnMap
 
         private bool _showActionConfirm;
 
+        private int _addressRequestId;
+
         public Position MyLocation
         {
             get => _myLocation;
@@ -276,6 +278,7 @@ namespace Shared.Business.Components.Search.OnMap
         private async void GetAddressFromLocation(double lat, double lng)
         {
             ShowActionConfirm = false;
+            var requestId = ++_addressRequestId;
             await new GetAddressController().OnSubscribe(new BaGeocodingRequest
             {
                 Lat = DoubleExtender.Float(lat),
@@ -284,10 +287,12 @@ namespace Shared.Business.Components.Search.OnMap
             {
                 // On error the label becomes the coordinate-point text, but the coordinates can
                 // still be confirmed.
+                if (requestId != _addressRequestId) return;
                 GymAddress = Strings.BookSearchLatLngPoint;
                 ShowActionConfirm = true;
             }).OnComplete(response =>
             {
+                if (requestId != _addressRequestId) return;
                 var formattedAddress = UiUtils.GetAddress(response);
                 // A blank geocode result falls back to the pin-point label rather than an empty
                 // address.

@@ -47,7 +47,7 @@ namespace Shared.Business.Components.Support
             // show the same SupportEmpty message.
             await new GetCustomerHelperController()
                 .OnSubscribe(_request)
-                .IsError(response => response.Helpers.Count == 0)
+                .IsError(response => response.Helpers == null || response.Helpers.Count == 0)
                 .OnNoResult(r => SetNoResult(Strings.SupportEmpty))
                 .OnError((i, response) => SetError(Strings.SupportEmpty))
                 .OnFinish(RefreshComplete)

@@ -172,7 +172,11 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
         {
             PageMap.NavigationNextPage.ShowHighlightLocationPage(new HighlightLocationPageParams
             {
-                Callback = BookCarWithFavouriteAddress,
+                Callback = item =>
+                {
+                    PageMap.Back();
+                    BookCarWithFavouriteAddress(item);
+                },
                 DefaultAddress = address,
                 CurrentAddress = address
             });
@@ -268,9 +272,6 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
 
         private async void BookCarWithFavouriteAddress(AddressHistory itemData)
         {
-            // The favourite-location page is closed before the drop-off is applied.
-            PageMap.Back();
-
             ActiveBooked.DstAddress = new BaAddress
             {
                 Name = itemData.AddressName,
@@ -729,6 +730,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
                 var routesModels = new List<RoutesModel>();
                 foreach (var pair in SessionStore.Current.Regions)
                 {
+                    if (pair.Value.Routes == null) continue;
                     foreach (var route in pair.Value.Routes)
                     {
                         routesModels.Add(new RoutesModel(route).InitSource().InitBanner());

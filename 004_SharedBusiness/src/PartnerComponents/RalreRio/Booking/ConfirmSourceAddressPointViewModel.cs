@@ -34,6 +34,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
         private MapManager _mapManager;
         private bool _lockCameraIdled;
         private bool _isReadyAddress;
+        private int _addressRequestId;
         private ConfirmAddressParams Param { get; set; }
 
         public DelegateCommand TapMyLocationCommand { get; set; }
@@ -154,6 +155,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
         /// </summary>
         private void MoveCameraNotUpdateAddress(double lat, double lng)
         {
+            _addressRequestId++;
             _lockCameraIdled = true;
             MapManager.MoveCameraToMyLocation(lat, lng);
         }
@@ -336,6 +338,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
         private async void GetAddressFromLocation(Position position)
         {
             IsReadyAddress = false;
+            var requestId = ++_addressRequestId;
             var request = new BaGeocodingRequest
             {
                 Lat = position.Latitude.Float(),
@@ -343,10 +346,15 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
             };
             await new GetAddressController()
                 .OnSubscribe(request)
-                .OnError((i, serialize) => { UpdateAddress(new Address { Lat = request.Lat, Lng = request.Lng }); })
+                .OnError((i, serialize) =>
+                {
+                    if (requestId != _addressRequestId) return;
+                    UpdateAddress(new Address { Lat = request.Lat, Lng = request.Lng });
+                })
                 .OnFinish(() => { IsReadyAddress = true; })
                 .OnComplete(response =>
                 {
+                    if (requestId != _addressRequestId) return;
                     UpdateAddress(new Address
                     {
                         Lat = request.Lat,

@@ -160,6 +160,24 @@ namespace PrideZo.Tests
         }
 
         [Fact]
+        public void WhereNoPickupPointIsNearThePickupConfirmedThereBeforeIsOfferedAndTaken()
+        {
+            var phone = Phone.SignedIn();
+            WhereToGo(phone, "Văn Miếu - Quốc Tử Giám");
+            phone.Do("map 21.065 105.82");
+            phone.WaitFor("Vị trí ghim");
+            ConfirmPickup(phone);
+            phone.Do("back");
+            phone.WaitFor("Quý khách muốn tới đâu?");
+
+            WhereToGo(phone, "Văn Miếu - Quốc Tử Giám");
+            phone.Do("map 21.06502 105.82");
+            phone.WaitFor("\uF1DA");
+            ConfirmPickup(phone);
+            Assert.Contains("Pin \"Địa chỉ đặt xe\" at 21.065001,105.82", phone.Screen);
+        }
+
+        [Fact]
         public void TheConfirmStepPricesEachVehicleOfTheRouteAsTheServerDoes()
         {
             var phone = AtConfirm();

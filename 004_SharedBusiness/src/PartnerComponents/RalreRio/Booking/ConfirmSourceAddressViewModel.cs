@@ -339,6 +339,15 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
                 {
                     DataSource.Clear();
                     GetNearbyAddressFromHistory(request.Lat, request.Lng);
+                    var firstItem = DataSource.FirstOrDefault();
+                    if (firstItem != null)
+                    {
+                        firstItem.IsSelected = true;
+                        UpdateAddress(firstItem);
+                    }
+
+                    UpdateHeight();
+                    DrawMapAndMove();
                 })
                 .OnFinish(() => IsReadyAddress = true)
                 .OnComplete(response =>

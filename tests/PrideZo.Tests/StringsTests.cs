@@ -45,9 +45,11 @@ namespace PrideZo.Tests
                 Assert.Equal("总分: 120", string.Format(Strings.TotalPoint, 120));
                 Assert.Equal("所以前要登记预约订车", Strings.BookCreateUserAlert);
                 Assert.Equal("重量", Strings.OrderWeight);
+                Assert.Equal("您的账户已成功退出登录", Strings.UserLogoutProfileSucceed);
                 CoreStore.Current.Language = LocaleLanguage.English;
                 Assert.Equal("You have to register before book a taxi", Strings.BookCreateUserAlert);
                 Assert.Equal("Weight", Strings.OrderWeight);
+                Assert.Equal("Sorry, there is no taxi available nearby right now. We apologize for the inconvenience", Strings.BookOperatorSetCarFail);
             }
             finally
             {

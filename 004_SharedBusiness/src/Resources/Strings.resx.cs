@@ -132,7 +132,7 @@ namespace Shared.Business.Resources
         /// Check each entry's texts on their own when changing one.
         /// </summary>
         public static string UserLogoutProfileSucceed => GetDefaultString<string>("Đăng xuất tài khoản thành công",
-                            "Your account has been logout successfully", "您的账户已成功删除");
+                            "Your account has been logout successfully", "您的账户已成功退出登录");
         public static string UserLogoutProfileFail => GetDefaultString<string>("Đăng xuất tài khoản không thành công, bạn hãy thử lại",
                             "An error has occurred, please try again", "发生错误，请重试");
         public static string UserDeleteProfileFail => GetDefaultString<string>("Xóa tài khoản không thành công, bạn hãy thử lại",
@@ -245,7 +245,7 @@ namespace Shared.Business.Resources
                     "[AppName] is going to pick you up, please wait for minutes!",
                     "[AppName] 会去接你，请稍等！");
         public static string BookOperatorSetCarFail => GetString("BookOperatorSetCarFail", "Rất tiếc, hiện tại không có xe khả dụng gần đây, chúng tôi rất xin lỗi Quý khách vì sự bất tiện này",
-                    "Rất tiếc, không có xe khả dụng gần đây, chúng tôi rất xin lỗi Quý khách vì sự bất tiện này",
+                    "Sorry, there is no taxi available nearby right now. We apologize for the inconvenience",
                     "遗憾,无法找到 现在可用的出租车. 非常抱歉给您造成不便");
         public static string BookedNotSuport => GetString("BookedNotSuport", "Hiện tại không hỗ trợ đặt xe vùng này",
                     "Taxi booking is currently not supported in this area",

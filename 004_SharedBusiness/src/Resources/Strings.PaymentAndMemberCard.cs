@@ -10,7 +10,8 @@ namespace Shared.Business.Resources
 	public sealed partial class Strings : StringExtended
 	{
 		/// <summary>
-		/// The collect-now text; Payment (Strings.3.cs) is the payment title and Other stands in Strings.4.cs.
+		/// The collect-now text; Payment (Strings.PromotionSearchAndCard.cs) is the payment title and
+		/// Other stands in Strings.PointWalletAndDelivery.cs.
 		/// </summary>
 		public static string PaymentCollect => GetString(nameof(PaymentCollect), "Thu ngay", "Payment", "收款");
 

@@ -69,7 +69,7 @@ namespace Shared.Business.Components.HighlightLocation
 		private string _originalName = string.Empty;
 
 		private EntryViewModel<string> _customName;
-		private Position _gymPosition;
+		private Position _mapPosition;
 		private bool _showActionConfirm;
 		private ImageViewModel _centerImage;
 		private Color _iconColor;
@@ -254,26 +254,26 @@ namespace Shared.Business.Components.HighlightLocation
 					var defaultAddress = Param.DefaultAddress;
 					if (defaultAddress == null || defaultAddress.IsOrigin() || string.IsNullOrEmpty(defaultAddress.FormattedAddress))
 					{
-						_gymPosition = Constants.DefaultLocation;
+						_mapPosition = Constants.DefaultLocation;
 					}
 					else
 					{
-						_gymPosition = new Position(defaultAddress.Lat, defaultAddress.Lng);
+						_mapPosition = new Position(defaultAddress.Lat, defaultAddress.Lng);
 						AutoCompleteVm.SearchText.Text = defaultAddress.FormattedAddress;
 					}
 				}
 				else
 				{
-					_gymPosition = SessionStore.CurrentLocation;
+					_mapPosition = SessionStore.CurrentLocation;
 				}
 			}
 			else
 			{
-				_gymPosition = new Position(currentAddress.Lat, currentAddress.Lng);
+				_mapPosition = new Position(currentAddress.Lat, currentAddress.Lng);
 				AutoCompleteVm.SearchText.Text = currentAddress.FormattedAddress;
 			}
 
-			xMap.InitialPosition = _gymPosition;
+			xMap.InitialPosition = _mapPosition;
 			xMap.InitialZoom = zoom;
 
 			MapManager = xMap.MapManager;
@@ -285,7 +285,7 @@ namespace Shared.Business.Components.HighlightLocation
 				_isFirstTime = false;
 				if (string.IsNullOrWhiteSpace(AutoCompleteVm.SearchText.Text))
 				{
-					GetAddressFromLocation(_gymPosition.Latitude, _gymPosition.Longitude);
+					GetAddressFromLocation(_mapPosition.Latitude, _mapPosition.Longitude);
 				}
 			}
 		}
@@ -296,8 +296,8 @@ namespace Shared.Business.Components.HighlightLocation
             // Unsubscribing first keeps the handler attached once if the view is created again.
             MapManager.MapView.CameraIdled -= MapViewOnCameraIdled;
             MapManager.MapView.CameraIdled += MapViewOnCameraIdled;
-            MapManager.MoveCameraToMyLocation(_gymPosition.Latitude, _gymPosition.Longitude);
-			MyLocation = _gymPosition;
+            MapManager.MoveCameraToMyLocation(_mapPosition.Latitude, _mapPosition.Longitude);
+			MyLocation = _mapPosition;
 		}
 
 		private bool ShouldUseAutoComplete()
@@ -383,7 +383,7 @@ namespace Shared.Business.Components.HighlightLocation
 
 			// Stored before the camera moves, so a save right after selection uses the chosen
 			// place.
-			_gymPosition = new Position(selectAddress.Lat, selectAddress.Lng);
+			_mapPosition = new Position(selectAddress.Lat, selectAddress.Lng);
 			MapManager.MoveCenterCamera(selectAddress.Lat, selectAddress.Lng);
 		}
 
@@ -403,7 +403,7 @@ namespace Shared.Business.Components.HighlightLocation
 		{
 			IsVisibleSearchResult = false;
 			SearchTypeIcon = "\uF5A0";
-			GetAddressFromLocation(_gymPosition.Latitude, _gymPosition.Longitude);
+			GetAddressFromLocation(_mapPosition.Latitude, _mapPosition.Longitude);
 		}
 
 		/// <summary>
@@ -446,8 +446,8 @@ namespace Shared.Business.Components.HighlightLocation
 			}
 			// The pin follows the camera centre; confirming saves this position, not the typed
 			// text's place.
-			_gymPosition = e.Position.Target;
-			GetAddressFromLocation(_gymPosition.Latitude, _gymPosition.Longitude);
+			_mapPosition = e.Position.Target;
+			GetAddressFromLocation(_mapPosition.Latitude, _mapPosition.Longitude);
 		}
 
 		private async void TapMyLocationExecute()
@@ -467,7 +467,7 @@ namespace Shared.Business.Components.HighlightLocation
                 {
                     // Without any location the camera goes back to the current pin and the user is
                     // told.
-                    MapManager.MoveCameraToMyLocation(_gymPosition.Latitude, _gymPosition.Longitude);
+                    MapManager.MoveCameraToMyLocation(_mapPosition.Latitude, _mapPosition.Longitude);
                     Toast.Show(Strings.AddressNotLocation);
                 }
             }
@@ -500,8 +500,8 @@ namespace Shared.Business.Components.HighlightLocation
 				FormattedAddress = AutoCompleteVm.SearchText.Text,
                 Name = _originalName,
                 CustomName = CustomName.Text,
-                Lat = _gymPosition.Latitude.Float(),
-				Lng = _gymPosition.Longitude.Float()
+                Lat = _mapPosition.Latitude.Float(),
+				Lng = _mapPosition.Longitude.Float()
 			};
 			// The page is closed before the handler runs, then success is shown whatever the
 			// handler does.

@@ -38,7 +38,7 @@ namespace Shared.Business.Components.Search
         private SearchPageKindViewModel _viewKind;
         private List<AddressHistory> AddressDataSource { get; set; }
         public DelegateCommand BackCommand { get; set; }
-        public DelegateCommand SelectGymAddressCommand { get; set; }
+        public DelegateCommand SelectMapAddressCommand { get; set; }
         public DelegateCommand<AddressHistoryViewModel> TapStarCommand { get; set; }
         public DelegateCommand<AddressHistoryViewModel> TapRemoveCommand { get; set; }
         public DelegateCommand<object> ItemTapCommand { get; set; }
@@ -95,7 +95,7 @@ namespace Shared.Business.Components.Search
         {
             _autoSearchType = ConfigParam.GetAutoSearchType();
             BackCommand = new DelegateCommand(OnBack);
-            SelectGymAddressCommand = new DelegateCommand(SelectGymAddress);
+            SelectMapAddressCommand = new DelegateCommand(SelectMapAddress);
             ItemTapCommand = new DelegateCommand<object>(OnSelectedAddress);
             TapStarCommand = new DelegateCommand<AddressHistoryViewModel>(OnChangeFavoriteAddressHistory);
             TapRemoveCommand = new DelegateCommand<AddressHistoryViewModel>(OnRemoveAddressHistory);
@@ -368,7 +368,7 @@ namespace Shared.Business.Components.Search
             Param.Back?.Invoke();
         }
 
-        private async void SelectGymAddress()
+        private async void SelectMapAddress()
         {
             NativeHelperService.Current.CloseKeyboard();
             // The keyboard is closed before the map modal opens so it does not cover the map.

@@ -32,7 +32,7 @@ namespace Shared.Business.Components.Search.OnMap
         private Position _myLocation;
         private string _headerTitle;
         private string _confirmTitle;
-        private string _gymAddress;
+        private string _mapAddress;
         
         public SearchAddressPageParams Param { private get; set; }
 
@@ -40,7 +40,7 @@ namespace Shared.Business.Components.Search.OnMap
         
         public DelegateCommand ConfirmAddressCommand { get; set; }
         
-        private Position _gymPosition;
+        private Position _mapPosition;
 
         private bool _showActionConfirm;
 
@@ -83,10 +83,10 @@ namespace Shared.Business.Components.Search.OnMap
             set => SetProperty(ref _showActionConfirm, value);
         }
 
-        public string GymAddress
+        public string MapAddress
         {
-            get => _gymAddress;
-            set => SetProperty(ref _gymAddress, value);
+            get => _mapAddress;
+            set => SetProperty(ref _mapAddress, value);
         }
 
         public MapManager MapManager { get; set; }
@@ -103,7 +103,7 @@ namespace Shared.Business.Components.Search.OnMap
 
         /// <summary>
         /// UpdateParam must run before this, since it sets MapManager and the starting
-        /// _gymPosition.
+        /// _mapPosition.
         /// </summary>
         public override void OnCreateView()
         {
@@ -121,16 +121,16 @@ namespace Shared.Business.Components.Search.OnMap
         /// </summary>
         private void GetPositionOnTime()
         {
-            MapManager.MoveCameraToMyLocation(_gymPosition.Latitude,_gymPosition.Longitude);
-            MyLocation = _gymPosition;
-            GetAddressFromLocation(_gymPosition.Latitude, _gymPosition.Longitude);
+            MapManager.MoveCameraToMyLocation(_mapPosition.Latitude,_mapPosition.Longitude);
+            MyLocation = _mapPosition;
+            GetAddressFromLocation(_mapPosition.Latitude, _mapPosition.Longitude);
         }
 
         private void MapViewOnCameraIdled(object sender, CameraIdledEventArgs e)
         {
             // The loading text is shown even when the event carries no position, so the label does
             // not keep a stale address.
-            GymAddress = Strings.AddressLoadding;
+            MapAddress = Strings.AddressLoadding;
             if (e?.Position == null)
             {
                 return;
@@ -138,8 +138,8 @@ namespace Shared.Business.Components.Search.OnMap
 
             // The confirmed coordinates always come from the last camera target, not from the
             // user's GPS position.
-            _gymPosition = e.Position.Target;
-            GetAddressFromLocation(_gymPosition.Latitude, _gymPosition.Longitude);
+            _mapPosition = e.Position.Target;
+            GetAddressFromLocation(_mapPosition.Latitude, _mapPosition.Longitude);
         }
         
         //tap vào vị trí
@@ -155,7 +155,7 @@ namespace Shared.Business.Components.Search.OnMap
                 }
                 else
                 {
-                    MapManager.MoveCameraToMyLocation(_gymPosition.Latitude,_gymPosition.Longitude);
+                    MapManager.MoveCameraToMyLocation(_mapPosition.Latitude,_mapPosition.Longitude);
                     Toast.Show(Strings.AddressNotLocation,ToastDuration.VeryShort);
                 }
             }
@@ -170,10 +170,10 @@ namespace Shared.Business.Components.Search.OnMap
         {
             BaAddress addressResult = new BaAddress
             {
-                FormattedAddress = GymAddress,
+                FormattedAddress = MapAddress,
                 Name = string.Empty,
-                Lat = DoubleExtender.Float(_gymPosition.Latitude),
-                Lng = DoubleExtender.Float(_gymPosition.Longitude)
+                Lat = DoubleExtender.Float(_mapPosition.Latitude),
+                Lng = DoubleExtender.Float(_mapPosition.Longitude)
             };
             
             Param.Back.Invoke();
@@ -230,24 +230,24 @@ namespace Shared.Business.Components.Search.OnMap
                 {
                     if (Param.DefaultAddress == null || Param.DefaultAddress.IsOrigin())
                     {
-                        _gymPosition = Constants.DefaultLocation;
+                        _mapPosition = Constants.DefaultLocation;
                     }
                     else
                     {
-                        _gymPosition = new Position(Param.DefaultAddress.Lat,Param.DefaultAddress.Lng);
+                        _mapPosition = new Position(Param.DefaultAddress.Lat,Param.DefaultAddress.Lng);
                     }
                 }
                 else
                 {
-                    _gymPosition = SessionStore.CurrentLocation;
+                    _mapPosition = SessionStore.CurrentLocation;
                 }
             }
             else
             {
-                _gymPosition = new Position(Param.CurrentAddress.Lat, Param.CurrentAddress.Lng);
+                _mapPosition = new Position(Param.CurrentAddress.Lat, Param.CurrentAddress.Lng);
             }
 
-            xMap.InitialPosition = _gymPosition;
+            xMap.InitialPosition = _mapPosition;
             xMap.InitialZoom = zoomSave;
             // MapManager is taken from the view here, so the view must be built before
             // OnCreateView reads it.
@@ -288,7 +288,7 @@ namespace Shared.Business.Components.Search.OnMap
                 // On error the label becomes the coordinate-point text, but the coordinates can
                 // still be confirmed.
                 if (requestId != _addressRequestId) return;
-                GymAddress = Strings.BookSearchLatLngPoint;
+                MapAddress = Strings.BookSearchLatLngPoint;
                 ShowActionConfirm = true;
             }).OnComplete(response =>
             {
@@ -296,7 +296,7 @@ namespace Shared.Business.Components.Search.OnMap
                 var formattedAddress = UiUtils.GetAddress(response);
                 // A blank geocode result falls back to the pin-point label rather than an empty
                 // address.
-                GymAddress = string.IsNullOrWhiteSpace(formattedAddress) ? Strings.PinPoint : formattedAddress;
+                MapAddress = string.IsNullOrWhiteSpace(formattedAddress) ? Strings.PinPoint : formattedAddress;
                 ShowActionConfirm = true;
             });
         }

@@ -37,7 +37,7 @@ namespace Shared.Connect
         public Func<HttpHeaderRequest> OnEventCreateHeaderApi { get; set; }
 
         /// <summary>Told when the server no longer accepts the user's login.</summary>
-        public Action<ErrorCode, string> OnEventValidApi { get; set; }
+        public Action<ErrorCode, string> OnEventExpiredLogin { get; set; }
 
         /// <summary>The last calls, newest last, for a look at what went over the wire.</summary>
         public static IEnumerable<ApiLogModel> ApiLogs

@@ -42,11 +42,11 @@ namespace Shared.Business
             NetStore.Current.OnEventCreateHeaderApi = CreateHeader;
             // The start's own calls end on their own errors (the process may hold an earlier App's handler);
             // from the first page on, an expired login leads to sign-in.
-            NetStore.Current.OnEventValidApi = null;
+            NetStore.Current.OnEventExpiredLogin = null;
             if (PartnerResourceOption.Current.IsBaGateWay)
                 await CheckGateWay();
             await SyncData();
-            NetStore.Current.OnEventValidApi = OnExpiredLogin;
+            NetStore.Current.OnEventExpiredLogin = OnExpiredLogin;
             ShowFirstPage();
         }
 

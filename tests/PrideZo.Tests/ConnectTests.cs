@@ -43,7 +43,7 @@ namespace PrideZo.Tests
         {
             var expired = new TaskCompletionSource<ErrorCode>();
             NetStore.Current.OnEventCreateHeaderApi = () => new HttpHeaderRequest { Id = "a-customer-the-server-does-not-know" };
-            NetStore.Current.OnEventValidApi = (code, message) => expired.SetResult(code);
+            NetStore.Current.OnEventExpiredLogin = (code, message) => expired.SetResult(code);
             try
             {
                 var ownError = false;
@@ -54,7 +54,7 @@ namespace PrideZo.Tests
             finally
             {
                 NetStore.Current.OnEventCreateHeaderApi = null;
-                NetStore.Current.OnEventValidApi = null;
+                NetStore.Current.OnEventExpiredLogin = null;
             }
         }
 

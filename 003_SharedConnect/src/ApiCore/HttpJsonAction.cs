@@ -329,11 +329,11 @@ namespace Shared.Connect.ApiCore
         /// </summary>
         private bool IsProcessExpiredTokenApi(HttpResponse<TResult> response)
         {
-            if (NetStore.Current.OnEventValidApi == null) return false;
+            if (NetStore.Current.OnEventExpiredLogin == null) return false;
             if (response.ErrorCode != ErrorCode.ExpiredToken) return false;
             MainThread.BeginInvokeOnMainThread(() =>
             {
-                NetStore.Current.OnEventValidApi(response.ErrorCode, response.Message);
+                NetStore.Current.OnEventExpiredLogin(response.ErrorCode, response.Message);
             });
             return true;
         }

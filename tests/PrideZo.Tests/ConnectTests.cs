@@ -113,7 +113,7 @@ namespace PrideZo.Tests
         public async Task ADownloadBringsTheFileTheServerServes()
         {
             var file = new TaskCompletionSource<byte[]>();
-            await new HttpDownloadAction(Server.HttpUrl + "/files/terms.txt").OnComplete(response => file.SetResult(response.Stream));
+            await new HttpDownloadAction(Server.HttpUrl + "/files/terms.txt").OnComplete(response => file.SetResult(response.Bytes));
             Assert.Equal("PrideZo: điều khoản sử dụng dịch vụ đặt xe.\n", Encoding.UTF8.GetString(ThisMachine.Await(file)));
         }
 

@@ -188,7 +188,7 @@ namespace Shared.Connect.ApiCore
                         ErrorCode = ErrorCode.NoError,
                         Data = new HttpDownloadResponse()
                         {
-                            Stream = data,
+                            Bytes = data,
                         }
                     };
                 }
@@ -236,6 +236,6 @@ namespace Shared.Connect.ApiCore
 
     public class HttpDownloadResponse
     {
-        public byte[] Stream { get; set; }
+        public byte[] Bytes { get; set; }
     }
 }

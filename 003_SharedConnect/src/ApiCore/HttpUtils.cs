@@ -56,11 +56,11 @@ namespace Shared.Connect.ApiCore
         /// <returns></returns>
         public static HttpMethod GetHttpMethod(Type type)
         {
-            var routeAttribute = type.GetCustomAttributes(typeof(HttpPostAttribute)).FirstOrDefault() as HttpPostAttribute;
+            var postAttribute = type.GetCustomAttributes(typeof(HttpPostAttribute)).FirstOrDefault() as HttpPostAttribute;
 
-            if (routeAttribute != null && routeAttribute.HttpMethod != null)
+            if (postAttribute != null && postAttribute.HttpMethod != null)
             {
-                return routeAttribute.HttpMethod;
+                return postAttribute.HttpMethod;
             }
             var putAttribute = type.GetCustomAttributes(typeof(HttpPutAttribute)).FirstOrDefault() as HttpPutAttribute;
 

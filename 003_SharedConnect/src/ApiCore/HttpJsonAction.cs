@@ -239,7 +239,7 @@ namespace Shared.Connect.ApiCore
 
         public async Task OnComplete(Action<TResult, HttpJsonAction<TRequest, TResult>, long> action)
         {
-            await RequestObject((response, httpAction) => { action?.Invoke(response.Data, this, HttpParams.RequestId); });
+            await RequestObject((response, requestId) => { action?.Invoke(response.Data, this, HttpParams.RequestId); });
         }
 
         /// <summary>

@@ -279,7 +279,7 @@ namespace Shared.Connect.Http.Core
         /// <param name="action"></param>
         public async Task OnComplete(Action<TResult> action)
         {
-            await RequestObject((result, httpAction, i) =>
+            await RequestObject((result, httpAction, requestId) =>
             {
                 action?.Invoke(result);
             });
@@ -287,7 +287,7 @@ namespace Shared.Connect.Http.Core
 
         public async Task OnComplete()
         {
-            await RequestObject((result, httpAction, i) =>
+            await RequestObject((result, httpAction, requestId) =>
             {
             });
         }

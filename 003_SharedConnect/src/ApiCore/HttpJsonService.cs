@@ -137,8 +137,7 @@ namespace Shared.Connect.ApiCore
                         Log("API Json Response", $"{_httpParams.RequestUri} = {json}");
                     }
 
-                    var response = JsonConvert.DeserializeObject<TResult>(json, _defaultSettings);
-                    return response;
+                    return JsonConvert.DeserializeObject<TResult>(json, _defaultSettings);
                 }
                 catch (HttpRequestException e)
                 {

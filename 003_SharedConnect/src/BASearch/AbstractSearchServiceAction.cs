@@ -453,8 +453,7 @@ namespace Shared.Connect.BASearch
                             // JsonProperty attribute or a null value throws, gets logged, and is
                             // skipped.
                             var keyHeader = propertyInfo.GetCustomAttribute<JsonPropertyAttribute>().PropertyName ?? propertyInfo.Name;
-                            var valueHeader = propertyInfo.GetValue(data.Headers, null).ToString();
-                            request.AddHeader(keyHeader, valueHeader);
+                            request.AddHeader(keyHeader, propertyInfo.GetValue(data.Headers, null).ToString());
                             // Header values are masked in the log.
                             stringBuilderHeader.Append("{" + keyHeader + ":***}");
                         }

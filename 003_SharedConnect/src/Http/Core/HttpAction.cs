@@ -85,8 +85,7 @@ namespace Shared.Connect.Http.Core
 
         private void InitMethodName()
         {
-            var methodName = GetMethodName();
-            SetMethodName(methodName);
+            SetMethodName(GetMethodName());
         }
 
         public virtual string GetMethodName()
@@ -451,9 +450,7 @@ namespace Shared.Connect.Http.Core
 
             try
             {
-                var serviceRequest = new HttpService(HttpParams);
-
-                result = await serviceRequest.PostAsync<TResult>(request);
+                result = await new HttpService(HttpParams).PostAsync<TResult>(request);
             }
             catch (Exception ex)
             {

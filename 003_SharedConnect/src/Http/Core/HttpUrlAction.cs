@@ -26,9 +26,7 @@ namespace Shared.Connect.Http.Core
         /// </summary>
         public async Task<TResult> Get(string url)
         {
-           var httpService = new HttpJsonService(HttpParams);
-
-            return await httpService.GetAsync<TResult>(url);
+            return await new HttpJsonService(HttpParams).GetAsync<TResult>(url);
         }
     }
 }

@@ -546,8 +546,8 @@ namespace Shared.Connect.BASearch
             {
                 try
                 {
-                    var keyUpdateQueryString = propertyInfo.GetCustomAttribute<JsonPropertyAttribute>().PropertyName;
-                    request.AddParameter(keyUpdateQueryString ?? propertyInfo.Name,
+                    var parameterName = propertyInfo.GetCustomAttribute<JsonPropertyAttribute>().PropertyName;
+                    request.AddParameter(parameterName ?? propertyInfo.Name,
                         propertyInfo.GetValue(obj, null).ToString());
                 }
                 catch (Exception e)

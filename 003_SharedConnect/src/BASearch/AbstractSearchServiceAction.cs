@@ -336,7 +336,7 @@ namespace Shared.Connect.BASearch
                     ProcessNoResultAction(response);
                     return;
                 }
-                if (response.ErrorCode != 0)
+                if (response.ErrorCode != BAErrorCode.NoError)
                 {
                     ProcessErrorAction(response.ErrorCode, response);
                     return;
@@ -595,7 +595,7 @@ namespace Shared.Connect.BASearch
                     };
                 }
 
-                if (data.ErrorCode != 0)
+                if (data.ErrorCode != BAErrorCode.NoError)
                 {
                     return new HttpResponse<TResult>()
                     {

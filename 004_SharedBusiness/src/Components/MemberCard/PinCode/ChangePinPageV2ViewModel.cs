@@ -316,7 +316,7 @@ namespace Shared.Business.Components.MemberCard.PinCode
             SetEnableAcceptButton(isPinEnable);
         }
 
-        private void fex()
+        private void TogglePasswordVisibility()
         {
             IsPassword = !IsPassword;
             EyeIcon.Source = IsPassword ? "\uF070" : "\uF06E";

@@ -33,7 +33,7 @@ namespace Shared.Business.Components.Search.Google
             // The invariant culture already writes '.', so Replace only matters if the formatting
             // changes.
             string latSend = lat.ToString(CultureInfo.InvariantCulture).Replace(',', '.');
-            string latLngStrSend = lng.ToString(CultureInfo.InvariantCulture).Replace(',', '.');
+            string lngSend = lng.ToString(CultureInfo.InvariantCulture).Replace(',', '.');
 
             var urlBuilder = new System.Text.StringBuilder();
             urlBuilder.Append(AutoComplete);
@@ -44,7 +44,7 @@ namespace Shared.Business.Components.Search.Google
             urlBuilder.Append($"&radius={radiusSearch}");
             if (!Utils.IsOrigin(lat, lng))
             {
-                urlBuilder.Append("&location=" + latSend + "," + latLngStrSend);
+                urlBuilder.Append("&location=" + latSend + "," + lngSend);
             }
             
             return urlBuilder.ToString();
@@ -54,12 +54,12 @@ namespace Shared.Business.Components.Search.Google
         {
             // This uses the current culture, so Replace turns a decimal comma such as "10,5" into
             // "10.5" for the URL.
-            string latLngStrSend = lat.ToString().Replace(',', '.');
-            string lngStrSend = lng.ToString().Replace(',', '.');
+            string latSend = lat.ToString().Replace(',', '.');
+            string lngSend = lng.ToString().Replace(',', '.');
 
             var urlBuilder = new System.Text.StringBuilder();
             urlBuilder.Append(NearSearch);
-            urlBuilder.Append("?location=" + latLngStrSend + "," + lngStrSend);
+            urlBuilder.Append("?location=" + latSend + "," + lngSend);
             urlBuilder.Append("&key=" + googleKey);
             // Google's rankby=distance takes no radius, so none is sent.
             urlBuilder.Append("&rankby=distance");

@@ -43,7 +43,7 @@ namespace Shared.Business.Components.MemberCard.Payment
             set => SetProperty(ref _isFlashLightOn, value);
         }
 
-        private int _countValid;
+        private int _rejectedReadCount;
 
         public DelegateCommand BackCommand { get; set; }
 
@@ -93,7 +93,7 @@ namespace Shared.Business.Components.MemberCard.Payment
                     .SetAcceptAction(popup =>
                     {
                         // Accepting the no-permission dialog only turns the flashlight off.
-                        InputSerialExecute();
+                        TurnOffFlashlight();
                     })
                     .ShowAsync();
                 // Set right after the dialog is shown, so the flashlight command may run before
@@ -168,15 +168,15 @@ namespace Shared.Business.Components.MemberCard.Payment
                 // While non-Staxi codes are read fewer than 10 times in a row, scanning stays open
                 // so the scanner can retry; on the 11th read it stops, shows an alert, and resets
                 // the count, so the alert appears once per 11 rejected reads.
-                IsScanned = _countValid >= 10;
+                IsScanned = _rejectedReadCount >= 10;
 
-                if (_countValid < 10)
+                if (_rejectedReadCount < 10)
                 {
-                    _countValid++;
+                    _rejectedReadCount++;
                     return;
                 }
 
-                _countValid = 0;
+                _rejectedReadCount = 0;
                 ShowAlert(Strings.CannotScanQrCode);
                 return;
             }
@@ -261,7 +261,7 @@ namespace Shared.Business.Components.MemberCard.Payment
             _flashlightVm.LightFlashExecute();
         }
 
-        private void InputSerialExecute()
+        private void TurnOffFlashlight()
         {
             _flashlightVm.SetFlashLight(false);
         }

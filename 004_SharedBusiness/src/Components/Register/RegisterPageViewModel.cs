@@ -221,11 +221,11 @@ namespace Shared.Business.Components.Register
                 user.Gender = GenderEnum.Other;
             }
 
-            await RegisterProcess.DoRegisterV5(user, (response, s, arg3) =>
+            await RegisterProcess.DoRegisterV5(user, (response, message, registeredUser) =>
             {
                 // V5 reports a full response, so only its Code is passed on to the shared
                 // completion handler.
-                UserRegistryV2Complete(response.Code, s, arg3);
+                UserRegistryV2Complete(response.Code, message, registeredUser);
             });
         }
 
@@ -245,12 +245,12 @@ namespace Shared.Business.Components.Register
             return User.Phone == Property.PhoneNumber.Text && !IsInfoChange() && currentTime > sharedTime.StartTime && currentTime < sharedTime.EndTime;
         }
 
-        protected virtual async void UserRegistryV2Complete(RegisterCode code, string s, User user)
+        protected virtual async void UserRegistryV2Complete(RegisterCode code, string message, User user)
         {
             if (code == RegisterCode.Success)
             {
                 RegisterProcess.UpdateUserInDatabase(user);
-                Toast.Show(s);
+                Toast.Show(message);
                 // Starting the wait window here lets a repeat tap with the same data skip straight
                 // to SMS validation through IsValidateSendSms.
                 RegisterUtils.SetSharedTimeWaitSms(AccountConfig);
@@ -259,7 +259,7 @@ namespace Shared.Business.Components.Register
             else if (code == RegisterCode.UserExited)
             {
                 RegisterProcess.UpdateUserInDatabase(user);
-                await UnitDialog.Get().SetMessage(s).SetAcceptAction((popup =>
+                await UnitDialog.Get().SetMessage(message).SetAcceptAction((popup =>
                 {
                     ShowValidateSmsPage();
                 })).Show();
@@ -287,7 +287,7 @@ namespace Shared.Business.Components.Register
             else if (code == RegisterCode.UserExitedWhenResend)
             {
                 RegisterProcess.UpdateUserInDatabase(user);
-                await UnitDialog.Get().SetMessage(s).SetAcceptAction((popup =>
+                await UnitDialog.Get().SetMessage(message).SetAcceptAction((popup =>
                 {
                     // On resend, the wait window restarts only once the user accepts the dialog.
                     RegisterUtils.SetSharedTimeWaitSms(AccountConfig);
@@ -296,7 +296,7 @@ namespace Shared.Business.Components.Register
             }
             else
             {
-                await UnitDialog.Get().SetMessage(s).Show();
+                await UnitDialog.Get().SetMessage(message).Show();
             }
         }
 

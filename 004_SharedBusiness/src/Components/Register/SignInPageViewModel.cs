@@ -134,35 +134,35 @@ namespace Shared.Business.Components.Register
                     return;
                 }
             }
-            await RegisterProcess.DoSignIn(phoneNumber, (code, s, arg3) =>
+            await RegisterProcess.DoSignIn(phoneNumber, (code, message, _) =>
             {
                 switch (code)
                 {
                     case RegisterCode.SignInSuccess:
-                        Toast.Show(s, ToastDuration.Short);
+                        Toast.Show(message, ToastDuration.Short);
                         // Only a fresh successful request starts a new wait window; the
                         // phone-verify case reuses code entry without resetting it.
                         RegisterUtils.SetSharedTimeWaitSms(AccountConfig);
                         ShowValidateSmsPage();
                         break;
                     case RegisterCode.SignInPhoneVerify:
-                        Toast.Show(s, ToastDuration.Short);
+                        Toast.Show(message, ToastDuration.Short);
                         ShowValidateSmsPage();
                         break;
                     case RegisterCode.SignInPhoneNotRegistered:
-                        ShowWhenPhoneNotSignup(s);
+                        ShowWhenPhoneNotSignup(message);
                         break;
                     default:
                         // Any other result code is shown as a dialog with the returned message.
-                        UnitDialog.Get().SetMessage(s).ShowAsync();
+                        UnitDialog.Get().SetMessage(message).ShowAsync();
                         break;
                 }
             });
         }
 
-        protected void ShowWhenPhoneNotSignup(string s)
+        protected void ShowWhenPhoneNotSignup(string message)
         {
-            Toast.Show(s, ToastDuration.Short);
+            Toast.Show(message, ToastDuration.Short);
             UserRegistry();
         }
 

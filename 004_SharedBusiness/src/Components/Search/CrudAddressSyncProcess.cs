@@ -47,7 +47,7 @@ namespace Shared.Business.Components.Search
                 return;
             }
 
-            var requestRequest = new FavoriteAddressCrudRequest
+            var deleteRequest = new FavoriteAddressCrudRequest
             {
                 Id = model.ServerId,
                 Password = SessionStore.User.Password,
@@ -59,7 +59,7 @@ namespace Shared.Business.Components.Search
 
             await new FavoriteAddressCrudController()
                 .IsWaiting(true)
-                .OnSubscribe(requestRequest)
+                .OnSubscribe(deleteRequest)
                 .OnError((i, response) =>
                 {
                     Toast.Show(Strings.UpdateFailed, Core.Constant.ToastDuration.Normal);
@@ -142,12 +142,12 @@ namespace Shared.Business.Components.Search
                         return;
                     }
 
-                    var newAddress = response.FavoriteAddresses.Select(ToAddressHistory).ToList();
+                    var addresses = response.FavoriteAddresses.Select(ToAddressHistory).ToList();
                     var lastRecentSearch = AddressHistoryDao.GetAll().Where(addressHistory => addressHistory.AddressType == AddressHistoryType.RecentSearch).Take(5);
-                    newAddress.AddRange(lastRecentSearch);
-                    AddressHistoryDao.DeleteAndInsertAll(newAddress);
+                    addresses.AddRange(lastRecentSearch);
+                    AddressHistoryDao.DeleteAndInsertAll(addresses);
 
-                    ViewModel.UpdateSyncFavoriteAddress(newAddress, false);
+                    ViewModel.UpdateSyncFavoriteAddress(addresses, false);
                     return;
                 });
         }

@@ -112,14 +112,14 @@ namespace Shared.Business.Components.Search.OnMap
             // handler twice and fire two lookups per camera stop.
             MapManager.MapView.CameraIdled -= MapViewOnCameraIdled;
             MapManager.MapView.CameraIdled += MapViewOnCameraIdled;
-            GetPositionOnTime();
+            ShowStartPosition();
         }
 
         /// <summary>
         /// Centres the camera on the starting position and resolves its address at once, without
         /// waiting for a camera-idle event.
         /// </summary>
-        private void GetPositionOnTime()
+        private void ShowStartPosition()
         {
             MapManager.MoveCameraToMyLocation(_mapPosition.Latitude,_mapPosition.Longitude);
             MyLocation = _mapPosition;

@@ -75,13 +75,11 @@ namespace Shared.Business.Components.Home.Main
         public static async Task<GetUserBookForOtherResponse> GetUserBookForOtherConfig(bool isWaiting = false)
         {
             GetUserBookForOtherResponse config = new GetUserBookForOtherResponse();
-            var controller = new GetUserBookForOtherConfigController();
             var request = new GetUserBookForOtherRequest
                           {
                               Phonenumber = Storage.SessionStore.User.Phone
                           };
-            // The cast brings back the concrete controller type after the chained IsWaiting call.
-            await ((GetUserBookForOtherConfigController) controller.IsWaiting(waiting: isWaiting))
+            await new GetUserBookForOtherConfigController().IsWaiting(waiting: isWaiting)
                .OnSubscribe(request: request)
                .OnError(onError: (i, response) =>
                                  Logger.Debug(message: $"GetUserBookForOtherConfigController ErrorCode{i}:{response}"))

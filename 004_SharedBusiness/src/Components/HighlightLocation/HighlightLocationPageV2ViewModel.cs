@@ -62,7 +62,7 @@ namespace Shared.Business.Components.HighlightLocation
             // whole chain yields null, which the next line replaces with an empty collection.
             DataSet = addressHistories?.Where(item => item.AddressType == AddressHistoryType.Favorite)
                 .Where(c => !string.IsNullOrWhiteSpace(c.FormatAddress))
-                .Where(c => !Utils.IsOrigin((double)c.AddressLatitude, (double)c.AddressLongitude))
+                .Where(c => !Utils.IsOrigin(c.AddressLatitude, c.AddressLongitude))
                 .OrderByDescending(c => c.UpdateDate)
                 .Select(e => new AddressHistoryV2ViewModel(e))
                 .Take(5).ToObservableCollection();
@@ -247,7 +247,7 @@ namespace Shared.Business.Components.HighlightLocation
         {
             // A tap only returns the place when it has a real address and non-origin coordinates;
             // otherwise the tap opens the editor so the empty slot can be filled.
-            if (vm.Model != null && !string.IsNullOrWhiteSpace(vm.Model.FormatAddress) && !Utils.IsOrigin((double)vm.Model.AddressLatitude, (double)vm.Model.AddressLongitude))
+            if (vm.Model != null && !string.IsNullOrWhiteSpace(vm.Model.FormatAddress) && !Utils.IsOrigin(vm.Model.AddressLatitude, vm.Model.AddressLongitude))
             {
                 // Navigation back happens before the callback is invoked.
                 PageMap.Back();

@@ -78,7 +78,7 @@ namespace Shared.Business.Components.MemberCard.AssociateCard
             // Param.Birthday overrides the profile date because it is applied second.
             if (user.DateOfBirth > 0)
             {
-                dateOfBirth.Model = ((long)user.DateOfBirth).Second2DateTime();
+                dateOfBirth.Model = user.DateOfBirth.Second2DateTime();
             }
 
             if (Param.Birthday > 0)

@@ -144,7 +144,7 @@ namespace Shared.Business.Components.MemberCard.Payment
                 Note = Property.NotePayment,
                 Coordinate = new LatLng(0, 0)
                 {
-                    Latitude = (double)Vehicle.Current.Lat, Longitude = (double)Vehicle.Current.Lng
+                    Latitude = Vehicle.Current.Lat, Longitude = Vehicle.Current.Lng
                 },
                 QrSource = _param.DriverQrCode.QrSource
             }).OnError(async (i, response) => ShowAlert(response.GetErrorMessage(() => Strings.PaymentInternalCardPayFail))).OnComplete(async (response) =>

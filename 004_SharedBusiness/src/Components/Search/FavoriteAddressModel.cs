@@ -7,7 +7,7 @@ namespace Shared.Business.Components.Search
 {
     public class FavoriteAddressModel : LabelViewModel<string, AddressHistory>
     {
-        public FavoriteAddressModel() : base((Action)null, 500L)
+        public FavoriteAddressModel() : base(null, 500L)
         {
         }
 

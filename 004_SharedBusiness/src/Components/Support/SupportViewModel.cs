@@ -55,8 +55,7 @@ namespace Shared.Business.Components.Support
                 {
                     // Helpers is null-checked here, so a null list gives SetSuccess a null data
                     // set.
-                    var dataSet = response.Helpers?.Select(newResponse => new HelperNewItem(newResponse)).ToObservableCollection();
-                    SetSuccess(dataSet);
+                    SetSuccess(response.Helpers?.Select(newResponse => new HelperNewItem(newResponse)).ToObservableCollection());
                 });
         }
         

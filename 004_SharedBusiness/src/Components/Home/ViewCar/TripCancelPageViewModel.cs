@@ -120,14 +120,12 @@ namespace Shared.Business.Components.Home.ViewCar
 			if (list.Empty())
 				return;
 
-			var observable = list
+			DataSet = list
 			   .Select(item => new RadioListItem<String>()
 			   {
 				   Key = item.ReasonId,
 				   Value = item.ReasonDes,
 			   }).ToObservableCollection();
-
-			DataSet = observable;
 		}
 
 		/// <summary>

@@ -312,8 +312,7 @@ namespace Shared.Business.Components.MemberCard.PinCode
         {
             // The accept button is enabled only at exactly TextLength characters, so for the
             // default of 8 a 7- or 9-character entry leaves it grey and disabled.
-            bool isPinEnable = EntryText.Length == TextLength;
-            SetEnableAcceptButton(isPinEnable);
+            SetEnableAcceptButton(EntryText.Length == TextLength);
         }
 
         private void TogglePasswordVisibility()

@@ -98,8 +98,7 @@ namespace Shared.Business.Components.Search.Google
             try
             {
                 var autoAddress = new BaAddress();
-                var processHandle = new SearchByAddressController();
-                var response = await processHandle.Get(placeId, type.KeyGoogle);
+                var response = await new SearchByAddressController().Get(placeId, type.KeyGoogle);
 
                 if (response != null)
                 {

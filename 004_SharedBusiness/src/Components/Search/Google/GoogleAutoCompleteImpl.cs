@@ -41,8 +41,8 @@ namespace Shared.Business.Components.Search.Google
                     }
                 }
                 
-                var handle = new GoogleAutoCompleteController();
-                var response = await handle.Get(currentLocation?.Lat ?? 0, currentLocation?.Lng ?? 0, type.KeyGoogle, searchText, type);
+                var response = await new GoogleAutoCompleteController()
+                    .Get(currentLocation?.Lat ?? 0, currentLocation?.Lng ?? 0, type.KeyGoogle, searchText, type);
                 // Null means no results or failure; callers cannot tell which.
                 if (response?.Predictions == null || response.Predictions.Count == 0)
                 {

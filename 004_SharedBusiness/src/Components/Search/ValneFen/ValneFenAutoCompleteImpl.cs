@@ -40,8 +40,7 @@ namespace Shared.Business.Components.Search.ValneFen
         {
             try
             {
-                var processHandle = SearchAddressController.GetBySearchStr(type);
-                var response = await processHandle.GetAddressBySearchStr(key);
+                var response = await SearchAddressController.GetBySearchStr(type).GetAddressBySearchStr(key);
 
                 if (response != null && response.State && response.Data != null && response.Data.Count > 0)
                 {

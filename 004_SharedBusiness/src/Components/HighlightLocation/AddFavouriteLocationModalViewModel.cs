@@ -546,7 +546,7 @@ namespace Shared.Business.Components.HighlightLocation
 			};
 
 			// On error the text asks for a lat/lng point and saving is allowed again.
-			await new GetAddressController().OnSubscribe(location).OnError((i, serialize) =>
+			await new GetAddressController().OnSubscribe(location).OnError((errorCode, response) =>
 			{
 				AutoCompleteVm.SearchText.Text = Strings.BookSearchLatLngPoint;
 				ShowActionConfirm = true;

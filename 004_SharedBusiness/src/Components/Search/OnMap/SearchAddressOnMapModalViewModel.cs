@@ -283,7 +283,7 @@ namespace Shared.Business.Components.Search.OnMap
             {
                 Lat = DoubleExtender.Float(lat),
                 Lng = DoubleExtender.Float(lng)
-            }).OnError((i, serialize) =>
+            }).OnError((errorCode, response) =>
             {
                 // On error the label becomes the coordinate-point text, but the coordinates can
                 // still be confirmed.

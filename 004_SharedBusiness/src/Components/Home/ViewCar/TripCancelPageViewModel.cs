@@ -166,9 +166,9 @@ namespace Shared.Business.Components.Home.ViewCar
 		/// unchecks every list reason. The text is stored either way, so it is prefilled when the
 		/// editor opens again.
 		/// </summary>
-		private void ReasonInputCallback(string callback)
+		private void ReasonInputCallback(string reasonText)
 		{
-			if (String.IsNullOrWhiteSpace(callback))
+			if (String.IsNullOrWhiteSpace(reasonText))
 				OtherReason.IsChecked = false;
 			else
 			{
@@ -179,7 +179,7 @@ namespace Shared.Business.Components.Home.ViewCar
 				}
 			}
 
-			OtherReason.Text = callback;
+			OtherReason.Text = reasonText;
 		}
 
 		/// <summary>

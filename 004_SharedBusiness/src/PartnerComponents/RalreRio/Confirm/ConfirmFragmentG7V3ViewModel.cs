@@ -707,14 +707,14 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
 
         private class PaymentMethodV2Process
         {
-            private readonly ConfirmFragmentG7V3ViewModel _v3ViewModel;
+            private readonly ConfirmFragmentG7V3ViewModel _viewModel;
 
-            private ActiveBookedStore ActiveBooked => _v3ViewModel.ActiveBooked;
-            private LabelViewModel<string, PaymentTypesItem> PaymentMethod => _v3ViewModel.PaymentMethod;
+            private ActiveBookedStore ActiveBooked => _viewModel.ActiveBooked;
+            private LabelViewModel<string, PaymentTypesItem> PaymentMethod => _viewModel.PaymentMethod;
 
-            public PaymentMethodV2Process(ConfirmFragmentG7V3ViewModel v3ViewModel)
+            public PaymentMethodV2Process(ConfirmFragmentG7V3ViewModel viewModel)
             {
-                _v3ViewModel = v3ViewModel;
+                _viewModel = viewModel;
             }
 
             public LabelViewModel<String, PaymentTypesItem> CreatePaymentMethodButton()
@@ -761,7 +761,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                     {
                         GetOrderDataSyncComplete();
                     })
-                    .OnComplete(v2 => GetOrderDataSyncComplete(v2.PaymentTypes));
+                    .OnComplete(response => GetOrderDataSyncComplete(response.PaymentTypes));
             }
 
             private void GetOrderDataSyncComplete(List<PaymentTypesItem> paymentTypes = null)
@@ -780,13 +780,13 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                     });
                 }
 
-                var objects = paymentTypes.Select(v2 => new PaymentMethodItem<PaymentTypesItem>
+                var objects = paymentTypes.Select(paymentType => new PaymentMethodItem<PaymentTypesItem>
                 {
-                    Model = v2,
-                    Key = (int)v2.PaymentType,
-                    Name = v2.PaymentName,
-                    Icon = PaymentUtils.PaidTypeMap.TryGet(v2.PaymentType)?.IconName,
-                    Checked = PaymentMethod.Model != null && v2.PaymentType == PaymentMethod.Model.PaymentType,
+                    Model = paymentType,
+                    Key = (int)paymentType.PaymentType,
+                    Name = paymentType.PaymentName,
+                    Icon = PaymentUtils.PaidTypeMap.TryGet(paymentType.PaymentType)?.IconName,
+                    Checked = PaymentMethod.Model != null && paymentType.PaymentType == PaymentMethod.Model.PaymentType,
                 }).ToObservableCollection();
 
                 PaymentMethodPopup.Show(new RadioListParams<PaymentTypesItem>
@@ -824,9 +824,9 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                 // Only a method that was restored rather than picked in this session is rechecked
                 // against the server. A null model, cash (NONE) or one chosen from the popup
                 // (IsSelected) goes straight to the member card check.
-                if (_v3ViewModel.PaymentMethod?.Model == null
-                    || _v3ViewModel.PaymentMethod.Model.PaymentType == PaymentAppId.NONE
-                    || _v3ViewModel.PaymentMethod.IsSelected)
+                if (_viewModel.PaymentMethod?.Model == null
+                    || _viewModel.PaymentMethod.Model.PaymentType == PaymentAppId.NONE
+                    || _viewModel.PaymentMethod.IsSelected)
                 {
                     ValidateUserCard(action);
                     return;
@@ -841,11 +841,11 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                         KeyConfig = "PAYMENT_METHOD"
                     })
                     .OnError((i, response) => { ShowChangePaymentMethodDialog(Strings.UnavailablePaymentMethod, action); })
-                    .OnComplete(v2 =>
+                    .OnComplete(response =>
                     {
                         // This assumes the server response carries a non-null PaymentTypes list. A
                         // restored method missing from that list is treated as no longer offered.
-                        if (v2.PaymentTypes.Any(item => item.PaymentType == _v3ViewModel.PaymentMethod.Model.PaymentType))
+                        if (response.PaymentTypes.Any(item => item.PaymentType == _viewModel.PaymentMethod.Model.PaymentType))
                         {
                             ValidateUserCard(action);
                         }
@@ -858,7 +858,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
 
             private async void ValidateUserCard(Action<Boolean> action)
             {
-                if (_v3ViewModel.PaymentMethod?.Model != null)
+                if (_viewModel.PaymentMethod?.Model != null)
                 {
                     // Only these two card types need a live member card status. Every other method
                     // passes without a network call.

@@ -369,15 +369,15 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
 
         private class PaymentMethodProcess
         {
-            private readonly ConfirmFragmentG7ViewModel _v2ViewModel;
+            private readonly ConfirmFragmentG7ViewModel _viewModel;
 
-            private ActiveBookedStore ActiveBooked => _v2ViewModel.ActiveBooked;
-            private LabelViewModel<string, PaymentTypesItem> PaymentMethod => _v2ViewModel.PaymentMethod;
+            private ActiveBookedStore ActiveBooked => _viewModel.ActiveBooked;
+            private LabelViewModel<string, PaymentTypesItem> PaymentMethod => _viewModel.PaymentMethod;
 
 
-            public PaymentMethodProcess(ConfirmFragmentG7ViewModel v2ViewModel)
+            public PaymentMethodProcess(ConfirmFragmentG7ViewModel viewModel)
             {
-                _v2ViewModel = v2ViewModel;
+                _viewModel = viewModel;
             }
 
             public LabelViewModel<string, PaymentTypesItem> CreatePaymentMethodButton()
@@ -408,7 +408,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                         KeyConfig = "PAYMENT_METHOD"
                     })
                     .OnError(async (errorCode, response) => { GetOrderDataSyncComplete(null); })
-                    .OnComplete(v2 => { GetOrderDataSyncComplete(v2.PaymentTypes); });
+                    .OnComplete(response => { GetOrderDataSyncComplete(response.PaymentTypes); });
             }
 
             private void GetOrderDataSyncComplete(List<PaymentTypesItem> paymentTypes = null)
@@ -426,12 +426,12 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                     });
                 }
                 
-                var source = paymentTypes.Select(v2 => new PaymentMethodItem<PaymentTypesItem>
+                var source = paymentTypes.Select(paymentType => new PaymentMethodItem<PaymentTypesItem>
                 {
-                    Model = v2,
-                    Key = (int)v2.PaymentType,
-                    Name = v2.PaymentName,
-                    Checked = PaymentMethod.Model != null && v2.PaymentType == PaymentMethod.Model.PaymentType
+                    Model = paymentType,
+                    Key = (int)paymentType.PaymentType,
+                    Name = paymentType.PaymentName,
+                    Checked = PaymentMethod.Model != null && paymentType.PaymentType == PaymentMethod.Model.PaymentType
                 }).ToObservableCollection();
 
                 PaymentMethodPopup.Show(new RadioListParams<PaymentTypesItem>

@@ -740,14 +740,14 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                     };
                 }
 
-                return new LabelViewModel<String, PaymentTypesItem>(GetOrderDataSync)
+                return new LabelViewModel<String, PaymentTypesItem>(ShowPaymentMethods)
                 {
                     Model = methodCurrent,
                     Text = methodCurrent?.PaymentName ?? Strings.PaymentMethod
                 };
             }
 
-            private async void GetOrderDataSync()
+            private async void ShowPaymentMethods()
             {
                 await new GetPaymentMethodController()
                     .IsWaiting()
@@ -759,12 +759,12 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                     })
                     .OnError(async (i, response) =>
                     {
-                        GetOrderDataSyncComplete();
+                        ShowPaymentMethodPopup();
                     })
-                    .OnComplete(response => GetOrderDataSyncComplete(response.PaymentTypes));
+                    .OnComplete(response => ShowPaymentMethodPopup(response.PaymentTypes));
             }
 
-            private void GetOrderDataSyncComplete(List<PaymentTypesItem> paymentTypes = null)
+            private void ShowPaymentMethodPopup(List<PaymentTypesItem> paymentTypes = null)
             {
                 // On error the list starts empty, so the popup still opens with at least cash.
                 paymentTypes ??= new();

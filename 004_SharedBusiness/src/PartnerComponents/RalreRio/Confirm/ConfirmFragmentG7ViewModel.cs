@@ -390,14 +390,14 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                     item = new PaymentTypesItem { PaymentType = (PaymentAppId)ActiveBooked.OrderTrip.PaymentMethod, PaymentName = ActiveBooked.OrderTrip.PaymentMethodName };
                 }
 
-                return new LabelViewModel<string, PaymentTypesItem>(GetOrderDataSync, 500)
+                return new LabelViewModel<string, PaymentTypesItem>(ShowPaymentMethods, 500)
                 {
                     Model = item,
                     Text = item?.PaymentName ?? Strings.PaymentMethod
                 };
             }
 
-            private async void GetOrderDataSync()
+            private async void ShowPaymentMethods()
             {
                 await new GetPaymentMethodController()
                     .IsWaiting()
@@ -407,11 +407,11 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                         CompanyId = ActiveBooked.Company?.CompanyKey ?? 0,
                         KeyConfig = "PAYMENT_METHOD"
                     })
-                    .OnError(async (errorCode, response) => { GetOrderDataSyncComplete(null); })
-                    .OnComplete(response => { GetOrderDataSyncComplete(response.PaymentTypes); });
+                    .OnError(async (errorCode, response) => { ShowPaymentMethodPopup(null); })
+                    .OnComplete(response => { ShowPaymentMethodPopup(response.PaymentTypes); });
             }
 
-            private void GetOrderDataSyncComplete(List<PaymentTypesItem> paymentTypes = null)
+            private void ShowPaymentMethodPopup(List<PaymentTypesItem> paymentTypes = null)
             {
                 paymentTypes ??= new List<PaymentTypesItem>();
                 

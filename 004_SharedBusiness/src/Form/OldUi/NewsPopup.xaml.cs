@@ -17,17 +17,17 @@ namespace Shared.Business.Form.OldUi
     {
 
         private string _contentDialog;
-        private string _imageSource;
+        private string _externalLink;
         private string _tittle;
-        private bool _isImageVisible;
+        private bool _isLinkVisible;
         private bool _isContentVisible;
 
-        public bool IsImageVisible 
+        public bool IsLinkVisible 
         { 
-            get => _isImageVisible;
+            get => _isLinkVisible;
             set
             {
-                _isImageVisible = value;
+                _isLinkVisible = value;
                 OnPropertyChanged();
             }
         }
@@ -49,12 +49,12 @@ namespace Shared.Business.Form.OldUi
                 OnPropertyChanged();
             }
         }
-        public string ImageSource 
+        public string ExternalLink 
         { 
-            get => _imageSource;
+            get => _externalLink;
             set
             {
-                _imageSource = value;
+                _externalLink = value;
                 OnPropertyChanged();
             }
         }
@@ -84,12 +84,12 @@ namespace Shared.Business.Form.OldUi
             // for the change notifications to reach the labels.
             BindingContext = this;
             ContentDialog = news.Content;
-            ImageSource = news.ExternalLink;
+            ExternalLink = news.ExternalLink;
             Tittle = string.IsNullOrWhiteSpace(news.Title) ? Shared.Business.Resources.Strings.AlertDialogTitle : news.Title;
 
             // Type 1 hides the details button and type 2 hides the text body, so a news item of
             // either type shows only one of the two.
-            IsImageVisible = !string.IsNullOrWhiteSpace(news.ExternalLink) && news.Type != 1;
+            IsLinkVisible = !string.IsNullOrWhiteSpace(news.ExternalLink) && news.Type != 1;
             IsContentVisible = !string.IsNullOrWhiteSpace(news.Content) && news.Type != 2;
         }
 
@@ -98,10 +98,10 @@ namespace Shared.Business.Form.OldUi
             InitializeComponent();
             BindingContext = this;
             ContentDialog = news.Content;
-            ImageSource = news.ExternalLink;
+            ExternalLink = news.ExternalLink;
             Tittle = string.IsNullOrWhiteSpace(news.Title) ? Shared.Business.Resources.Strings.AlertDialogTitle : news.Title;
 
-            IsImageVisible = !string.IsNullOrWhiteSpace(news.ExternalLink) && news.Type != NewsType.News;
+            IsLinkVisible = !string.IsNullOrWhiteSpace(news.ExternalLink) && news.Type != NewsType.News;
             IsContentVisible = !string.IsNullOrWhiteSpace(news.Content) && news.Type != NewsType.BackGround;
         }
 
@@ -112,9 +112,9 @@ namespace Shared.Business.Form.OldUi
         
         private void lblAgree_OnTapped(object sender, System.EventArgs e)
         {
-            // ImageSource holds the external link; the button is only visible when that link is
-            // non-blank, so a blank value never reaches this call.
-            Browser.OpenAsync(new System.Uri(ImageSource), BrowserLaunchMode.SystemPreferred);
+            // The button is only visible when ExternalLink is non-blank, so a blank value never
+            // reaches this call.
+            Browser.OpenAsync(new System.Uri(ExternalLink), BrowserLaunchMode.SystemPreferred);
         }
         
         /// <summary>

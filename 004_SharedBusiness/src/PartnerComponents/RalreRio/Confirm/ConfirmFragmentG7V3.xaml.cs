@@ -138,7 +138,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
 
             grid.Children.Add(stackLayout);
 
-            StackLayout tempStackLayout = new StackLayout
+            StackLayout cardContent = new StackLayout
             {
                 Children =
                 {
@@ -148,7 +148,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
 
             // Pushed to the bottom of the card so the prices stay at the bottom whatever the
             // name's height, which is capped at two lines.
-            Grid gd = new Grid
+            Grid priceGrid = new Grid
             {
                 VerticalOptions = LayoutOptions.EndAndExpand,
                 RowDefinitions =
@@ -177,7 +177,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
             lblOriginPrice.SetBinding(VisualElement.IsVisibleProperty, new Binding("OriginPrice", converter: (IValueConverter)GetResource("StringNotEmptyConverter")));
             lblOriginPrice.SetBinding(Label.TextProperty, "OriginPrice");
 
-            gd.Children.Add(lblOriginPrice);
+            priceGrid.Children.Add(lblOriginPrice);
 
             Label lblPriceEstimate = new Label
             {
@@ -191,18 +191,18 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
             Grid.SetColumn(lblPriceEstimate, 0);
             lblPriceEstimate.SetBinding(Label.TextProperty, "PriceEstimate.Text");
 
-            gd.Children.Add(lblPriceEstimate);
-            tempStackLayout.Children.Add(gd);
-            sfBorder.Content = tempStackLayout;
+            priceGrid.Children.Add(lblPriceEstimate);
+            cardContent.Children.Add(priceGrid);
+            sfBorder.Content = cardContent;
 
             // The border and the picture share one cell of this grid so the picture is drawn over
             // the card rather than beside it; it is added after the border so it sits on top.
-            Grid mGrid = new Grid()
+            Grid vehicleLayout = new Grid()
             {
                 Padding = new Thickness(0),
             };
 
-            mGrid.Children.Add(sfBorder);
+            vehicleLayout.Children.Add(sfBorder);
 
             // The negative bottom margin lets the picture overhang the card's lower edge by 10
             // units, and the right margin of 8 matches the border's right margin so the picture
@@ -232,9 +232,9 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
             cachedImageExtend.SetBinding(CachedImage.ErrorCommandProperty, "ErrorCommand");
 
             imageStackLayout.Children.Add(cachedImageExtend);
-            mGrid.Children.Add(imageStackLayout);
+            vehicleLayout.Children.Add(imageStackLayout);
 
-            return mGrid;
+            return vehicleLayout;
         }
 
         /// <summary>

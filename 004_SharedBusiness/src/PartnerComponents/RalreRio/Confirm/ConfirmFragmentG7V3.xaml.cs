@@ -77,17 +77,17 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
 
             grid.RowSpacing = 0;
             grid.ColumnSpacing = 0;
-            grid.RowDefinitions.Add(new RowDefinition { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
-            grid.RowDefinitions.Add(new RowDefinition { Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
-            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("*") });
-            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") });
+            grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            grid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Star });
+            grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
 
             Label lblVehicleName = new Label
             {
                 FontSize = Shared.Core.Resources.FontDimen.SmallPlus,
                 MaxLines = 2,
                 LineBreakMode = LineBreakMode.TailTruncation,
-                FontAttributes = (FontAttributes)new FontAttributesConverter().ConvertFromInvariantString("Bold"),
+                FontAttributes = FontAttributes.Bold,
                 VerticalOptions = LayoutOptions.CenterAndExpand,
                 HorizontalOptions = LayoutOptions.StartAndExpand
             };
@@ -127,7 +127,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                         TextColor = Shared.Core.Resources.Colors.Primary,
                         FontSize = 16,
                         VerticalOptions = LayoutOptions.CenterAndExpand,
-                        VerticalTextAlignment = (Xamarin.Forms.TextAlignment)new TextAlignmentConverter().ConvertFromInvariantString("Center"),
+                        VerticalTextAlignment = TextAlignment.Center,
                         HorizontalOptions = LayoutOptions.CenterAndExpand
                     }
                 }
@@ -153,20 +153,20 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                 VerticalOptions = LayoutOptions.EndAndExpand,
                 RowDefinitions =
                 {
-                    new RowDefinition{Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto")},
-                    new RowDefinition {Height = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto") }
+                    new RowDefinition{Height = GridLength.Auto},
+                    new RowDefinition {Height = GridLength.Auto }
                 },
                 ColumnDefinitions =
                 {
-                    new ColumnDefinition { Width = (GridLength)new GridLengthTypeConverter().ConvertFromInvariantString("Auto")  }
+                    new ColumnDefinition { Width = GridLength.Auto  }
                 }
             };
 
             Label lblOriginPrice = new Label
             {
-                TextDecorations = (TextDecorations)new TextDecorationConverter().ConvertFromInvariantString("Strikethrough"),
+                TextDecorations = TextDecorations.Strikethrough,
                 FontSize = Shared.Core.Resources.FontDimen.Small,
-                FontAttributes = (FontAttributes)new FontAttributesConverter().ConvertFromInvariantString("Italic"),
+                FontAttributes = FontAttributes.Italic,
                 TextColor = Shared.Business.Resources.Colors.TextColorGray
             };
 
@@ -182,7 +182,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
             Label lblPriceEstimate = new Label
             {
                 FontSize = Shared.Core.Resources.FontDimen.Medium,
-                FontAttributes = (FontAttributes)new FontAttributesConverter().ConvertFromInvariantString("Bold"),
+                FontAttributes = FontAttributes.Bold,
                 TextColor = Shared.Core.Resources.Colors.Primary,
                 VerticalOptions = LayoutOptions.StartAndExpand,
             };

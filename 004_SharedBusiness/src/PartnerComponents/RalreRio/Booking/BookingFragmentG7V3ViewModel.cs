@@ -340,9 +340,9 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
             }));
         }
 
-        private void UpdateFromAddressAndBook(BaAddress obj)
+        private void UpdateFromAddressAndBook(BaAddress address)
         {
-            ActiveBooked.SrcAddress = obj;
+            ActiveBooked.SrcAddress = address;
             ShowConfirmFragment();
         }
 

@@ -209,12 +209,12 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
         /// <summary>
         /// A blank note clears the stored note and brings back the placeholder text.
         /// </summary>
-        private void UpdateNote(string b)
+        private void UpdateNote(string note)
         {
-            if (!string.IsNullOrWhiteSpace(b))
+            if (!string.IsNullOrWhiteSpace(note))
             {
-                Note.Text = b;
-                Note.Model = b;
+                Note.Text = note;
+                Note.Model = note;
             }
             else
             {
@@ -283,9 +283,9 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
         private void WaitGps()
         {
             _lockCameraIdled = true;
-            new WaitGps().Start(b =>
+            new WaitGps().Start(status =>
             {
-                if (b)
+                if (status)
                 {
                     MoveCameraWithUpdateAddress(SessionStore.CurrentLat, SessionStore.CurrentLng);
                 }

@@ -53,7 +53,7 @@ namespace Shared.Business.PartnerComponents.CalviRio
             // centered on it.
             MapView contentMap = new MapView()
             {
-                InitialPosition = new Xamarin.Forms.GoogleMaps.Position((double)ActiveBooked.SrcAddress.Lat, (double)ActiveBooked.SrcAddress.Lng),
+                InitialPosition = new Xamarin.Forms.GoogleMaps.Position(ActiveBooked.SrcAddress.Lat, ActiveBooked.SrcAddress.Lng),
                 InitialZoom = MapZoom
             };
             contentView.Content = contentMap;

@@ -79,11 +79,11 @@ namespace Shared.Business.Models
         {
             if (number != 0)
             {
-                Fields[0] = $"Số {number}";
+                Fields[Number] = $"Số {number}";
             }
             else
             {
-                Fields[0] = "";
+                Fields[Number] = "";
             }
         }
 
@@ -163,15 +163,15 @@ namespace Shared.Business.Models
         {
             string result = "";
 
-            string[] strings = new string[2] { Fields[2], Fields[3] };
-            if (!string.IsNullOrEmpty(Fields[0]))
+            string[] strings = new string[2] { Fields[Commue], Fields[District] };
+            if (!string.IsNullOrEmpty(Fields[Number]))
             {
-                string[] address = new string[3] { Fields[0], Fields[1], Fields[3] };
+                string[] address = new string[3] { Fields[Number], Fields[Road], Fields[District] };
                 result = AppendAddress(address);
             }
-            else if (!string.IsNullOrEmpty(Fields[1]))
+            else if (!string.IsNullOrEmpty(Fields[Road]))
             {
-                string[] address = new string[3] { Fields[1], Fields[2], Fields[3] };
+                string[] address = new string[3] { Fields[Road], Fields[Commue], Fields[District] };
                 result = AppendAddress(address);
             }
             else

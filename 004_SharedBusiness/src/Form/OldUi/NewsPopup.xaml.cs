@@ -89,8 +89,8 @@ namespace Shared.Business.Form.OldUi
 
             // Type 1 hides the details button and type 2 hides the text body, so a news item of
             // either type shows only one of the two.
-            IsLinkVisible = !string.IsNullOrWhiteSpace(news.ExternalLink) && news.Type != 1;
-            IsContentVisible = !string.IsNullOrWhiteSpace(news.Content) && news.Type != 2;
+            IsLinkVisible = !string.IsNullOrWhiteSpace(news.ExternalLink) && news.Type != (int)NewsType.News;
+            IsContentVisible = !string.IsNullOrWhiteSpace(news.Content) && news.Type != (int)NewsType.BackGround;
         }
 
         public NewsPopup(NewsV3 news)

@@ -908,7 +908,7 @@ namespace Shared.Business.PartnerComponents.RalreRio.Confirm
                         PaymentMethod.Model = null;
                         if (ActiveBooked.OrderTrip != null)
                         {
-                            ActiveBooked.OrderTrip.PaymentMethod = 0;
+                            ActiveBooked.OrderTrip.PaymentMethod = (int)PaymentAppId.NONE;
                             ActiveBooked.OrderTrip.PaymentMethodName = String.Empty;
                         }
 

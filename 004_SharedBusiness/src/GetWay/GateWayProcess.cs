@@ -33,14 +33,12 @@ namespace Shared.Business.GetWay {
         }
 
         private static CustomerSyncDomainRequest CreateRequest(int companyId) {
-            var result = new CustomerSyncDomainRequest {
+            return new CustomerSyncDomainRequest {
                 PackageName = SharedCache.AppId ?? AppInfo.PackageName,
                 OsType = OsTypeUtils.DeviceOsType,
                 CompanyId = companyId,
                 UseServerTest = SharedCache.IsUseServerTest
             };
-
-            return result;
         }
 
 

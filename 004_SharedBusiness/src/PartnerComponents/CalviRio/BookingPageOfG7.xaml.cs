@@ -59,8 +59,7 @@ namespace Shared.Business.PartnerComponents.CalviRio
             contentView.Content = contentMap;
             // Later map calls go through this manager, so it must come from the map just placed.
             MapManager = contentMap.MapManager;
-            var configMap = ConfigParam.GetBookingPageConfig();
-            MapManager.SetMyLocationEnabled(configMap.IsMyLocationEnabled);
+            MapManager.SetMyLocationEnabled(ConfigParam.GetBookingPageConfig().IsMyLocationEnabled);
         }
         
         protected override void ShowBookingFragment()

@@ -126,14 +126,13 @@ namespace Shared.Business.PartnerComponents.RalreRio.Booking
         /// </summary>
         public BaAddress ToBaAddress()
         {
-            var result = new BaAddress
+            return new BaAddress
             {
                 Lat = this.Lat,
                 Lng = this.Lng,
                 FormattedAddress = this.Model.FormattedAddress,
                 Name = this.Model.Name,
             };
-            return result;
         }
     }
 }

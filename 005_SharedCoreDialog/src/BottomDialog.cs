@@ -39,12 +39,9 @@ namespace Shared.Core.Dialog
             return this;
         }
         
-        /// <summary>
-        /// The parameter is stored as the cancel action despite its name.
-        /// </summary>
-        public BottomDialog SetCancelAction(System.Action acceptAction)
+        public BottomDialog SetCancelAction(System.Action cancelAction)
         {
-            _cancelAction = acceptAction;
+            _cancelAction = cancelAction;
             return this;
         }
 

@@ -50,12 +50,9 @@ namespace Shared.Core.Dialog
             return this;
         }
         
-        /// <summary>
-        /// The parameter is stored as the cancel action despite its name.
-        /// </summary>
-        public BottomModal SetCancelAction(System.Action acceptAction)
+        public BottomModal SetCancelAction(System.Action cancelAction)
         {
-            _cancelAction = acceptAction;
+            _cancelAction = cancelAction;
             return this;
         }
 

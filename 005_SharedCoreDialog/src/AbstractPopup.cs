@@ -112,7 +112,7 @@ namespace Shared.Core.Dialog
         /// Button variant for the AndroidButton theme. The caller's handler is attached directly
         /// and is never detached.
         /// </summary>
-        protected static View CreateAcceptButtonV2(string text, EventHandler recognizer)
+        protected static View CreateAcceptButtonV2(string text, EventHandler clicked)
         {
 
             var b = new Button
@@ -125,7 +125,7 @@ namespace Shared.Core.Dialog
 
             };
 
-            b.Clicked += recognizer;
+            b.Clicked += clicked;
 
 
             return b;
@@ -143,7 +143,7 @@ namespace Shared.Core.Dialog
                 Padding = 8
             };
 
-        protected static Button CreateCancelButtonV2(string text, EventHandler recognizer)
+        protected static Button CreateCancelButtonV2(string text, EventHandler clicked)
         {
 
             var b = new Button
@@ -156,7 +156,7 @@ namespace Shared.Core.Dialog
 
             };
 
-            b.Clicked += recognizer;
+            b.Clicked += clicked;
 
 
             return b;

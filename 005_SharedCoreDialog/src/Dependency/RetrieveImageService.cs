@@ -7,7 +7,7 @@ namespace Shared.Core.Dependency
     public static class RetrieveImageService
     {
         /// <summary>Gives the picture in the base64 text, or the default picture when the text holds none.</summary>
-        public static void RetrieveImageFromBase64(string base64, Action<ImageSource> imageSource, string defaultImage)
+        public static void RetrieveImageFromBase64(string base64, Action<ImageSource> onImage, string defaultImage)
         {
             byte[] bytes = null;
             if (!string.IsNullOrWhiteSpace(base64))
@@ -21,7 +21,7 @@ namespace Shared.Core.Dependency
                     bytes = null;
                 }
             }
-            imageSource(bytes == null ? ImageSource.FromFile(defaultImage) : ImageSource.FromStream(() => new MemoryStream(bytes)));
+            onImage(bytes == null ? ImageSource.FromFile(defaultImage) : ImageSource.FromStream(() => new MemoryStream(bytes)));
         }
     }
 }

@@ -65,17 +65,17 @@ namespace Shared.Core.Dialog
                 if (!CloseWhenBackgroundIsClicked) return;
                 Dismiss();
             };
-            var gesturesBg2 = new TapGestureRecognizer();
+            var contentTap = new TapGestureRecognizer();
             // The empty handler on the content takes taps inside the card, so they do not reach
             // the background recognizer and close the modal.
-            gesturesBg2.Tapped += (sender, args) => {
+            contentTap.Tapped += (sender, args) => {
                
             };
 
             var content = new StackLayout()
             {
                 Children = {CreateTitle(), new HDivider(), view},
-                GestureRecognizers = {gesturesBg2}
+                GestureRecognizers = {contentTap}
             };
             Content = new Grid
             {

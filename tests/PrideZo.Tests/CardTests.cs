@@ -42,7 +42,7 @@ namespace PrideZo.Tests
             }
         }
 
-        static string NewPhone() => "09" + new Random().Next(10000000, 99999999);
+        static string NewNumber() => "09" + new Random().Next(10000000, 99999999);
 
         /// <summary>The index of the first item on the screen whose line holds the text.</summary>
         static int Item(Phone phone, string text) =>
@@ -165,7 +165,7 @@ namespace PrideZo.Tests
             phone.Type("Email", "minh@");
             Assert.Contains("toast: Vui lòng điền đúng thông tin email", phone.Tap("Label \"ĐĂNG KÝ\""));
 
-            var taken = IssueCard(NewPhone(), 0, customerId: "someone-else");
+            var taken = IssueCard(NewNumber(), 0, customerId: "someone-else");
             phone.Type("Email", "");
             phone.Type("Số điện thoại (*)", taken.Mobile);
             phone.Tap("Label \"ĐĂNG KÝ\"");
@@ -282,7 +282,7 @@ namespace PrideZo.Tests
         {
             var phone = Phone.SignedIn();
             var card = IssueCard(Me.Phone, 400000, Me.Id);
-            var receiver = IssueCard(NewPhone(), 1000);
+            var receiver = IssueCard(NewNumber(), 1000);
             OpenCard(phone);
             phone.Tap("Tặng tiền");
 
@@ -308,8 +308,8 @@ namespace PrideZo.Tests
         {
             var phone = Phone.SignedIn();
             var card = IssueCard(Me.Phone, 400000, Me.Id);
-            var receiver = IssueCard(NewPhone(), 1000);
-            var stranger = NewPhone();
+            var receiver = IssueCard(NewNumber(), 1000);
+            var stranger = NewNumber();
             OpenCard(phone);
             phone.Tap("Tặng tiền");
 
@@ -340,8 +340,8 @@ namespace PrideZo.Tests
         {
             var phone = Phone.SignedIn();
             var card = IssueCard(Me.Phone, 400000, Me.Id);
-            var first = IssueCard(NewPhone(), 1000);
-            var picked = IssueCard(NewPhone(), 1000);
+            var first = IssueCard(NewNumber(), 1000);
+            var picked = IssueCard(NewNumber(), 1000);
             OpenCard(phone);
             phone.Tap("Tặng tiền");
             phone.Type("(Số điện thoại người nhận)", first.Mobile);

@@ -12,7 +12,7 @@ namespace PrideZo.Tests
 {
     public class CardTests
     {
-        static ServerData Server => ThisMachine.BookingServer.Data;
+        static ServerData Data => ThisMachine.BookingServer.Data;
 
         /// <summary>The customer signed in on the phone.</summary>
         static Shared.Business.Storage.Bo.User Me => SessionStore.User;
@@ -27,9 +27,9 @@ namespace PrideZo.Tests
         /// <summary>A prepaid card the server issued to the phone, associated with the customer when one is given.</summary>
         static CardRecord IssueCard(string mobile, int money, string customerId = null, int bonus = 0)
         {
-            lock (Server.CardLock)
+            lock (Data.CardLock)
             {
-                var id = Server.Cards.Max(card => card.CardId) + 1;
+                var id = Data.Cards.Max(card => card.CardId) + 1;
                 var card = new CardRecord
                 {
                     CardId = id, ContractId = id, Serial = $"PZT{id:D9}", CardClass = "Thẻ Bạc", CardType = "Thẻ trả trước",
@@ -37,7 +37,7 @@ namespace PrideZo.Tests
                     PaidMethod = PaidMethod.Prepaid, CurrentMoney = money, BonusMoney = bonus,
                     ExpireDate = DateTimeOffset.UtcNow.AddYears(2).ToUnixTimeSeconds(), CustomerId = customerId
                 };
-                Server.Cards.Add(card);
+                Data.Cards.Add(card);
                 return card;
             }
         }
@@ -77,13 +77,13 @@ namespace PrideZo.Tests
             Assert.Contains("LIÊN KẾT", phone.Screen);
             phone.Tap("HỦY");
 
-            var locked = Server.Cards.Single(card => card.IsLocked);
+            var locked = Data.Cards.Single(card => card.IsLocked);
             locked.CustomerId = Me.Id;
             OpenCard(phone, "Thẻ của bạn đã bị khóa. Vui lòng liên hệ quản trị để được trợ giúp.");
             phone.Tap("ĐỒNG Ý");
 
             locked.CustomerId = null;
-            var expired = Server.Cards.Single(card => card.IsExpired);
+            var expired = Data.Cards.Single(card => card.IsExpired);
             expired.CustomerId = Me.Id;
             OpenCard(phone, "Thẻ của bạn đã hết hạn sử dụng. Vui lòng liên hệ quản trị để được trợ giúp.");
             phone.Tap("ĐỒNG Ý");
@@ -95,7 +95,7 @@ namespace PrideZo.Tests
         public void RegisteringACardCreatesItWithTheDetailsOfTheForm()
         {
             var phone = Phone.SignedIn("Lan");
-            Server.Customers[Me.Id].Gender = GenderEnum.Female;
+            Data.Customers[Me.Id].Gender = GenderEnum.Female;
             OpenCard(phone, "ĐĂNG KÝ");
             phone.Tap("ĐĂNG KÝ");
 
@@ -115,7 +115,7 @@ namespace PrideZo.Tests
             phone.WaitFor("Bạn đã tạo mới thẻ thành công");
             phone.Tap("ĐỒNG Ý");
             phone.WaitFor("== BookingPageOfG7 ==");
-            var card = Server.Cards.Single(c => c.CustomerId == Me.Id);
+            var card = Data.Cards.Single(c => c.CustomerId == Me.Id);
             Assert.Equal(("Lan Anh", Me.Phone, "lan.anh@example.com", GenderEnum.Female), (card.OwnerName, card.Mobile, card.Email, card.Gender));
             Assert.Equal(new DateTime(1995, eighteen.Month, eighteen.Day), DateTimeOffset.FromUnixTimeSeconds(card.Birthday).LocalDateTime);
             OpenCard(phone);
@@ -139,7 +139,7 @@ namespace PrideZo.Tests
             Assert.Null(card.CustomerId);
 
             phone.Do("wait 0.5");
-            phone.Type("Nhập mã OTP", Server.CardOtps[Me.Id].Code);
+            phone.Type("Nhập mã OTP", Data.CardOtps[Me.Id].Code);
             phone.Tap("XÁC NHẬN");
             phone.WaitFor("Bạn đã tạo mới thẻ thành công");
             Assert.Equal(Me.Id, card.CustomerId);
@@ -170,7 +170,7 @@ namespace PrideZo.Tests
             phone.Type("Số điện thoại (*)", taken.Mobile);
             phone.Tap("Label \"ĐĂNG KÝ\"");
             phone.WaitFor($"toast: Số điện thoại {taken.Mobile} đã có thẻ thành viên của một tài khoản khác");
-            Assert.DoesNotContain(Server.Cards, card => card.CustomerId == Me.Id);
+            Assert.DoesNotContain(Data.Cards, card => card.CustomerId == Me.Id);
         }
 
         [Fact]
@@ -220,7 +220,7 @@ namespace PrideZo.Tests
         {
             var phone = Phone.SignedIn();
             var card = IssueCard(Me.Phone, 400000, Me.Id, bonus: 20000);
-            var trip = Server.CardTrips.First(t => t.PaidBySerial == null);
+            var trip = Data.CardTrips.First(t => t.PaidBySerial == null);
             OpenCard(phone);
             phone.Tap("Quét mã QrCode");
             phone.WaitFor("Camera reading codes");
@@ -246,9 +246,9 @@ namespace PrideZo.Tests
         {
             var phone = Phone.SignedIn();
             var card = IssueCard(Me.Phone, 10000, Me.Id);
-            var paid = Server.CardTrips.Last();
+            var paid = Data.CardTrips.Last();
             paid.PaidBySerial ??= "PZ2410000001";
-            var waiting = Server.CardTrips.First(t => t.PaidBySerial == null);
+            var waiting = Data.CardTrips.First(t => t.PaidBySerial == null);
             OpenCard(phone);
             phone.Tap("Quét mã QrCode");
             phone.WaitFor("Camera reading codes");

@@ -18,7 +18,7 @@ namespace PrideZo.Tests
             _ = ThisMachine.BookingServer;
         }
 
-        static BookingServer.ServerData Server => ThisMachine.BookingServer.Data;
+        static BookingServer.ServerData Data => ThisMachine.BookingServer.Data;
 
         static void Install(Phone phone, NavigationNextPage edition) =>
             phone.OnMainThread(() => { PageMap.NavigationNextPage = edition; ((BaseApp)Application.Current).ShowFirstPage(); });
@@ -39,9 +39,9 @@ namespace PrideZo.Tests
             phone.Tap("CheckBox");
             RegisterTests.Press(phone, "ĐĂNG KÝ");
             phone.WaitFor("== ValidateSmsPage ==");
-            Assert.Equal("Lan", Server.CustomerByPhone(number).Name);
+            Assert.Equal("Lan", Data.CustomerByPhone(number).Name);
 
-            var code = Server.SentSms.Last(sms => sms.Phone == number).Code;
+            var code = Data.SentSms.Last(sms => sms.Phone == number).Code;
             RegisterTests.Fill(phone, "Mã OTP", code.Substring(1));
             Assert.Contains($"Label \"{Strings.WrongOTP}\"", RegisterTests.Press(phone, "XÁC NHẬN"));
             RegisterTests.Fill(phone, "Mã OTP", code);
@@ -49,7 +49,7 @@ namespace PrideZo.Tests
             phone.WaitFor("== PermissionPage ==");
             phone.Tap("Cho phép");
             phone.WaitFor("== BookingPageOfNewUi ==");
-            Assert.True(Server.CustomerByPhone(number).IsActive);
+            Assert.True(Data.CustomerByPhone(number).IsActive);
         }
 
         [Fact]
@@ -60,11 +60,11 @@ namespace PrideZo.Tests
                 var phone = Phone.SignedIn();
                 Install(phone, new NavigationNextPageByAlbeDex());
                 // The company's name is shown by AlbeDex's confirm step only.
-                Assert.Contains($"Label \"{Server.Companies[0].Name}\"", phone.WaitFor("Tổng số tiền"));
+                Assert.Contains($"Label \"{Data.Companies[0].Name}\"", phone.WaitFor("Tổng số tiền"));
 
                 phone.Tap("Label \"Đặt xe\"");
                 phone.WaitFor("đang trên đường đến đón bạn");
-                var trip = Server.Trips.Last();
+                var trip = Data.Trips.Last();
                 Assert.Equal(SessionStore.User.Phone, trip.Booking.Phone);
                 Assert.Contains($"Label \"{trip.Driver.Name}\"", phone.Screen);
             }, ("APP_STYLE_CONFIG", "{ \"style\": \"NewUi\", \"isBookNow\": true }"));

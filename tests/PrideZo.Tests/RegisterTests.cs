@@ -14,18 +14,18 @@ namespace PrideZo.Tests
             _ = ThisMachine.BookingServer;
         }
 
-        static ServerData Server => ThisMachine.BookingServer.Data;
+        static ServerData Data => ThisMachine.BookingServer.Data;
 
         static string NewNumber() => "09" + new Random().Next(10000000, 99999999);
 
         internal static Customer Registered()
         {
             var customer = new Customer { Id = Guid.NewGuid().ToString("N"), Phone = NewNumber(), Name = "Lan", IsActive = true };
-            Server.Customers[customer.Id] = customer;
+            Data.Customers[customer.Id] = customer;
             return customer;
         }
 
-        internal static Sms[] SentTo(string number) => Server.SentSms.Where(sms => sms.Phone == number).ToArray();
+        internal static Sms[] SentTo(string number) => Data.SentSms.Where(sms => sms.Phone == number).ToArray();
 
         static Phone OnSignIn()
         {
@@ -113,7 +113,7 @@ namespace PrideZo.Tests
             Press(phone, "Label \"Đăng ký\"");
 
             Assert.Contains("toast: Mã đăng ký tài khoản đã được gửi", phone.WaitFor("== ValidateSmsV2Page =="));
-            var customer = Server.CustomerByPhone(number);
+            var customer = Data.CustomerByPhone(number);
             Assert.Equal("Lan", customer.Name);
             Assert.False(customer.IsActive);
             Assert.Single(SentTo(number));
@@ -139,7 +139,7 @@ namespace PrideZo.Tests
 
             Assert.Contains("Mã giới thiệu bạn đã nhập không chính xác", phone.WaitFor("popup UnitDialog"));
             Assert.Contains("== SignUpG7Page ==", phone.Tap("ĐỒNG Ý"));
-            Assert.Null(Server.CustomerByPhone(number));
+            Assert.Null(Data.CustomerByPhone(number));
         }
 
         [Fact]
@@ -183,7 +183,7 @@ namespace PrideZo.Tests
         [Fact]
         public void AWrongCodeShowsWrongOtpAndAfterTheCountdownANewCodeReplacesTheOld()
         {
-            var account = Server.Configs.Find(config => config.Key == "ACCOUNT_CONFIG").Value.Replace("\"waitSmsTime\":60", "\"waitSmsTime\":2");
+            var account = Data.Configs.Find(config => config.Key == "ACCOUNT_CONFIG").Value.Replace("\"waitSmsTime\":60", "\"waitSmsTime\":2");
             ThisMachine.WithServerConfig(() =>
             {
                 var customer = Registered();

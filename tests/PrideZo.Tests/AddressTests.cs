@@ -283,19 +283,19 @@ namespace PrideZo.Tests
         }
 
         /// <summary>A signed-in phone, and the id of its customer on the booking server.</summary>
-        static Phone SignedIn(out string customer)
+        static Phone SignedIn(out string customerId)
         {
             var before = ThisMachine.BookingServer.Data.Customers.Keys.ToList();
             var phone = Phone.SignedIn();
-            customer = ThisMachine.BookingServer.Data.Customers.Keys.Except(before).Single();
+            customerId = ThisMachine.BookingServer.Data.Customers.Keys.Except(before).Single();
             return phone;
         }
 
-        static List<FavoriteAddress> FavouritesOf(string customer)
+        static List<FavoriteAddress> FavouritesOf(string customerId)
         {
             var favourites = ThisMachine.BookingServer.Data.Favorites;
             lock (favourites)
-                return favourites.TryGetValue(customer, out var list) ? list.ToList() : new List<FavoriteAddress>();
+                return favourites.TryGetValue(customerId, out var list) ? list.ToList() : new List<FavoriteAddress>();
         }
 
         /// <summary>The addresses of the kind that the app keeps on the phone.</summary>

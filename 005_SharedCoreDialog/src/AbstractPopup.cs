@@ -252,7 +252,7 @@ namespace Shared.Core.Dialog
                         new Label
                         {
                             VerticalOptions = LayoutOptions.Center,
-                            FontSize = 18,
+                            FontSize = FontDimen.MediumPlus,
                             TextColor = Colors.TextColor,
                             Margin = new Thickness(0, 10, 0, 0),
                             Text = message

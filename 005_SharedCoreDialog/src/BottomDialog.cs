@@ -166,7 +166,7 @@ namespace Shared.Core.Dialog
                         new Label
                         {
                             VerticalOptions = LayoutOptions.CenterAndExpand,
-                            FontSize = 18,
+                            FontSize = FontDimen.MediumPlus,
                             FontAttributes = FontAttributes.Bold,
                             TextColor = Color.FromHex("#2F3542"),
                             Text = Title ?? Strings.DialogTitle,
@@ -184,7 +184,7 @@ namespace Shared.Core.Dialog
                             HorizontalOptions = LayoutOptions.EndAndExpand,
                             HorizontalTextAlignment = TextAlignment.Center,
                             VerticalOptions = LayoutOptions.CenterAndExpand,
-                            FontSize = 20,
+                            FontSize = FontDimen.Large,
                             TextColor = Color.FromHex("#2F3542"),
                             Text = "\uF00D",
                             FontFamily = FontFamilyCore.FontAwesome6ProLight,

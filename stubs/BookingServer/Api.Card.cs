@@ -130,8 +130,7 @@ namespace BookingServer
             var customer = CardCustomer(header);
             lock (_data.CardLock)
             {
-                var card = _data.CardOf(customer);
-                return new MemberCardV2Response { Status = card?.State.Status ?? CardPaymentStatus.NotAvailable };
+                return new MemberCardV2Response { Status = _data.CardOf(customer)?.State.Status ?? CardPaymentStatus.NotAvailable };
             }
         }
 

@@ -19,8 +19,7 @@ namespace PrideZo.Tests
         [Fact]
         public void TheStartTakesTheServersDomainsReferenceDataAndConfig()
         {
-            var phone = new Phone();
-            phone.WaitUntil(() => SessionStore.Current.Companies.Any());
+            new Phone().WaitUntil(() => SessionStore.Current.Companies.Any());
 
             Assert.Equal(Server.HttpUrl, HostRealmDao.GetDictionary()[HostRealmKey.CompanyMinor].HttpDomain);
             Assert.Equal(Server.TcpPort, NetStore.Current.TcpPort);

@@ -2,13 +2,7 @@ using Xamarin.CommunityToolkit.Helpers;
 
 namespace Xamarin.CommunityToolkit.Initializer
 {
-    /// <summary>
-    /// Used internally by the Xamarin Community Toolkit Fody and must be
-    /// configured in the platform application startup by calling <c>CallInit</c>.
-    ///
-    /// See the logic within https://github.com/xamarin/XamarinCommunityToolkit/pull/344
-    /// for more details on how this feature works.
-    /// </summary>
+    /// <summary>Runs XCT.Init at platform start; BaseActivity.OnCreate calls it.</summary>
     internal sealed class XCTInitCaller
     {
         public void CallInit()

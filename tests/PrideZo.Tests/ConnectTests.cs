@@ -110,11 +110,16 @@ namespace PrideZo.Tests
         }
 
         [Fact]
-        public async Task ADownloadBringsTheFileTheServerServes()
+        public async Task ADownloadBringsTheFileTheServerServesOrItsNotFound()
         {
             var file = new TaskCompletionSource<byte[]>();
             await new HttpDownloadAction(Server.HttpUrl + "/files/terms.txt").OnComplete(response => file.SetResult(response.Bytes));
             Assert.Equal("PrideZo: điều khoản sử dụng dịch vụ đặt xe.\n", Encoding.UTF8.GetString(ThisMachine.Await(file)));
+
+            var error = new TaskCompletionSource<ErrorCode>();
+            await new HttpDownloadAction(Server.HttpUrl + "/files/missing.txt")
+                .OnError((code, response) => error.SetResult(code)).OnComplete(response => error.SetResult(ErrorCode.NoError));
+            Assert.Equal(ErrorCode.ApiNotFound404, ThisMachine.Await(error));
         }
 
         [Fact]

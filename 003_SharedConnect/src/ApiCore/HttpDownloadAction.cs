@@ -176,7 +176,23 @@ namespace Shared.Connect.ApiCore
 
                     // A synchronous call inside an async method, so it blocks the calling thread
                     // until the download ends.
-                    var data = client.DownloadData(request, true);
+                    var restResponse = client.Execute(request);
+                    if (!restResponse.IsSuccessful)
+                    {
+                        if (restResponse.StatusCode == HttpStatusCode.NotFound)
+                        {
+                            throw new HttpStatusException(HttpStatusCode.NotFound, "Api Not Found 404");
+                        }
+
+                        if (restResponse.ErrorException != null)
+                        {
+                            throw restResponse.ErrorException;
+                        }
+
+                        throw new Exception(restResponse.Content);
+                    }
+
+                    var data = restResponse.RawBytes;
                     if (!HttpParams.IsMultiRequest)
                     {
                         apiLogModel.ResponseJson = data.Length.ToString();
